@@ -25,19 +25,19 @@ internal unsafe partial class Module1
     {
         // Twelve GDI objects sit 8 bytes apart from +776 to +864; the one at +684 lies outside
         // that block and is released separately.
-        Module1.eot((CGdiObject*)((nint)@_this + (nint)776L));
-        Module1.eot((CGdiObject*)((nint)@_this + (nint)784L));
-        Module1.eot((CGdiObject*)((nint)@_this + (nint)792L));
-        Module1.eot((CGdiObject*)((nint)@_this + (nint)800L));
-        Module1.eot((CGdiObject*)((nint)@_this + (nint)808L));
-        Module1.eot((CGdiObject*)((nint)@_this + (nint)816L));
-        Module1.eot((CGdiObject*)((nint)@_this + (nint)824L));
-        Module1.eot((CGdiObject*)((nint)@_this + (nint)832L));
-        Module1.eot((CGdiObject*)((nint)@_this + (nint)840L));
-        Module1.eot((CGdiObject*)((nint)@_this + (nint)848L));
-        Module1.eot((CGdiObject*)((nint)@_this + (nint)856L));
-        Module1.eot((CGdiObject*)((nint)@_this + (nint)864L));
-        Module1.eot((CGdiObject*)((nint)@_this + (nint)684L));
+        Module1.CGdiObject_DeleteObject((CGdiObject*)((nint)@_this + (nint)776L));
+        Module1.CGdiObject_DeleteObject((CGdiObject*)((nint)@_this + (nint)784L));
+        Module1.CGdiObject_DeleteObject((CGdiObject*)((nint)@_this + (nint)792L));
+        Module1.CGdiObject_DeleteObject((CGdiObject*)((nint)@_this + (nint)800L));
+        Module1.CGdiObject_DeleteObject((CGdiObject*)((nint)@_this + (nint)808L));
+        Module1.CGdiObject_DeleteObject((CGdiObject*)((nint)@_this + (nint)816L));
+        Module1.CGdiObject_DeleteObject((CGdiObject*)((nint)@_this + (nint)824L));
+        Module1.CGdiObject_DeleteObject((CGdiObject*)((nint)@_this + (nint)832L));
+        Module1.CGdiObject_DeleteObject((CGdiObject*)((nint)@_this + (nint)840L));
+        Module1.CGdiObject_DeleteObject((CGdiObject*)((nint)@_this + (nint)848L));
+        Module1.CGdiObject_DeleteObject((CGdiObject*)((nint)@_this + (nint)856L));
+        Module1.CGdiObject_DeleteObject((CGdiObject*)((nint)@_this + (nint)864L));
+        Module1.CGdiObject_DeleteObject((CGdiObject*)((nint)@_this + (nint)684L));
     }
 
     internal static void djv(CRulerBar* @_this)
@@ -50,13 +50,13 @@ internal unsafe partial class Module1
 
     internal static void djx(CRulerBar* @_this, int bShow, uint nStatus)
     {
-        Module1.euz((CWnd*)@_this);
+        Module1.CWnd_Default((CWnd*)@_this);
         *(int*)((nint)@_this + (nint)676L) = 0;
     }
 
     internal static void djy(CRulerBar* @_this, tagWINDOWPOS* lpwndpos)
     {
-        Module1.euz((CWnd*)@_this);
+        Module1.CWnd_Default((CWnd*)@_this);
         *(int*)((nint)@_this + (nint)676L) = 0;
     }
 
@@ -292,13 +292,13 @@ internal unsafe partial class Module1
 
     internal static CRuntimeClass* dmd()
     {
-        return Module1.era();
+        return Module1.CObject_GetThisClass();
     }
 
     internal static int dmh(CSite* _this, CSite* site)
     {
         // Returns 1 when epr reports zero for the two strings.
-        return Module1.epr((ATL.ab*)((nint)_this + (nint)8L), Module1.eow((ATL.bc*)((nint)site + (nint)8L))) == 0 ? 1 : 0;
+        return Module1.epr((ATL.ab*)((nint)_this + (nint)8L), Module1.WString_CStr((ATL.bc*)((nint)site + (nint)8L))) == 0 ? 1 : 0;
     }
 
     internal static void dmt(CSortHeaderCtrl* @_this, int iColumn, int bAscending)
@@ -351,7 +351,7 @@ internal unsafe partial class Module1
     internal static int doa(CSplashWindow* @_this, tagCREATESTRUCTW* lpCreateStruct)
     {
         // A -1 from the base creation aborts window creation.
-        if (Module1.euz((CWnd*)@_this) == -1)
+        if (Module1.CWnd_Default((CWnd*)@_this) == -1)
             return -1;
         Module1.ewr((CWnd*)@_this, 0);
         // The timer with ID 1 is started only when bko is nonzero; its tick closes the splash.
@@ -408,7 +408,7 @@ internal unsafe partial class Module1
     internal static bool dqu(CTablePositionApp* @_this, ATL.ab* sHex, void* pvData, int cbLength)
     {
         var p = (byte*)pvData;
-        char* item = Module1.eow((ATL.bc*)sHex);
+        char* item = Module1.WString_CStr((ATL.bc*)sHex);
         // The text must be exactly two characters per output byte, so an empty string only matches
         // cbLength 0, which returns true and writes nothing.
         if (Module1.eoo((ATL.bc*)sHex) != cbLength << 1)
@@ -474,7 +474,7 @@ internal unsafe partial class Module1
         // is positioned but not shown.
         if (*(int*)((nint)@_this + (nint)196L) == 0)
             *(int*)((nint)lpwndpos + (nint)24L) = *(int*)((nint)lpwndpos + (nint)24L) & -65;
-        Module1.euz((CWnd*)@_this);
+        Module1.CWnd_Default((CWnd*)@_this);
     }
 
     internal static AFX_MSGMAP* drj(CLoginDlg* @_this)
@@ -508,7 +508,7 @@ internal unsafe partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool drt(ATL.ab* str1, ATL.ab* str2)
     {
-        return Module1.epr(str1, Module1.eow((ATL.bc*)str2)) != 0;
+        return Module1.epr(str1, Module1.WString_CStr((ATL.bc*)str2)) != 0;
     }
 
     internal static ATL.ab* drv(jn* @_this, int nIndex)
@@ -1175,13 +1175,13 @@ internal unsafe partial class Module1
 
     internal static int ebn(CTablePositionTextView* @_this, tagCREATESTRUCTW* cs)
     {
-        return Module1.ezm((CView*)@_this, cs);
+        return Module1.CView_PreCreateWindow((CView*)@_this, cs);
     }
 
     internal static void ebq(CTablePositionTextView* @_this)
     {
-        Module1.ezg((CView*)@_this);
-        CMFCToolBarComboBoxButton* l = Module1.erw(314U, 0);
+        Module1.CView_OnInitialUpdate((CView*)@_this);
+        CMFCToolBarComboBoxButton* l = Module1.CMFCToolBar_GetButton(314U, 0);
         // If no combo button is found for command 314, the field at +396 keeps its previous value.
         if (l != null)
             *(int*)((nint)@_this + (nint)396L) = *(int*)((nint)l + (nint)116L);

@@ -369,7 +369,7 @@ internal partial class Module1
 	unsafe internal static int cmg(CObArray* @this, CObject* newElement)
 	{
 		var nIndex = *(int*)((byte*)@this + 8);
-		epn(@this, nIndex, newElement);
+		CObArray_SetAtGrow(@this, nIndex, newElement);
 		return nIndex;
 	}
 
@@ -407,7 +407,7 @@ internal partial class Module1
 
 	unsafe internal static bool cmo(ATL.ab* str1, ATL.ab* str2)
 	{
-		return epr(str1, eow((ATL.bc *) str2)) == 0;
+		return epr(str1, WString_CStr((ATL.bc *) str2)) == 0;
 	}
 
 	unsafe internal static int cmr(CRecordset* @this)
@@ -541,23 +541,23 @@ internal partial class Module1
 
 	unsafe internal static CRuntimeClass* cnv()
 	{
-		return era();
+		return CObject_GetThisClass();
 	}
 
 	unsafe internal static int cnz(CEvento* @this, CEvento* evento)
 	{
-		return epr((ATL.ab*)((byte*)@this + 4), eow((ATL.bc *) ((byte*)evento + 4))) == 0 ? 1 : 0;
+		return epr((ATL.ab*)((byte*)@this + 4), WString_CStr((ATL.bc *) ((byte*)evento + 4))) == 0 ? 1 : 0;
 	}
 
 	unsafe internal static uint coi(CEvento* @this)
 	{
 		// _wtoi gives 0 for text that is not a number, and a negative value wraps to a large uint.
-		return (uint)_wtoi(eow((ATL.bc *) ((byte*)@this + 28)));
+		return (uint)_wtoi(WString_CStr((ATL.bc *) ((byte*)@this + 28)));
 	}
 
 	unsafe internal static uint cok(CEvento* @this)
 	{
-		return (uint)_wtoi(eow((ATL.bc *) ((byte*)@this + 32)));
+		return (uint)_wtoi(WString_CStr((ATL.bc *) ((byte*)@this + 32)));
 	}
 
 	unsafe internal static uint col(CEvento* @this)
@@ -782,12 +782,12 @@ internal partial class Module1
 
 	unsafe internal static CRuntimeClass* cqo()
 	{
-		return era();
+		return CObject_GetThisClass();
 	}
 
 	unsafe internal static int cqt(CLocation* @this, CLocation* location)
 	{
-		return epr((ATL.ab*)((byte*)@this + 4), eow((ATL.bc *) ((byte*)location + 4))) == 0 ? 1 : 0;
+		return epr((ATL.ab*)((byte*)@this + 4), WString_CStr((ATL.bc *) ((byte*)location + 4))) == 0 ? 1 : 0;
 	}
 
 	unsafe internal static CSite* crc(CLocation* @this)
@@ -861,7 +861,7 @@ internal partial class Module1
 
 	unsafe internal static void csk(CMainFrame* @this, int nIndex)
 	{
-		var menuCombo = (CMFCToolBarComboBoxButton*)erw(32815u, 0);
+		var menuCombo = (CMFCToolBarComboBoxButton*)CMFCToolBar_GetButton(32815u, 0);
 		// The toolbar is redrawn only when the combo selection actually changes.
 		if (menuCombo != null && *(int*)((byte*)menuCombo + 116) != nIndex)
 		{
@@ -950,7 +950,7 @@ internal partial class Module1
 
 	unsafe internal static CRuntimeClass* cug()
 	{
-		return era();
+		return CObject_GetThisClass();
 	}
 
 	unsafe internal static float cum(CMappa* @this)
@@ -1127,7 +1127,7 @@ internal partial class Module1
 
 	unsafe internal static CRuntimeClass* cwy()
 	{
-		return era();
+		return CObject_GetThisClass();
 	}
 
 	unsafe internal static void cxd(CPage* @this, uint nPage)

@@ -74,7 +74,7 @@ internal partial class Module1
     {
         CEdit* PEdit = (CEdit*)eqp((CWnd*)dialog, 1049);
         // Edit 1049 triggers the refresh only while it holds the focus.
-        if ((nint)eoh(GetFocus()) == (nint)PEdit)
+        if ((nint)CWnd_FromHandle(GetFocus()) == (nint)PEdit)
             cyb(dialog);
     }
 
@@ -216,7 +216,7 @@ internal partial class Module1
     {
         CEdit* PEd23 = (CEdit*)eqp((CWnd*)pPreEvStatProdDlg, 1124);
         // Same focus rule for edit 1124.
-        if ((nint)eoh(GetFocus()) == (nint)PEd23)
+        if ((nint)CWnd_FromHandle(GetFocus()) == (nint)PEd23)
             dam(pPreEvStatProdDlg);
     }
 
@@ -353,7 +353,7 @@ internal partial class Module1
         // freed and before the base destroy runs.
         if (*(int*)((nint)dialog + 356) != 0)
         {
-            dgg((CResizableState*)((nint)dialog + 352), eow((ATL.bc*)((nint)dialog + 364)), *(int*)((nint)dialog + 360));
+            dgg((CResizableState*)((nint)dialog + 352), WString_CStr((ATL.bc*)((nint)dialog + 364)), *(int*)((nint)dialog + 360));
         }
         CResizableLayout* layout = (CResizableLayout*)((nint)dialog + 148);
         eu* field = (eu*)((nint)layout + 4);
@@ -374,7 +374,7 @@ internal partial class Module1
 
     internal static unsafe void ddg(CResizableDialog* dialog, uint nType, int cx, int cy)
     {
-        euz((CWnd*)dialog);
+        CWnd_Default((CWnd*)dialog);
         // WM_SIZE types 3 and 4 (SIZE_MAXSHOW, SIZE_MAXHIDE) tell of another window being
         // maximized or restored. They do not change this window's size, so no relayout is done.
         if (nType != 3 && nType != 4)
@@ -409,7 +409,7 @@ internal partial class Module1
     internal static unsafe int ddj(CResizableDialog* dialog, CDC* pDC)
     {
         deh((CResizableLayout*)((nint)dialog + 148), pDC);
-        return euz((CWnd*)dialog);
+        return CWnd_Default((CWnd*)dialog);
     }
 
     internal static unsafe void ddl(eu* layoutArray, CArchive* ar)
@@ -544,7 +544,7 @@ internal partial class Module1
 
     internal static unsafe void dfc(CResizablePage* page, uint nType, int cx, int cy)
     {
-        euz((CWnd*)page);
+        CWnd_Default((CWnd*)page);
         if (*(int*)((nint)page + 196) != 0)
         {
             def((CResizableLayout*)((nint)page + 168));
@@ -554,7 +554,7 @@ internal partial class Module1
     internal static unsafe int dfd(CResizablePage* page, CDC* pDC)
     {
         deh((CResizableLayout*)((nint)page + 168), pDC);
-        return euz((CWnd*)page);
+        return CWnd_Default((CWnd*)page);
     }
 
     internal static unsafe CRuntimeClass* dff()
@@ -573,7 +573,7 @@ internal partial class Module1
         // save.
         if (*(int*)((nint)sheet + 412) != 0)
         {
-            dgg((CResizableState*)((nint)sheet + 408), eow((ATL.bc*)((nint)sheet + 440)), *(int*)((nint)sheet + 416));
+            dgg((CResizableState*)((nint)sheet + 408), WString_CStr((ATL.bc*)((nint)sheet + 440)), *(int*)((nint)sheet + 416));
             dfx(sheet);
         }
         CResizableLayout* layout = (CResizableLayout*)((nint)sheet + 204);
@@ -593,7 +593,7 @@ internal partial class Module1
 
     internal static unsafe void dfs(CResizableSheet* sheet, uint nType, int cx, int cy)
     {
-        euz((CWnd*)sheet);
+        CWnd_Default((CWnd*)sheet);
         if (nType != 3 && nType != 4)
         {
             if (*(int*)((nint)sheet + 444) != 0)
@@ -614,7 +614,7 @@ internal partial class Module1
     internal static unsafe int dfu(CResizableSheet* sheet, CDC* pDC)
     {
         deh((CResizableLayout*)((nint)sheet + 204), pDC);
-        return euz((CWnd*)sheet);
+        return CWnd_Default((CWnd*)sheet);
     }
 
     internal static unsafe void dfv(CResizableSheet* sheet, tagMINMAXINFO* lpMMI)
@@ -639,7 +639,7 @@ internal partial class Module1
 
     internal static unsafe CRuntimeClass* dgi()
     {
-        return era();
+        return CObject_GetThisClass();
     }
 
     internal static void dgq(int nSchemaSize)
@@ -866,11 +866,11 @@ internal partial class Module1
             {
                 euo(PwList, height, (ATL.ab*)((nint)pSchemaDlg + 200));
                 dij(pSchemaDlg);
-                etm((CWnd*)nameEdit, eow((ATL.bc*)((nint)pSchemaDlg + 200)));
+                etm((CWnd*)nameEdit, WString_CStr((ATL.bc*)((nint)pSchemaDlg + 200)));
                 ATL.ab* itemData = (ATL.ab*)SendMessageW(*(HWND__**)((nint)PwList + 32), 409u, (uint)height, 0);
                 // The OK button and button 1027 are disabled when epr returns zero for the
                 // selected item's data against the string at +204. Otherwise they are enabled.
-                if (epr((ATL.ab*)((nint)pSchemaDlg + 204), eow((ATL.bc*)itemData)) == 0)
+                if (epr((ATL.ab*)((nint)pSchemaDlg + 204), WString_CStr((ATL.bc*)itemData)) == 0)
                 {
                     eqm((CWnd*)vButton1, 0);
                     eqm((CWnd*)PBtn211, 0);
