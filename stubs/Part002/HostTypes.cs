@@ -223,7 +223,7 @@ namespace ATL
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
 	internal struct hm { }
 
-	[StructLayout(LayoutKind.Sequential, Size = 8)]
+	[StructLayout(LayoutKind.Sequential, Size = 16)]
 	internal struct COleDateTime { }
 
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
