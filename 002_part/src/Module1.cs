@@ -254,7 +254,7 @@ internal partial class Module1
 			cjp(-2147024809);
 		if (pszFixedBuffer == null)
 			cjp(-2147024809);
-		var b = *ppBuff;
+		var b = (sbyte*)*(int*)ppBuff;
 		if (b != pszFixedBuffer)
 		{
 			if (nLength <= nFixedBufferLength)
@@ -739,7 +739,7 @@ internal partial class Module1
 	unsafe internal static float cqi(CGlobal* @this, float value, int digits)
 	{
 		float baseMultiplier = cqh(@this, 10, digits);
-		return (float)((double)(float)((double)baseMultiplier * (double)value + 0.5 / (double)baseMultiplier) / (double)baseMultiplier);
+		return (float)(System.Math.Floor((double)baseMultiplier * (double)value + 0.5) / (double)baseMultiplier);
 	}
 
 	/// <summary>

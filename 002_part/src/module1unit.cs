@@ -427,7 +427,7 @@ internal partial class Module1
             uint c = euv(ar);
             ddn(layoutArray, (int)c, -1);
         }
-        ddo(ar, *(CResizableLayout.LayoutInfo**)((nint)layoutArray + 4), *(int*)((nint)layoutArray + 8));
+        ddo(ar, (CResizableLayout.LayoutInfo*)*(int*)((nint)layoutArray + 4), *(int*)((nint)layoutArray + 8));
     }
 
     internal static unsafe void ddo(CArchive* ar, CResizableLayout.LayoutInfo* pElements, int nCount)
@@ -933,7 +933,7 @@ internal partial class Module1
 
     internal static unsafe int dim(CListBox* listBox, uint nIndex)
     {
-        // LB_SETCURSEL; an index of -1 clears the selection.
+        // LB_DELETESTRING (CListBox::DeleteString): returns the count left, or -1 for a bad index.
         return SendMessageW(*(HWND__**)((nint)listBox + 32), 386u, nIndex, 0);
     }
 

@@ -75,13 +75,17 @@ internal partial class Module1
 		evy((CWnd*)@this);
 	}
 
-	// The stand-in's views keep no scroll position: scrolling changes nothing.
+	// The stand-in's views keep no scroll position: scroll requests (bar 0 = SB_HORZ, 1 = SB_VERT) are only recorded.
+	internal static readonly List<(int bar, uint code)> Scrolls = new List<(int, uint)>();
+
 	unsafe internal static void CScrollView_OnHScroll(CScrollView* @this, uint nSBCode, uint nPos, CScrollBar* pScrollBar)
 	{
+		Scrolls.Add((0, nSBCode));
 	}
 
 	unsafe internal static void CScrollView_OnVScroll(CScrollView* @this, uint nSBCode, uint nPos, CScrollBar* pScrollBar)
 	{
+		Scrolls.Add((1, nSBCode));
 	}
 
 	// No printer: there is nothing to preview.
