@@ -83,6 +83,8 @@ namespace Draletia.DBWebService {
         /// <remarks/>
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://203.0.113.10/dbservices", Order=3)]
         public string Markers;
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://203.0.113.10/dbservices", Order=4)]
+        public string fileName;
     }
     
     /// <remarks/>
@@ -141,7 +143,7 @@ namespace Draletia.DBWebService {
         
         /// <remarks/>
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://203.0.113.10/dbservices", Order=0)]
-        public System.Data.DataTable GetDBStatResult;
+        public byte[] GetDBStatResult;
         
         /// <remarks/>
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://203.0.113.10/dbservices", Order=1)]
