@@ -86,6 +86,8 @@ internal partial class Module1
 	unsafe internal static CEventPage1* cvc(CEventPage1* @this)
 	{
 		dew((CResizablePage*)@this);
+		// The page's DoDataExchange, as its vtable would give it to UpdateData.
+		SetDoDataExchange(@this, &cvf);
 		return @this;
 	}
 

@@ -22,13 +22,16 @@ internal partial class Module1
 	unsafe internal static AFX_MSGMAP* dfm() => MessageMapOf("CResizableSheet", null);
 
 	// No code here adds anchors or creates the grip window, and windows have no geometry:
-	// grip, layout and background have nothing to move or paint.
+	// grip, layout and background have nothing to move or paint; each arrangement is only recorded.
+	internal static readonly List<nint> Arranged = new List<nint>();
+
 	unsafe internal static void ddx(CResizableGrip* grip)
 	{
 	}
 
 	unsafe internal static void def(CResizableLayout* layout)
 	{
+		Arranged.Add((nint)layout);
 	}
 
 	unsafe internal static void deh(CResizableLayout* layout, CDC* pDC)

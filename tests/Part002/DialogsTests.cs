@@ -279,6 +279,23 @@ public unsafe class DialogsTests
 	}
 
 	[Theory]
+	[InlineData(1, 0u, true)]
+	[InlineData(0, 0u, false)]
+	[InlineData(1, 3u, false)]
+	[InlineData(1, 4u, false)]
+	public void ResizableRelaysOnlyOnceEnabledAndNotForOtherWindowsMaximized(int enabled, uint type, bool relaid)
+	{
+		var d = Native.Dialog<CResizableDialog>(400);
+		var s = Native.Dialog<CResizableSheet>(448);
+		Native.Set(d, 368, enabled);
+		Native.Set(s, 444, enabled);
+		Module1.Arranged.Clear();
+		Module1.ddg(d, type, 200, 100);
+		Module1.dfs(s, type, 200, 100);
+		Assert.Equal(relaid ? new[] { (nint)d + 148, (nint)s + 204 } : new nint[0], Module1.Arranged);
+	}
+
+	[Theory]
 	[InlineData(1, 1, 300)]
 	[InlineData(0, 1, 0)]
 	[InlineData(1, 0, 0)]
