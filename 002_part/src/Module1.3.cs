@@ -883,7 +883,7 @@ internal partial class Module1
 			t = 1;
 		}
 
-		r = (int)((double)x * t);
+		r = (int)(float)((double)x * t);
 		s = 10;
 		x2 = CurrentMeasure;
 		if ((x2 == CTavolo.eMeasure.Inches))
@@ -895,7 +895,7 @@ internal partial class Module1
 			s = 1;
 		}
 
-		l = (int)((double)y * s);
+		l = (int)(float)((double)y * s);
 		uint @as = (uint)(*(int*)((nint)b + 24));
 		// For 90 or 270 degrees the stored corner is shifted so that Tavolo_GetX and Tavolo_GetY
 		// with bSelected set give back the entered values. For example, cx 2000 and cy 1000 move X
@@ -938,7 +938,7 @@ internal partial class Module1
 
 		// The margin is in stored units: 500 with centimetres, 1270 with inches, 50 with
 		// millimetres. Both axes start from the same value.
-		l = (int)(x * 50d);
+		l = (int)(float)(x * 50d);
 		p = l;
 		uint ar = (uint)(*(int*)((nint)b + 24));
 		// For a quarter turn the stored corner is offset by half the size difference, so the
@@ -964,7 +964,7 @@ internal partial class Module1
 
 		// The upper bound for X is the map width minus the table width minus the margin. In
 		// centimetres, a map 800 wide and a table of 1200 stored give 8000 - 1200 - 500 = 6300.
-		int ar2 = (int)((double)mappaCx * t) - *(int*)((nint)b + 76) - p;
+		int ar2 = (int)(float)((double)mappaCx * t) - *(int*)((nint)b + 76) - p;
 		r = 10;
 		y = CurrentMeasure;
 		if ((y == CTavolo.eMeasure.Inches))
@@ -976,7 +976,7 @@ internal partial class Module1
 			r = 1;
 		}
 
-		s = (int)((double)mappaCy * r) - *(int*)((nint)b + 80) - l;
+		s = (int)(float)((double)mappaCy * r) - *(int*)((nint)b + 80) - l;
 		// Lower bounds are applied before upper bounds, so on a map too small for the table the
 		// upper bound wins.
 		if ((*(int*)((nint)b + 68) < p))
@@ -1050,7 +1050,7 @@ internal partial class Module1
 			p = 1;
 		}
 
-		l = (int)((double)cx * p);
+		l = (int)(float)((double)cx * p);
 		*(int*)((nint)b + 76) = l;
 		if ((*(int*)((nint)b + 56) == 0))
 		{
@@ -1106,7 +1106,7 @@ internal partial class Module1
 			p = 1;
 		}
 
-		l = (int)((double)cy * p);
+		l = (int)(float)((double)cy * p);
 		*(int*)((nint)b + 80) = l;
 		*(int*)((nint)b + 88) = l / 2;
 	}
@@ -1187,7 +1187,7 @@ internal partial class Module1
 
 		if ((bToTable != 0))
 		{
-			return (int)((double)lMeasure * l);
+			return (int)(float)((double)lMeasure * l);
 		}
 
 		return (int)((double)lMeasure / l);

@@ -658,7 +658,7 @@ internal partial class Module1
         }
         // The result is truncated toward zero. A float holds integers exactly only up to 2^24, so
         // larger sizes may lose their low digits.
-        bdu = (int)((double)(float)nSchemaSize * (double)r);
+        bdu = (int)(float)((double)(float)nSchemaSize * (double)r);
     }
 
     internal static unsafe void dgr(CSchema* schema, int bSelected)
@@ -734,7 +734,7 @@ internal partial class Module1
         }
         // x and y are scaled by the same unit factor that the getters divide by. For example, x =
         // 5 in the default unit is stored as 50.
-        int captPosX = (int)((double)(float)x * (double)fsM100);
+        int captPosX = (int)(float)((double)(float)x * (double)fsM100);
         float r = 10f;
         eMeasure = bdt;
         if (eMeasure == CSchema.eMeasure.eMILLIMETERS)
@@ -746,7 +746,7 @@ internal partial class Module1
             r = 1f;
         }
         *(int*)((nint)schema + 4) = captPosX;
-        *(int*)((nint)schema + 8) = (int)((double)(float)y * (double)r);
+        *(int*)((nint)schema + 8) = (int)(float)((double)(float)y * (double)r);
     }
 
     internal static unsafe int dhe(CSchema* schema, int bSelect)

@@ -64,9 +64,10 @@ internal unsafe partial class Module1
 		{
 			if (HostHeap.Base == null)
 			{
-				// PROT_READ|PROT_WRITE; MAP_PRIVATE|MAP_ANONYMOUS|MAP_32BIT|MAP_NORESERVE
-				var m = HostHeap.mmap(IntPtr.Zero, (UIntPtr)HostHeap.Size, 3, 0x4062, -1, IntPtr.Zero);
-				if ((long)m == -1)
+				// PROT_READ|PROT_WRITE; MAP_PRIVATE|MAP_ANONYMOUS|MAP_32BIT|MAP_NORESERVE, at a low hint:
+				// MAP_32BIT is x86-64's alone (Arm ignores it), and the arena must end below 2 GB.
+				var m = HostHeap.mmap((IntPtr)0x10000000, (UIntPtr)HostHeap.Size, 3, 0x4062, -1, IntPtr.Zero);
+				if ((long)m == -1 || (long)m + HostHeap.Size > 0x80000000L)
 					return null;
 				HostHeap.Base = HostHeap.Top = (byte*)m;
 			}
