@@ -34,8 +34,8 @@ namespace Draletia
 
       try
       {
-        FileStream fs = new FileStream(sPath + ".config", FileMode.Open, FileAccess.Read);
-        xmldoc.Load(fs);
+        using (FileStream fs = new FileStream(sPath + ".config", FileMode.Open, FileAccess.Read))
+          xmldoc.Load(fs);
 
         XmlNodeList xmlnode = xmldoc.GetElementsByTagName("Draletia.Properties.Settings");
         string sOndeXml = string.Empty;
@@ -45,8 +45,8 @@ namespace Draletia
           sOndeXml = nodeTMP.InnerText.ToString();
         }
 
-        _endp = new EndpointAddress(@"http://" + sOndeXml + @"/dbservices/DBWebService.asmx");
-        _baseHttp = new BasicHttpBinding();
+        _endp = new EndpointAddress(@"https://" + sOndeXml + @"/dbservices/DBWebService.asmx");
+        _baseHttp = new BasicHttpBinding(BasicHttpSecurityMode.Transport);
         _baseHttp.MaxReceivedMessageSize = 16 * 1048576;
         _bnd = _baseHttp;
         _wsclient = new DBWebService.DBWebServiceSoapClient(_bnd, _endp);

@@ -1,5 +1,5 @@
 // Stand-in for the DBWebService server (can't be had): the contract of Reference.cs over WCF
-// BasicHttpBinding, its data in SQLite (Mono.Data.Sqlite) and files in a data folder.
+// BasicHttpBinding over HTTPS (certificate from cert.sh), its data in SQLite (Mono.Data.Sqlite) and files in a data folder.
 using System;
 using System.Data;
 using System.IO;
@@ -31,9 +31,9 @@ namespace DBWebServiceStub
     public static ServiceHost Start(int iPort, string sFolder)
     {
       ServiceHost host = new ServiceHost(new DBWebServiceServer(sFolder));
-      BasicHttpBinding binding = new BasicHttpBinding();
+      BasicHttpBinding binding = new BasicHttpBinding(BasicHttpSecurityMode.Transport);
       binding.MaxReceivedMessageSize = 16 * 1048576;
-      host.AddServiceEndpoint(typeof(DBWebServiceSoap), binding, "http://127.0.0.1:" + iPort + "/dbservices/DBWebService.asmx");
+      host.AddServiceEndpoint(typeof(DBWebServiceSoap), binding, "https://127.0.0.1:" + iPort + "/dbservices/DBWebService.asmx");
       host.Open();
       return host;
     }

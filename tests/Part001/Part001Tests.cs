@@ -12,11 +12,12 @@ public class Part001Server : IDisposable
 {
 	public static readonly string Config = new Uri(typeof(ServiceManaged).Assembly.CodeBase).LocalPath + ".config";
 	public readonly string Data = Path.Combine(Path.GetTempPath(), "draletia-" + Guid.NewGuid().ToString("N"));
+	public static readonly int Port = int.Parse(Regex.Match(File.ReadAllText(Config), @"127\.0\.0\.1:(\d+)").Groups[1].Value);
 	public ServiceHost Host;
 
 	public Part001Server() { Start(); ServiceManaged.InitService(); }
 
-	public void Start() => Host = DBWebServiceStub.DBWebServiceServer.Start(int.Parse(Regex.Match(File.ReadAllText(Config), @"127\.0\.0\.1:(\d+)").Groups[1].Value), Data);
+	public void Start() => Host = DBWebServiceStub.DBWebServiceServer.Start(Port, Data);
 
 	public void Dispose() { Host.Abort(); Directory.Delete(Data, true); }
 }
@@ -88,6 +89,30 @@ public class Part001Tests : IClassFixture<Part001Server>, IDisposable
 			Assert.Equal("7", ServiceManaged.Credential("anna", "pw7"));
 			Assert.Equal("", ServiceManaged.Credential("anna", "pw8"));
 		});
+	}
+
+	[Fact]
+	public void Credential_PasswordNotSentInClear()
+	{
+		srv.Host.Abort();
+		var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, Part001Server.Port);
+		listener.Start();
+		try
+		{
+			var wire = System.Threading.Tasks.Task.Run(() =>
+			{
+				var seen = new MemoryStream();
+				using (var c = listener.AcceptTcpClient())
+				{
+					c.ReceiveTimeout = 2000;
+					try { c.GetStream().CopyTo(seen); } catch (IOException) { }
+				}
+				return System.Text.Encoding.UTF8.GetString(seen.ToArray());
+			});
+			NoBox(() => ServiceManaged.Credential("anna", "pw-on-the-wire"));
+			Assert.DoesNotContain("pw-on-the-wire", wire.Result);
+		}
+		finally { listener.Stop(); srv.Start(); }
 	}
 
 	[Fact]
