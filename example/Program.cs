@@ -64,8 +64,8 @@ static class Program
 	// ---- Part 002: document, frame and view from their factories, a table on a map, a dialog's exchange (no server needed) ----
 	static unsafe void Part002()
 	{
-		var doc = (CTablePositionDoc*)Module1.dst();
-		var frame = (CMainFrame*)Module1.crf();
+		var doc = (CTablePositionDoc*)Module1.Doc_CreateObject();
+		var frame = (CMainFrame*)Module1.MainFrame_CreateObject();
 		var view = (CTablePositionView*)Module1.View_CreateObject();
 		*(int*)((byte*)view + 116) = (int)doc;
 		Console.WriteLine("P2 1 factories: document " + (doc != null) + ", frame " + (frame != null) + ", view of the document " + (Module1.View_GetDocument(view) == doc));
@@ -76,18 +76,18 @@ static class Program
 		Console.WriteLine("P2 2 table 120 cm at (750, 20) on a map 800 x 600 cm: placed at (" + Module1.Tavolo_GetX(table, 0) + ", " + Module1.Tavolo_GetY(table, 0) + ") cm, " + Module1.Tavolo_GetCx(table, 0) + " x " + Module1.Tavolo_GetCy(table, 0));
 
 		var dlg = (CLoginDlg*)Module1.@new(192u);
-		Module1.cnq((CDialog*)dlg, 100u, null);
-		Module1.SetDoDataExchange(dlg, &Module1.drn);
+		Module1.CDialog_Create((CDialog*)dlg, 100u, null);
+		Module1.SetDoDataExchange(dlg, &Module1.LoginDlg_DoDataExchange);
 		fixed (char* user = "demo")
-			Module1.etm(Module1.eqp((CWnd*)dlg, 1031), user);
-		Module1.drs(dlg);
-		var ok = Module1.W(*(int*)((byte*)Module1.eqp((CWnd*)dlg, 1) + 32)).Enabled;
-		Console.Write("P2 3 login exchange, user only: user '" + new string(Module1.WString_CStr((ATL.bc*)((byte*)dlg + 184))) + "', OK enabled " + ok);
+			Module1.CWnd_SetWindowText(Module1.CWnd_GetDlgItem((CWnd*)dlg, 1031), user);
+		Module1.LoginDlg_UpdateOkButton(dlg);
+		var ok = Module1.W(*(int*)((byte*)Module1.CWnd_GetDlgItem((CWnd*)dlg, 1) + 32)).Enabled;
+		Console.Write("P2 3 login exchange, user only: user '" + new string(Module1.WString_CStr((ATL.CSimpleStringT*)((byte*)dlg + 184))) + "', OK enabled " + ok);
 		fixed (char* pw = "secret")
-			Module1.etm(Module1.eqp((CWnd*)dlg, 1027), pw);
-		Module1.drs(dlg);
-		ok = Module1.W(*(int*)((byte*)Module1.eqp((CWnd*)dlg, 1) + 32)).Enabled;
-		Console.WriteLine("; with password: '" + new string(Module1.WString_CStr((ATL.bc*)((byte*)dlg + 188))) + "', OK enabled " + ok);
+			Module1.CWnd_SetWindowText(Module1.CWnd_GetDlgItem((CWnd*)dlg, 1027), pw);
+		Module1.LoginDlg_UpdateOkButton(dlg);
+		ok = Module1.W(*(int*)((byte*)Module1.CWnd_GetDlgItem((CWnd*)dlg, 1) + 32)).Enabled;
+		Console.WriteLine("; with password: '" + new string(Module1.WString_CStr((ATL.CSimpleStringT*)((byte*)dlg + 188))) + "', OK enabled " + ok);
 	}
 	// ---- end of part 002 ----
 }

@@ -2,26 +2,26 @@ using System;
 
 internal unsafe partial class Module1
 {
-    internal static void djd(CSettingsDlg* @_this)
+    internal static void SettingsDlg_OnOK(CSettingsDlg* @_this)
     {
         // The combo selection is read only while the flag at +232 is zero; CB_GETCURSEL returns -1
         // when nothing is selected, so +204 can hold -1.
         if (*(int*)((nint)@_this + (nint)232L) == 0)
         {
-            HWND__* item = (HWND__*)*(int*)((nint)Module1.eqp((CWnd*)@_this, 1008) + (nint)32L);
+            HWND__* item = (HWND__*)*(int*)((nint)Module1.CWnd_GetDlgItem((CWnd*)@_this, 1008) + (nint)32L);
             *(int*)((nint)@_this + (nint)204L) = (int)Module1.SendMessageW(item, 327U, 0U, 0);
         }
 
-        // The selection is read before eqj runs, while the control can still be queried.
-        Module1.eqj((CDialog*)@_this);
+        // The selection is read before CDialog_OnOK runs, while the control can still be queried.
+        Module1.CDialog_OnOK((CDialog*)@_this);
     }
 
-    internal static AFX_MSGMAP* dje(CRulerBar* @_this)
+    internal static AFX_MSGMAP* RulerBar_GetMessageMap(CRulerBar* @_this)
     {
-        return Module1.djf();
+        return Module1.RulerBar_GetThisMessageMap();
     }
 
-    internal static void djj(CRulerBar* @_this)
+    internal static void RulerBar_OnDestroy(CRulerBar* @_this)
     {
         // Twelve GDI objects sit 8 bytes apart from +776 to +864; the one at +684 lies outside
         // that block and is released separately.
@@ -40,35 +40,35 @@ internal unsafe partial class Module1
         Module1.CGdiObject_DeleteObject((CGdiObject*)((nint)@_this + (nint)684L));
     }
 
-    internal static void djv(CRulerBar* @_this)
+    internal static void RulerBar_OnSize(CRulerBar* @_this)
     {
-        Module1.evy((CWnd*)@_this);
+        Module1.CWnd_OnSize((CWnd*)@_this);
         Module1.djk(@_this);
         // Invalidating with erase set to 1 repaints the whole ruler after djk.
         Module1.InvalidateRect((HWND__*)*(int*)((nint)@_this + (nint)32L), (tagRECT*)null, 1);
     }
 
-    internal static void djx(CRulerBar* @_this, int bShow, uint nStatus)
+    internal static void RulerBar_OnShowWindow(CRulerBar* @_this, int bShow, uint nStatus)
     {
         Module1.CWnd_Default((CWnd*)@_this);
         *(int*)((nint)@_this + (nint)676L) = 0;
     }
 
-    internal static void djy(CRulerBar* @_this, tagWINDOWPOS* lpwndpos)
+    internal static void RulerBar_OnWindowPosChanged(CRulerBar* @_this, tagWINDOWPOS* lpwndpos)
     {
         Module1.CWnd_Default((CWnd*)@_this);
         *(int*)((nint)@_this + (nint)676L) = 0;
     }
 
-    internal static void djz(CPane* @_this, int value)
+    internal static void CPane_OnAfterStretch(CPane* @_this, int value)
     {
     }
 
-    internal static void dka(CPane* @_this, int* pValue)
+    internal static void CPane_OnBeforeStretch(CPane* @_this, int* pValue)
     {
     }
 
-    internal static void dkb(CPane* @_this, CBasePane* pDockBar, tagRECT* pRect, AFX_DOCK_METHOD dockMethod)
+    internal static void CPane_OnAfterDock(CPane* @_this, CBasePane* pDockBar, tagRECT* pRect, AFX_DOCK_METHOD dockMethod)
     {
     }
 
@@ -76,12 +76,12 @@ internal unsafe partial class Module1
     {
     }
 
-    internal static int dkd(CPane* @_this, int nMenuResult)
+    internal static int CPane_OnAfterShowPaneMenu(CPane* @_this, int nMenuResult)
     {
         return 1;
     }
 
-    internal static int dke(CPane* @_this, CMenu* pMenu)
+    internal static int CPane_OnBeforeShowPaneMenu(CPane* @_this, CMenu* pMenu)
     {
         return 1;
     }
@@ -90,25 +90,25 @@ internal unsafe partial class Module1
     {
     }
 
-    internal static CPane* dkg(CPane* @_this, int* bWasDocked)
+    internal static CPane* CPane_DockPaneStandard(CPane* @_this, int* bWasDocked)
     {
         *bWasDocked = 0;
         return @_this;
     }
 
-    internal static CSize* dkh(CPane* @_this, CSize* result, int bVertDock)
+    internal static CSize* CPane_CalcSize(CPane* @_this, CSize* result, int bVertDock)
     {
         *(int*)result = 0;
         *(int*)((nint)result + (nint)4L) = 0;
         return result;
     }
 
-    internal static int dki(CPane* @_this)
+    internal static int CPane_GetExclusiveRowMode(CPane* @_this)
     {
         return *(int*)((nint)@_this + (nint)360L);
     }
 
-    internal static void dkj(CPane* @_this, int bExclusive)
+    internal static void CPane_SetExclusiveRowMode(CPane* @_this, int bExclusive)
     {
         *(int*)((nint)@_this + (nint)360L) = bExclusive;
     }
@@ -118,12 +118,12 @@ internal unsafe partial class Module1
         return 1;
     }
 
-    internal static int dkl(CPane* @_this)
+    internal static int CPane_DoesAllowSiblingBars(CPane* @_this)
     {
         return *(int*)((nint)@_this + (nint)360L) == 0 ? 1 : 0;
     }
 
-    internal static int dkm(CPane* @_this)
+    internal static int CPane_GetResizeStep(CPane* @_this)
     {
         return -1;
     }
@@ -147,7 +147,7 @@ internal unsafe partial class Module1
         return 1;
     }
 
-    internal static void dkt(CBasePane* @_this, CPaneFrameWnd* pMiniFrame)
+    internal static void CBasePane_OnRemoveFromMiniFrame(CBasePane* @_this, CPaneFrameWnd* pMiniFrame)
     {
     }
 
@@ -155,18 +155,18 @@ internal unsafe partial class Module1
     {
     }
 
-    internal static CSize* dkv(CBasePane* @_this, CSize* result, int nLength, int bVert)
+    internal static CSize* CBasePane_StretchPane(CBasePane* @_this, CSize* result, int nLength, int bVert)
     {
         *(int*)result = 0;
         *(int*)((nint)result + (nint)4L) = 0;
         return result;
     }
 
-    internal static void dkw(CBasePane* @_this, CPaneDivider* pDivider)
+    internal static void CBasePane_OnMovePaneDivider(CBasePane* @_this, CPaneDivider* pDivider)
     {
     }
 
-    internal static int dkx(CPane* @_this, uint dwAlignment, tagRECT* lpRect, uint dwDockFlags, CBasePane* pRelativeBar, int nRelativeIndex, int bOuterEdge)
+    internal static int CPane_DockToFrameWindow(CPane* @_this, uint dwAlignment, tagRECT* lpRect, uint dwDockFlags, CBasePane* pRelativeBar, int nRelativeIndex, int bOuterEdge)
     {
         return 0;
     }
@@ -175,26 +175,26 @@ internal unsafe partial class Module1
     {
     }
 
-    internal static void dkz(CBasePane* @_this, int bEnable)
+    internal static void CBasePane_EnableGripper(CBasePane* @_this, int bEnable)
     {
     }
 
-    internal static void dla(CBasePane* @_this, uint dwAlignment)
+    internal static void CBasePane_EnableDocking(CBasePane* @_this, uint dwAlignment)
     {
         *(int*)((nint)@_this + (nint)140L) = (int)dwAlignment;
     }
 
-    internal static void dlb(CBasePane* @_this, uint dwNewStyle)
+    internal static void CBasePane_SetControlBarStyle(CBasePane* @_this, uint dwNewStyle)
     {
         *(int*)((nint)@_this + (nint)148L) = (int)dwNewStyle;
     }
 
-    internal static void dlc(CBasePane* @_this, uint dwNewStyle)
+    internal static void CBasePane_SetPaneStyle(CBasePane* @_this, uint dwNewStyle)
     {
         *(int*)((nint)@_this + (nint)144L) = (int)dwNewStyle;
     }
 
-    internal static void dld(CBasePane* @_this, uint dwAlignment)
+    internal static void CBasePane_SetPaneAlignment(CBasePane* @_this, uint dwAlignment)
     {
         *(int*)((nint)@_this + (nint)144L) = *(int*)((nint)@_this + (nint)144L) & -61441 | (int)dwAlignment;
     }
@@ -209,43 +209,43 @@ internal unsafe partial class Module1
         return 1;
     }
 
-    internal static int dlg(CBasePane* @_this)
+    internal static int CBasePane_CanAutoHide(CBasePane* @_this)
     {
         return *(int*)((nint)@_this + (nint)148L) & 2;
     }
 
-    internal static int dlh(CBasePane* @_this)
+    internal static int CBasePane_CanBeResized(CBasePane* @_this)
     {
         return *(int*)((nint)@_this + (nint)148L) & 4;
     }
 
-    internal static int dli(CBasePane* @_this)
+    internal static int CBasePane_CanBeClosed(CBasePane* @_this)
     {
         return *(int*)((nint)@_this + (nint)148L) & 8;
     }
 
-    internal static uint dlj(CBasePane* @_this)
+    internal static uint CBasePane_GetControlBarStyle(CBasePane* @_this)
     {
         return (uint)*(int*)((nint)@_this + (nint)148L);
     }
 
-    internal static uint dlk(CBasePane* @_this)
+    internal static uint CBasePane_GetPaneStyle(CBasePane* @_this)
     {
         return (uint)*(int*)((nint)@_this + (nint)144L);
     }
 
-    internal static HICON__* dll(CBasePane* @_this, int bBigIcon)
+    internal static HICON__* CBasePane_GetPaneIcon(CBasePane* @_this, int bBigIcon)
     {
         // WM_GETICON with bBigIcon as wParam selects the large or small icon.
         return (HICON__*)Module1.SendMessageW((HWND__*)*(int*)((nint)@_this + (nint)32L), 127U, (uint)bBigIcon, 0);
     }
 
-    internal static void dlm(CBasePane* @_this, int bState)
+    internal static void CBasePane_SetRestoredFromRegistry(CBasePane* @_this, int bState)
     {
         *(int*)((nint)@_this + (nint)124L) = bState;
     }
 
-    internal static int dln(CBasePane* @_this)
+    internal static int CBasePane_IsRestoredFromRegistry(CBasePane* @_this)
     {
         return *(int*)((nint)@_this + (nint)124L);
     }
@@ -265,7 +265,7 @@ internal unsafe partial class Module1
         return 0;
     }
 
-    internal static CDockSite* dlr(CBasePane* @_this)
+    internal static CDockSite* CBasePane_GetParentDockSite(CBasePane* @_this)
     {
         return (CDockSite*)*(int*)((nint)@_this + (nint)172L);
     }
@@ -275,12 +275,12 @@ internal unsafe partial class Module1
         return 0;
     }
 
-    internal static uint dlt(CBasePane* @_this)
+    internal static uint CBasePane_GetEnabledAlignment(CBasePane* @_this)
     {
         return (uint)*(int*)((nint)@_this + (nint)140L);
     }
 
-    internal static int dlv(CBasePane* @_this, CBasePane* pBar)
+    internal static int CBasePane_CanAcceptPane(CBasePane* @_this, CBasePane* pBar)
     {
         return 0;
     }
@@ -290,38 +290,38 @@ internal unsafe partial class Module1
         return 0;
     }
 
-    internal static CRuntimeClass* dmd()
+    internal static CRuntimeClass* Site_GetBaseClass()
     {
         return Module1.CObject_GetThisClass();
     }
 
-    internal static int dmh(CSite* _this, CSite* site)
+    internal static int Site_IsEqual(CSite* _this, CSite* site)
     {
-        // Returns 1 when epr reports zero for the two strings.
-        return Module1.epr((ATL.ab*)((nint)_this + (nint)8L), Module1.WString_CStr((ATL.bc*)((nint)site + (nint)8L))) == 0 ? 1 : 0;
+        // Returns 1 when WString_Compare reports zero for the two strings.
+        return Module1.WString_Compare((ATL.CStringT*)((nint)_this + (nint)8L), Module1.WString_CStr((ATL.CSimpleStringT*)((nint)site + (nint)8L))) == 0 ? 1 : 0;
     }
 
-    internal static void dmt(CSortHeaderCtrl* @_this, int iColumn, int bAscending)
+    internal static void SortHeaderCtrl_SetSortArrow(CSortHeaderCtrl* @_this, int iColumn, int bAscending)
     {
         *(int*)((nint)@_this + (nint)172L) = iColumn;
         *(int*)((nint)@_this + (nint)176L) = bAscending;
         // Column and direction are stored before the header draws the sort mark.
-        Module1.ewj((CMFCHeaderCtrl*)@_this, iColumn, bAscending, 0);
+        Module1.CMFCHeaderCtrl_SetSortColumn((CMFCHeaderCtrl*)@_this, iColumn, bAscending, 0);
     }
 
-    internal static void dmv(CSortHeaderCtrl* @_this, CArchive* ar)
+    internal static void SortHeaderCtrl_Serialize(CSortHeaderCtrl* @_this, CArchive* ar)
     {
     }
 
-    internal static AFX_MSGMAP* dnt(CSplashWindow* @_this)
+    internal static AFX_MSGMAP* SplashWindow_GetMessageMap(CSplashWindow* @_this)
     {
-        return Module1.dnu();
+        return Module1.SplashWindow_GetThisMessageMap();
     }
 
-    internal static int dnw(tagMSG* pMsg)
+    internal static int SplashWindow_PreTranslateAppMessage(tagMSG* pMsg)
     {
         // Nothing is consumed once the splash window is gone.
-        if (Module1.bld == null)
+        if (Module1.CurrentSplashWindow == null)
             return 0;
         uint message = (uint)*(int*)((nint)pMsg + (nint)4L);
         switch (message)
@@ -337,7 +337,7 @@ internal unsafe partial class Module1
             case 164:
             case 167:
             {
-                Module1.dny();
+                Module1.SplashWindow_HideSplashScreen();
                 return 1;
             }
 
@@ -348,24 +348,24 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static int doa(CSplashWindow* @_this, tagCREATESTRUCTW* lpCreateStruct)
+    internal static int SplashWindow_OnCreate(CSplashWindow* @_this, tagCREATESTRUCTW* lpCreateStruct)
     {
         // A -1 from the base creation aborts window creation.
         if (Module1.CWnd_Default((CWnd*)@_this) == -1)
             return -1;
-        Module1.ewr((CWnd*)@_this, 0);
-        // The timer with ID 1 is started only when bko is nonzero; its tick closes the splash.
-        if (Module1.bko != 0)
-            Module1.SetTimer((HWND__*)*(int*)((nint)@_this + (nint)32L), 1U, (uint)Module1.bko, null);
+        Module1.CWnd_CenterWindow((CWnd*)@_this, 0);
+        // The timer with ID 1 is started only when SplashTimeMs is nonzero; its tick closes the splash.
+        if (Module1.SplashTimeMs != 0)
+            Module1.SetTimer((HWND__*)*(int*)((nint)@_this + (nint)32L), 1U, (uint)Module1.SplashTimeMs, null);
         return 0;
     }
 
-    internal static void dod(CSplashWindow* @_this, uint nIDEvent)
+    internal static void SplashWindow_OnTimer(CSplashWindow* @_this, uint nIDEvent)
     {
-        Module1.dny();
+        Module1.SplashWindow_HideSplashScreen();
     }
 
-    internal static int dof(CDC* @_this, int x, int y, int nWidth, int nHeight, CDC* pSrcDC, int xSrc, int ySrc, uint dwRop)
+    internal static int CDC_BitBlt(CDC* @_this, int x, int y, int nWidth, int nHeight, CDC* pSrcDC, int xSrc, int ySrc, uint dwRop)
     {
         HDC__* item;
         // A null source DC passes a null HDC through to BitBlt.
@@ -376,24 +376,24 @@ internal unsafe partial class Module1
         return Module1.BitBlt((HDC__*)*(int*)((nint)@_this + (nint)4L), x, y, nWidth, nHeight, item, xSrc, ySrc, dwRop);
     }
 
-    internal static void dpn()
+    internal static void RegisterExitCleanup()
     {
-        // dpo runs at process exit.
-        Module1._atexit_m((delegate*<void>)(&Module1.dpo));
+        // ExitCleanup runs at process exit.
+        Module1._atexit_m((delegate*<void>)(&Module1.ExitCleanup));
     }
 
-    internal static AFX_MSGMAP* dpv(CTablePositionApp* _this)
+    internal static AFX_MSGMAP* App_GetMessageMap(CTablePositionApp* _this)
     {
-        return Module1.dpw();
+        return Module1.App_GetThisMessageMap();
     }
 
-    internal static int dqi(CTablePositionApp* @_this, tagMSG* pMsg)
+    internal static int App_PreTranslateMessage(CTablePositionApp* @_this, tagMSG* pMsg)
     {
         // The splash sees each message first; a message it consumes never reaches the default
         // pretranslation.
-        if (Module1.dnw(pMsg) != 0)
+        if (Module1.SplashWindow_PreTranslateAppMessage(pMsg) != 0)
             return 1;
-        return Module1.ewy((CWinThread*)@_this, pMsg);
+        return Module1.CWinThread_PreTranslateMessage((CWinThread*)@_this, pMsg);
     }
 
     internal static void dql(CTablePositionApp* @_this)
@@ -405,13 +405,13 @@ internal unsafe partial class Module1
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static bool dqu(CTablePositionApp* @_this, ATL.ab* sHex, void* pvData, int cbLength)
+    internal static bool dqu(CTablePositionApp* @_this, ATL.CStringT* sHex, void* pvData, int cbLength)
     {
         var p = (byte*)pvData;
-        char* item = Module1.WString_CStr((ATL.bc*)sHex);
+        char* item = Module1.WString_CStr((ATL.CSimpleStringT*)sHex);
         // The text must be exactly two characters per output byte, so an empty string only matches
         // cbLength 0, which returns true and writes nothing.
-        if (Module1.eoo((ATL.bc*)sHex) != cbLength << 1)
+        if (Module1.WString_GetLength((ATL.CSimpleStringT*)sHex) != cbLength << 1)
             return false;
 
         if (cbLength != 0)
@@ -447,25 +447,25 @@ internal unsafe partial class Module1
 
     internal static void drd(CValidateDlg* @_this, CDataExchange* pDX)
     {
-        Module1.DDX_Text(pDX, 1026, (ATL.ab*)((nint)@_this + (nint)188L));
+        Module1.DDX_Text(pDX, 1026, (ATL.CStringT*)((nint)@_this + (nint)188L));
     }
 
     internal static int dre(CValidateDlg* @_this)
     {
-        Module1.eqr((CDialog*)@_this);
+        Module1.CDialog_OnInitDialog((CDialog*)@_this);
         // The OK button (ID 1) and edit 1026 start disabled, and timer 1 then fires every 1000 ms.
-        Module1.eqm(Module1.eqp((CWnd*)@_this, 1), 0);
-        Module1.eqm(Module1.eqp((CWnd*)@_this, 1026), 0);
+        Module1.CWnd_EnableWindow(Module1.CWnd_GetDlgItem((CWnd*)@_this, 1), 0);
+        Module1.CWnd_EnableWindow(Module1.CWnd_GetDlgItem((CWnd*)@_this, 1026), 0);
         Module1.SetTimer((HWND__*)*(int*)((nint)@_this + (nint)32L), 1U, 1000U, null);
         return 1;
     }
 
     internal static void drf(CValidateDlg* @_this)
     {
-        CWnd* hwnd = Module1.eqp((CWnd*)@_this, 1);
-        // OK is enabled only while ewt on control 1026 returns a positive value.
-        int enable = Module1.ewt(Module1.eqp((CWnd*)@_this, 1026)) > 0 ? 1 : 0;
-        Module1.eqm(hwnd, enable);
+        CWnd* hwnd = Module1.CWnd_GetDlgItem((CWnd*)@_this, 1);
+        // OK is enabled only while CWnd_GetWindowTextLength on control 1026 returns a positive value.
+        int enable = Module1.CWnd_GetWindowTextLength(Module1.CWnd_GetDlgItem((CWnd*)@_this, 1026)) > 0 ? 1 : 0;
+        Module1.CWnd_EnableWindow(hwnd, enable);
     }
 
     internal static void drh(CValidateDlg* @_this, tagWINDOWPOS* lpwndpos)
@@ -477,145 +477,145 @@ internal unsafe partial class Module1
         Module1.CWnd_Default((CWnd*)@_this);
     }
 
-    internal static AFX_MSGMAP* drj(CLoginDlg* @_this)
+    internal static AFX_MSGMAP* LoginDlg_GetMessageMap(CLoginDlg* @_this)
     {
-        return Module1.drk();
+        return Module1.LoginDlg_GetThisMessageMap();
     }
 
-    internal static void drn(CLoginDlg* @_this, CDataExchange* pDX)
+    internal static void LoginDlg_DoDataExchange(CLoginDlg* @_this, CDataExchange* pDX)
     {
-        Module1.DDX_Text(pDX, 1031, (ATL.ab*)((nint)@_this + (nint)184L));
-        Module1.DDX_Text(pDX, 1027, (ATL.ab*)((nint)@_this + (nint)188L));
+        Module1.DDX_Text(pDX, 1031, (ATL.CStringT*)((nint)@_this + (nint)184L));
+        Module1.DDX_Text(pDX, 1027, (ATL.CStringT*)((nint)@_this + (nint)188L));
     }
 
     internal static void drq(CLoginDlg* @_this)
     {
-        Module1.drs(@_this);
+        Module1.LoginDlg_UpdateOkButton(@_this);
     }
 
     internal static void drr(CLoginDlg* @_this)
     {
-        Module1.drs(@_this);
+        Module1.LoginDlg_UpdateOkButton(@_this);
     }
 
-    internal static void drs(CLoginDlg* @_this)
+    internal static void LoginDlg_UpdateOkButton(CLoginDlg* @_this)
     {
-        Module1.eqn((CWnd*)@_this, 1);
-        // OK is enabled only when epp is false for both the field at +184 and the field at +188.
-        Module1.eqm(Module1.eqp((CWnd*)@_this, 1), (byte)(!Module1.epp((ATL.bc*)((nint)@_this + (nint)184L)) && !Module1.epp((ATL.bc*)((nint)@_this + (nint)188L)) ? 1 : 0));
+        Module1.CWnd_UpdateData((CWnd*)@_this, 1);
+        // OK is enabled only when WString_IsEmpty is false for both the field at +184 and the field at +188.
+        Module1.CWnd_EnableWindow(Module1.CWnd_GetDlgItem((CWnd*)@_this, 1), (byte)(!Module1.WString_IsEmpty((ATL.CSimpleStringT*)((nint)@_this + (nint)184L)) && !Module1.WString_IsEmpty((ATL.CSimpleStringT*)((nint)@_this + (nint)188L)) ? 1 : 0));
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static bool drt(ATL.ab* str1, ATL.ab* str2)
+    internal static bool WString_NotEquals(ATL.CStringT* str1, ATL.CStringT* str2)
     {
-        return Module1.epr(str1, Module1.WString_CStr((ATL.bc*)str2)) != 0;
+        return Module1.WString_Compare(str1, Module1.WString_CStr((ATL.CSimpleStringT*)str2)) != 0;
     }
 
-    internal static ATL.ab* drv(jn* @_this, int nIndex)
+    internal static ATL.CStringT* CArray_GetAt(WStringArray* @_this, int nIndex)
     {
         // Bounds-checked access: the count is at +8 and the 4-byte element array at +4; an
         // out-of-range index throws and the null return is never reached.
         if (nIndex >= 0 && nIndex < *(int*)((nint)@_this + (nint)8L))
-            return (ATL.ab*)(4 * nIndex + *(int*)((nint)@_this + (nint)4L));
+            return (ATL.CStringT*)(4 * nIndex + *(int*)((nint)@_this + (nint)4L));
         Module1.AfxThrowInvalidArgException();
         return null;
     }
 
-    internal static void drx(jn* @_this, CArchive* ar)
+    internal static void CArray_Serialize(WStringArray* @_this, CArchive* ar)
     {
         // Bit 0 of the archive mode at +24 is set when loading; storing writes the element count
         // first.
         if ((*(int*)((nint)ar + (nint)24L) & 1) == 0)
-            Module1.euw(ar, (uint)*(int*)((nint)@_this + (nint)8L));
+            Module1.CArchive_WriteCount(ar, (uint)*(int*)((nint)@_this + (nint)8L));
         else
         {
-            uint num = Module1.euv(ar);
+            uint num = Module1.CArchive_ReadCount(ar);
             // On load the count is read first and the array resized to it, so the element block
             // read below has room.
-            Module1.drz(@_this, (int)num, -1);
+            Module1.CArray_SetSize(@_this, (int)num, -1);
         }
 
         // The elements follow the count in both directions, so the count and the elements must
         // stay in this order.
-        Module1.ews(ar, *(int*)((nint)@_this + (nint)4L), *(int*)((nint)@_this + (nint)8L));
+        Module1.SerializeElements(ar, *(int*)((nint)@_this + (nint)4L), *(int*)((nint)@_this + (nint)8L));
     }
 
     internal static void dsa(CWinAppEx* @_this)
     {
     }
 
-    internal static int dsb(CWinAppEx* @_this, CWnd* __formal)
+    internal static int CWinAppEx_OnWorkspaceIdle(CWinAppEx* @_this, CWnd* __formal)
     {
         return 0;
     }
 
-    internal static uint dsc(CWinApp* @_this)
+    internal static uint CWinApp_GetApplicationRecoveryPingInterval(CWinApp* @_this)
     {
         return 5000U;
     }
 
-    internal static void* dsd(CWinApp* @_this)
+    internal static void* CWinApp_GetApplicationRecoveryParameter(CWinApp* @_this)
     {
         return null;
     }
 
-    internal static uint dse(CWinApp* @_this)
+    internal static uint CWinApp_GetApplicationRestartFlags(CWinApp* @_this)
     {
         return 0U;
     }
 
-    internal static int dsf(CWinApp* @_this)
+    internal static int CWinApp_RestoreAutosavedFilesAtRestart(CWinApp* @_this)
     {
         return *(int*)((nint)@_this + (nint)172L) & 32;
     }
 
-    internal static int dsg(CWinApp* @_this)
+    internal static int CWinApp_ReopenPreviousFilesAtRestart(CWinApp* @_this)
     {
         return *(int*)((nint)@_this + (nint)172L) & 16;
     }
 
-    internal static int dsh(CWinApp* @_this)
+    internal static int CWinApp_SupportsAutosaveAtInterval(CWinApp* @_this)
     {
         return *(int*)((nint)@_this + (nint)172L) & 8;
     }
 
-    internal static int dsi(CWinApp* @_this)
+    internal static int CWinApp_SupportsAutosaveAtRestart(CWinApp* @_this)
     {
         return *(int*)((nint)@_this + (nint)172L) & 4;
     }
 
-    internal static int dsj(CWinApp* @_this)
+    internal static int CWinApp_SupportsApplicationRecovery(CWinApp* @_this)
     {
         return *(int*)((nint)@_this + (nint)172L) & 2;
     }
 
-    internal static int dsk(CWinApp* @_this)
+    internal static int CWinApp_SupportsRestartManager(CWinApp* @_this)
     {
         return *(int*)((nint)@_this + (nint)172L) & 1;
     }
 
-    internal static int dsl(CWnd* @_this, uint message, uint wParam, int lParam)
+    internal static int CWnd_SendMessage(CWnd* @_this, uint message, uint wParam, int lParam)
     {
         return (int)Module1.SendMessageW((HWND__*)*(int*)((nint)@_this + (nint)32L), message, wParam, lParam);
     }
 
-    internal static CMFCStatusBar* dsn(CMainFrame* @_this)
+    internal static CMFCStatusBar* MainFrame_GetStatusBar(CMainFrame* @_this)
     {
         return (CMFCStatusBar*)((nint)@_this + (nint)14220L);
     }
 
-    internal static CObject* dst()
+    internal static CObject* Doc_CreateObject()
     {
         CTablePositionDoc* memory = (CTablePositionDoc*)Module1.@new(588U);
         CTablePositionDoc* _this;
         bool flag = false;
         try
         {
-            // The flag is set only after the constructor returns; if dsz throws, the finally block
+            // The flag is set only after the constructor returns; if Doc_Construct throws, the finally block
             // frees the raw memory through the unwinding delete.
             if (memory != null)
             {
-                _this = Module1.dsz(memory);
+                _this = Module1.Doc_Construct(memory);
                 flag = true;
             }
             else
@@ -627,35 +627,35 @@ internal unsafe partial class Module1
         finally
         {
             if (!flag)
-                Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>)(&Module1.cmt), (void*)memory);
+                Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>)(&Module1.CObject_Delete), (void*)memory);
         }
 
         return (CObject*)_this;
     }
 
-    internal static CRuntimeClass* dsu()
+    internal static CRuntimeClass* Doc_GetBaseClass()
     {
-        return Module1.eyn();
+        return Module1.CDocument_GetThisClass();
     }
 
-    internal static AFX_MSGMAP* dsx(CTablePositionDoc* @_this)
+    internal static AFX_MSGMAP* Doc_GetMessageMap(CTablePositionDoc* @_this)
     {
-        return Module1.dsy();
+        return Module1.Doc_GetThisMessageMap();
     }
 
-    internal static void dtb(jt* @_this)
+    internal static void CTypedPtrArray_Destruct(PageArray* @_this)
     {
-        Module1.eyk((CObArray*)@_this);
+        Module1.CObArray_Destruct((CObArray*)@_this);
     }
 
-    internal static void dtc(ju* @_this)
+    internal static void CTypedPtrList_Destruct(ju* @_this)
     {
-        Module1.eyj((CObList*)@_this);
+        Module1.CObList_Destruct((CObList*)@_this);
     }
 
-    internal static void dte(jv* @_this)
+    internal static void CTypedPtrList_Destruct(TavoloStatList* @_this)
     {
-        Module1.eyj((CObList*)@_this);
+        Module1.CObList_Destruct((CObList*)@_this);
     }
 
     internal static void dtg(CTablePositionDoc* @_this, int bModified)
@@ -668,7 +668,7 @@ internal unsafe partial class Module1
         *(int*)((nint)@_this + (nint)536L) = bModified;
     }
 
-    internal static void dtk(CTablePositionDoc* @_this, CArchive* ar)
+    internal static void Doc_Serialize(CTablePositionDoc* @_this, CArchive* ar)
     {
     }
 
@@ -692,12 +692,12 @@ internal unsafe partial class Module1
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static bool drt(ATL.ab* str1, char* psz2)
+    internal static bool WString_NotEquals(ATL.CStringT* str1, char* psz2)
     {
-        return Module1.epr(str1, psz2) != 0;
+        return Module1.WString_Compare(str1, psz2) != 0;
     }
 
-    internal static CTavoloStat** dym(jv* @_this, __POSITION** rPosition)
+    internal static CTavoloStat** CTypedPtrList_GetNext(TavoloStatList* @_this, __POSITION** rPosition)
     {
         // A null position means the end of the list was passed, which throws; otherwise the
         // position advances to the next node and the data slot at +8 is returned.
@@ -728,7 +728,7 @@ internal unsafe partial class Module1
     {
     }
 
-    internal static int dyu(CDocument* @_this)
+    internal static int CDocument_IsModified(CDocument* @_this)
     {
         return *(int*)((nint)@_this + (nint)72L);
     }
@@ -742,17 +742,17 @@ internal unsafe partial class Module1
         return (void*)*(int*)((nint)@_this + (nint)8L);
     }
 
-    internal static int dzl(ATL.IDocument* @_this)
+    internal static int IDocument_AddRef(ATL.IDocument* @_this)
     {
         return Module1.InterlockedIncrement((int*)((nint)@_this + (nint)4L));
     }
 
-    internal static int dzn(CFont* @_this, int nHeight, int nWidth, int nEscapement, int nOrientation, int nWeight, byte bItalic, byte bUnderline, byte cStrikeOut, byte nCharSet, byte nOutPrecision, byte nClipPrecision, byte nQuality, byte nPitchAndFamily, char* lpszFacename)
+    internal static int CFont_CreateFont(CFont* @_this, int nHeight, int nWidth, int nEscapement, int nOrientation, int nWeight, byte bItalic, byte bUnderline, byte cStrikeOut, byte nCharSet, byte nOutPrecision, byte nClipPrecision, byte nQuality, byte nPitchAndFamily, char* lpszFacename)
     {
-        return Module1.etj((CGdiObject*)@_this, (void*)Module1.CreateFontW(nHeight, nWidth, nEscapement, nOrientation, nWeight, bItalic, bUnderline, cStrikeOut, nCharSet, nOutPrecision, nClipPrecision, nQuality, nPitchAndFamily, lpszFacename));
+        return Module1.CGdiObject_Attach((CGdiObject*)@_this, (void*)Module1.CreateFontW(nHeight, nWidth, nEscapement, nOrientation, nWeight, bItalic, bUnderline, cStrikeOut, nCharSet, nOutPrecision, nClipPrecision, nQuality, nPitchAndFamily, lpszFacename));
     }
 
-    internal static CObject** dzo(CObArray* @_this, int nIndex)
+    internal static CObject** CObArray_ElementAt(CObArray* @_this, int nIndex)
     {
         // Same bounds check and 4-byte stride as the string array accessor.
         if (nIndex >= 0 && nIndex < *(int*)((nint)@_this + (nint)8L))
@@ -761,7 +761,7 @@ internal unsafe partial class Module1
         return null;
     }
 
-    internal static _bstr_t* dzp(_bstr_t* @_this, sbyte* s)
+    internal static _bstr_t* _bstr_t_Construct(_bstr_t* @_this, sbyte* s)
     {
         // The data block holds the wide string at +0, a narrow copy at +4 (empty here) and a
         // reference count at +8 that starts at 1.
@@ -774,7 +774,7 @@ internal unsafe partial class Module1
             {
                 *(int*)((nint)memory + (nint)4L) = 0;
                 *(int*)((nint)memory + (nint)8L) = 1;
-                *(int*)memory = (int)Module1.eyc(s);
+                *(int*)memory = (int)Module1.ConvertStringToBSTR(s);
                 data = memory;
                 flag = true;
             }
@@ -798,7 +798,7 @@ internal unsafe partial class Module1
         return @_this;
     }
 
-    internal static _bstr_t* dzp(_bstr_t* @_this, char* s)
+    internal static _bstr_t* _bstr_t_Construct(_bstr_t* @_this, char* s)
     {
         _bstr_t.Data_t* memory = (_bstr_t.Data_t*)Module1.@new(12U);
         _bstr_t.Data_t* data;
@@ -836,7 +836,7 @@ internal unsafe partial class Module1
         return @_this;
     }
 
-    internal static _bstr_t* dzr(_bstr_t* @_this, _bstr_t* s)
+    internal static _bstr_t* _bstr_t_OperatorPlusAssign(_bstr_t* @_this, _bstr_t* s)
     {
         _bstr_t.Data_t* data1;
         _bstr_t.Data_t* data2 = (_bstr_t.Data_t*)Module1.@new(12U);
@@ -845,7 +845,7 @@ internal unsafe partial class Module1
         {
             if (data2 != null)
             {
-                data1 = Module1.dzq(data2, @_this, s);
+                data1 = Module1._bstr_t_Data_t_Construct(data2, @_this, s);
                 flag = true;
             }
             else
@@ -866,7 +866,7 @@ internal unsafe partial class Module1
         uint previous = (uint)*(int*)@_this;
         if (previous != 0U)
         {
-            Module1.dzs((_bstr_t.Data_t*)previous);
+            Module1._bstr_t_Data_t_Release((_bstr_t.Data_t*)previous);
             *(int*)@_this = 0;
         }
 
@@ -874,7 +874,7 @@ internal unsafe partial class Module1
         return @_this;
     }
 
-    internal static uint dzs(_bstr_t.Data_t* @_this)
+    internal static uint _bstr_t_Data_t_Release(_bstr_t.Data_t* @_this)
     {
         // Drops one reference; the wide string, the narrow copy at +4 and the block itself are
         // freed only when the count reaches zero.
@@ -886,31 +886,31 @@ internal unsafe partial class Module1
                 Module1.SysFreeString((char*)str);
             uint num2 = (uint)*(int*)((nint)@_this + (nint)4L);
             if (num2 != 0U)
-                Module1.epc((void*)num2);
+                Module1.delete_array((void*)num2);
             Module1.delete((void*)@_this);
         }
 
         return num1;
     }
 
-    internal static void dzt(_bstr_t* @_this)
+    internal static void _bstr_t_Destruct(_bstr_t* @_this)
     {
         uint num = (uint)*(int*)@_this;
         if (num == 0U)
             return;
         // The pointer is cleared after release so calling this again does nothing.
-        Module1.dzs((_bstr_t.Data_t*)num);
+        Module1._bstr_t_Data_t_Release((_bstr_t.Data_t*)num);
         *(int*)@_this = 0;
     }
 
-    internal static void dzz(char** ppBuff, int nLength, char* pszFixedBuffer, int nFixedBufferLength)
+    internal static void AtlConvAllocMemory(char** ppBuff, int nLength, char* pszFixedBuffer, int nFixedBufferLength)
     {
         if (ppBuff == null)
-            Module1.cjp(-2147024809);
+            Module1.AtlThrow(-2147024809);
         if (nLength < 0)
-            Module1.cjp(-2147024809);
+            Module1.AtlThrow(-2147024809);
         if (pszFixedBuffer == null)
-            Module1.cjp(-2147024809);
+            Module1.AtlThrow(-2147024809);
         uint _Block = (uint)*(int*)ppBuff;
         // The buffer is either the caller's fixed inline buffer or a heap block; the branches keep
         // that invariant and never free the inline one.
@@ -922,7 +922,7 @@ internal unsafe partial class Module1
             {
                 var memory = (char*)Module1._recalloc((void*)_Block, (uint)nLength, 2U);
                 if (memory == null)
-                    Module1.cjp(-2147024882);
+                    Module1.AtlThrow(-2147024882);
                 *(int*)ppBuff = (int)memory;
             }
             else
@@ -939,10 +939,10 @@ internal unsafe partial class Module1
             *(int*)ppBuff = (int)pszFixedBuffer;
         // Both allocation paths end here, so a null pointer raises the out-of-memory HRESULT.
         if (*(int*)ppBuff == 0)
-            Module1.cjp(-2147024882);
+            Module1.AtlThrow(-2147024882);
     }
 
-    internal static void eaa(ATL.hm* @_this, char* psz)
+    internal static void CW2WEX_Init(ATL.CW2WEX* @_this, char* psz)
     {
         if (psz == null)
         {
@@ -953,7 +953,7 @@ internal unsafe partial class Module1
             // The length includes the terminator: "abc" gives 4 characters, 8 bytes, which fits
             // the 128-character inline buffer at +4.
             int length = Module1.lstrlenW(psz) + 1;
-            Module1.dzz((char**)@_this, length, (char*)((nint)@_this + (nint)4L), 128);
+            Module1.AtlConvAllocMemory((char**)@_this, length, (char*)((nint)@_this + (nint)4L), 128);
             var d = *(int*)@_this;
             uint cb = (uint)(length * 2);
             int error = Module1.memcpy_s((void*)d, cb, (void*)psz, cb);
@@ -966,7 +966,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void eab(ATL.hm* @_this)
+    internal static void CW2WEX_Destruct(ATL.CW2WEX* @_this)
     {
         var _Memory = (char*)*(int*)@_this;
         // The pointer equals the inline buffer when no heap block was allocated, and then there is
@@ -976,7 +976,7 @@ internal unsafe partial class Module1
         Module1.free((void*)_Memory);
     }
 
-    internal static int eag(uint* ptResult, uint tLeft, uint tRight)
+    internal static int AtlAdd(uint* ptResult, uint tLeft, uint tRight)
     {
         // Checked before adding so a wrapped sum is never stored: 0xFFFFFFF0 + 0x20 returns the
         // overflow HRESULT and leaves *ptResult unchanged.
@@ -986,7 +986,7 @@ internal unsafe partial class Module1
         return 0;
     }
 
-    internal static void* eah(ATL._ATL_SAFE_ALLOCA_IMPL.ey* @_this, uint nRequestedSize)
+    internal static void* CAtlSafeAllocBufferManager_Allocate(ATL._ATL_SAFE_ALLOCA_IMPL.CAtlSafeAllocBufferManager* @_this, uint nRequestedSize)
     {
         uint num = 0U;
         // Eight bytes are reserved ahead of the caller's block for the list node; a request within
@@ -994,8 +994,8 @@ internal unsafe partial class Module1
         if (uint.MaxValue - nRequestedSize >= 8U)
             num = nRequestedSize + 8U;
         else
-            Module1.cjp(-2147024362);
-        var cAtlSafeAllocBufferNode = (ATL._ATL_SAFE_ALLOCA_IMPL.ey.CAtlSafeAllocBufferNode*)Module1.malloc(num);
+            Module1.AtlThrow(-2147024362);
+        var cAtlSafeAllocBufferNode = (ATL._ATL_SAFE_ALLOCA_IMPL.CAtlSafeAllocBufferManager.CAtlSafeAllocBufferNode*)Module1.malloc(num);
         // A failed malloc returns null without touching the list head.
         if (cAtlSafeAllocBufferNode == null)
             return null;
@@ -1006,7 +1006,7 @@ internal unsafe partial class Module1
         return (void*)((nint)cAtlSafeAllocBufferNode + (nint)8L);
     }
 
-    internal static Gdiplus.Status eai(Gdiplus.Image* @_this, Gdiplus.ColorPalette* palette, int size)
+    internal static Gdiplus.Status Image_GetPalette(Gdiplus.Image* @_this, Gdiplus.ColorPalette* palette, int size)
     {
         Gdiplus.Status _lastStatus;
         Gdiplus.Status imagePalette = Module1.GdipGetImagePalette((Gdiplus.GpImage*)*(int*)((nint)@_this + (nint)4L), palette, size);
@@ -1022,7 +1022,7 @@ internal unsafe partial class Module1
         return _lastStatus;
     }
 
-    internal static HDC__* eaj(ATL.CImage.CDCCache* @_this)
+    internal static HDC__* CDCCache_GetDC(ATL.CImage.CDCCache* @_this)
     {
         var CDCache = @_this;
         var index = 0;
@@ -1042,7 +1042,7 @@ internal unsafe partial class Module1
         return Module1.CreateCompatibleDC(null);
     }
 
-    internal static Gdiplus.Status ean(Gdiplus.Bitmap* @_this, Gdiplus.Rect* rect, uint flags, int format, Gdiplus.BitmapData* lockedBitmapData)
+    internal static Gdiplus.Status Bitmap_LockBits(Gdiplus.Bitmap* @_this, Gdiplus.Rect* rect, uint flags, int format, Gdiplus.BitmapData* lockedBitmapData)
     {
         Gdiplus.Status gdipBitmapLockBits;
         Gdiplus.Status status = Module1.GdipBitmapLockBits((Gdiplus.GpBitmap*)*(int*)((nint)@_this + (nint)4L), rect, flags, format, lockedBitmapData);
@@ -1057,32 +1057,32 @@ internal unsafe partial class Module1
         return gdipBitmapLockBits;
     }
 
-    internal static void* eaq(ATL.CImage* @_this)
+    internal static void* CImage_GetBits(ATL.CImage* @_this)
     {
         return (void*)*(int*)((nint)@_this + (nint)8L);
     }
 
-    internal static int ear(ATL.CImage* @_this)
+    internal static int CImage_GetPitch(ATL.CImage* @_this)
     {
         return *(int*)((nint)@_this + (nint)20L);
     }
 
-    internal static int eas(ATL.CImage* @_this)
+    internal static int CImage_GetHeight(ATL.CImage* @_this)
     {
         return *(int*)((nint)@_this + (nint)16L);
     }
 
-    internal static int eat(ATL.CImage* @_this)
+    internal static int CImage_GetWidth(ATL.CImage* @_this)
     {
         return *(int*)((nint)@_this + (nint)12L);
     }
 
-    internal static void eav(Gdiplus.Graphics* @_this)
+    internal static void Graphics_Destruct(Gdiplus.Graphics* @_this)
     {
         Module1.GdipDeleteGraphics((Gdiplus.GpGraphics*)*(int*)@_this);
     }
 
-    internal static Gdiplus.Status eaw(Gdiplus.Graphics* @_this, Gdiplus.Image* image, int x, int y)
+    internal static Gdiplus.Status Graphics_DrawImage(Gdiplus.Graphics* @_this, Gdiplus.Image* image, int x, int y)
     {
         Gdiplus.GpImage* gpImage;
         if (image != null)
@@ -1102,12 +1102,12 @@ internal unsafe partial class Module1
         return gdipDrawImageI;
     }
 
-    internal static void eaz(CDocument* @_this, int bModified)
+    internal static void CDocument_SetModifiedFlag(CDocument* @_this, int bModified)
     {
         *(int*)((nint)@_this + (nint)72L) = bModified;
     }
 
-    internal static void eba(ATL.CImage* @_this)
+    internal static void CImage_Destroy(ATL.CImage* @_this)
     {
         uint hbm = (uint)*(int*)((nint)@_this + (nint)4L);
         // Without a bitmap handle there is nothing to release and the fields are left as they are.
@@ -1134,7 +1134,7 @@ internal unsafe partial class Module1
         return (ju*)((nint)@_this + (nint)560L);
     }
 
-    internal static CObject* ebf()
+    internal static CObject* TextView_CreateObject()
     {
         CTablePositionTextView* memory = (CTablePositionTextView*)Module1.@new(556U);
         CTablePositionTextView* _this;
@@ -1145,7 +1145,7 @@ internal unsafe partial class Module1
             // release the 556-byte block.
             if (memory != null)
             {
-                _this = Module1.ebk(memory);
+                _this = Module1.TextView_Construct(memory);
                 flag = true;
             }
             else
@@ -1157,28 +1157,28 @@ internal unsafe partial class Module1
         finally
         {
             if (!flag)
-                Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>)(&Module1.cmt), (void*)memory);
+                Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>)(&Module1.CObject_Delete), (void*)memory);
         }
 
         return (CObject*)_this;
     }
 
-    internal static CRuntimeClass* ebg()
+    internal static CRuntimeClass* TextView_GetBaseClass()
     {
-        return Module1.ezp();
+        return Module1.CView_GetThisClass();
     }
 
-    internal static AFX_MSGMAP* ebi(CTablePositionTextView* @_this)
+    internal static AFX_MSGMAP* TextView_GetMessageMap(CTablePositionTextView* @_this)
     {
-        return Module1.ebj();
+        return Module1.TextView_GetThisMessageMap();
     }
 
-    internal static int ebn(CTablePositionTextView* @_this, tagCREATESTRUCTW* cs)
+    internal static int TextView_PreCreateWindow(CTablePositionTextView* @_this, tagCREATESTRUCTW* cs)
     {
         return Module1.CView_PreCreateWindow((CView*)@_this, cs);
     }
 
-    internal static void ebq(CTablePositionTextView* @_this)
+    internal static void TextView_OnInitialUpdate(CTablePositionTextView* @_this)
     {
         Module1.CView_OnInitialUpdate((CView*)@_this);
         CMFCToolBarComboBoxButton* l = Module1.CMFCToolBar_GetButton(314U, 0);
@@ -1187,7 +1187,7 @@ internal unsafe partial class Module1
             *(int*)((nint)@_this + (nint)396L) = *(int*)((nint)l + (nint)116L);
     }
 
-    internal static void ebr(CTablePositionTextView* @_this)
+    internal static void TextView_OnFilePrintPreview(CTablePositionTextView* @_this)
     {
         Module1.AFXPrintPreview((CView*)@_this);
     }

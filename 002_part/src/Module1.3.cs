@@ -350,7 +350,7 @@ internal partial class Module1
 		{
 			if (!ctor)
 			{
-				___CxxCallUnwindDelDtor((delegate*<void*, void>)(&cmt), (void*)func);
+				___CxxCallUnwindDelDtor((delegate*<void*, void>)(&CObject_Delete), (void*)func);
 			}
 		}
 

@@ -5,14 +5,14 @@ using System.Runtime.InteropServices;
 internal partial class Module1
 {
 	internal static CTavolo.eMeasure CurrentMeasure;
-	internal static CSchema.eMeasure bdt;
-	internal static int bdu;
-	// Set by whoever shows the splash; 0 starts no timer (doa).
-	internal static int bko;
-	unsafe internal static CSplashWindow* bld;
+	internal static CSchema.eMeasure CurrentSchemaMeasure;
+	internal static int SchemaSize;
+	// Set by whoever shows the splash; 0 starts no timer (SplashWindow_OnCreate).
+	internal static int SplashTimeMs;
+	unsafe internal static CSplashWindow* CurrentSplashWindow;
 	// Upper then lower case: dqu keeps the low four bits of the index.
 	unsafe internal static readonly sbyte* brz = (sbyte*)Marshal.StringToHGlobalAnsi("0123456789ABCDEF0123456789abcdef");
-	unsafe internal static int mm => CodeAddress(&ColoredList_Compare);
+	unsafe internal static int ColoredListCompareProc => CodeAddress(&ColoredList_Compare);
 
 	/// <summary>
 	/// Sort callback of the coloured list (lParamSort): rows by the column at +316, ascending while
@@ -53,51 +53,51 @@ internal partial class Module1
 		return double.TryParse(new string(p).Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out v) ? v : 0;
 	}
 
-	unsafe internal static AFX_MSGMAP* ciw() { return MessageMapOf("CColoredListCtrl", null); }
-	unsafe internal static AFX_MSGMAP* cnf() { return MessageMapOf("CEventiDlg", null); }
-	unsafe internal static AFX_MSGMAP* crk() { return MessageMapOf("CMainFrame", null); }
-	unsafe internal static AFX_MSGMAP* cwq() { return MessageMapOf("CNewDlg", null); }
-	unsafe internal static AFX_MSGMAP* cxq() { return MessageMapOf("CPreEventDlg", null); }
-	unsafe internal static AFX_MSGMAP* cyz() { return MessageMapOf("CPreEventStatDlg", null); }
-	unsafe internal static AFX_MSGMAP* dab() { return MessageMapOf("CPreEventStatProdDlg", null); }
-	unsafe internal static AFX_MSGMAP* dba() { return MessageMapOf("CPreEventStatUserDlg", null); }
-	unsafe internal static AFX_MSGMAP* dca() { return MessageMapOf("CProjectDlg", null); }
-	unsafe internal static AFX_MSGMAP* dhz() { return MessageMapOf("CSchemaDlg", null); }
-	unsafe internal static AFX_MSGMAP* diu() { return MessageMapOf("CSettingsDlg", null); }
-	unsafe internal static AFX_MSGMAP* djf() { return MessageMapOf("CRulerBar", null); }
-	unsafe internal static AFX_MSGMAP* dnu() { return MessageMapOf("CSplashWindow", null); }
-	unsafe internal static AFX_MSGMAP* dpw() { return MessageMapOf("CTablePositionApp", null); }
+	unsafe internal static AFX_MSGMAP* ColoredListCtrl_GetThisMessageMap() { return MessageMapOf("CColoredListCtrl", null); }
+	unsafe internal static AFX_MSGMAP* EventiDlg_GetThisMessageMap() { return MessageMapOf("CEventiDlg", null); }
+	unsafe internal static AFX_MSGMAP* MainFrame_GetThisMessageMap() { return MessageMapOf("CMainFrame", null); }
+	unsafe internal static AFX_MSGMAP* NewDlg_GetThisMessageMap() { return MessageMapOf("CNewDlg", null); }
+	unsafe internal static AFX_MSGMAP* PreEventDlg_GetThisMessageMap() { return MessageMapOf("CPreEventDlg", null); }
+	unsafe internal static AFX_MSGMAP* PreEventStatDlg_GetThisMessageMap() { return MessageMapOf("CPreEventStatDlg", null); }
+	unsafe internal static AFX_MSGMAP* PreEventStatProdDlg_GetThisMessageMap() { return MessageMapOf("CPreEventStatProdDlg", null); }
+	unsafe internal static AFX_MSGMAP* PreEventStatUserDlg_GetThisMessageMap() { return MessageMapOf("CPreEventStatUserDlg", null); }
+	unsafe internal static AFX_MSGMAP* ProjectDlg_GetThisMessageMap() { return MessageMapOf("CProjectDlg", null); }
+	unsafe internal static AFX_MSGMAP* SchemaDlg_GetThisMessageMap() { return MessageMapOf("CSchemaDlg", null); }
+	unsafe internal static AFX_MSGMAP* SettingsDlg_GetThisMessageMap() { return MessageMapOf("CSettingsDlg", null); }
+	unsafe internal static AFX_MSGMAP* RulerBar_GetThisMessageMap() { return MessageMapOf("CRulerBar", null); }
+	unsafe internal static AFX_MSGMAP* SplashWindow_GetThisMessageMap() { return MessageMapOf("CSplashWindow", null); }
+	unsafe internal static AFX_MSGMAP* App_GetThisMessageMap() { return MessageMapOf("CTablePositionApp", null); }
 	unsafe internal static AFX_MSGMAP* dra() { return MessageMapOf("CValidateDlg", null); }
-	unsafe internal static AFX_MSGMAP* drk() { return MessageMapOf("CLoginDlg", null); }
-	unsafe internal static AFX_MSGMAP* dsy() { return MessageMapOf("CTablePositionDoc", null); }
-	unsafe internal static AFX_MSGMAP* ebj() { return MessageMapOf("CTablePositionTextView", null); }
+	unsafe internal static AFX_MSGMAP* LoginDlg_GetThisMessageMap() { return MessageMapOf("CLoginDlg", null); }
+	unsafe internal static AFX_MSGMAP* Doc_GetThisMessageMap() { return MessageMapOf("CTablePositionDoc", null); }
+	unsafe internal static AFX_MSGMAP* TextView_GetThisMessageMap() { return MessageMapOf("CTablePositionTextView", null); }
 	unsafe internal static AFX_MSGMAP* View_GetThisMessageMap() { return MessageMapOf("CTablePositionView", null); }
 
-	// The event pages' base (cux, cva) and the sheet's (cvv); their own bases are evk and evq (det, dff).
-	unsafe internal static CRuntimeClass* deu() { return RuntimeClassOf("CResizablePage", 200, evk()); }
-	unsafe internal static CRuntimeClass* dfg() { return RuntimeClassOf("CResizableSheet", 448, evq()); }
-	unsafe internal static CRuntimeClass* View_GetThisClass() { return RuntimeClassOf("CTablePositionView", 864, ezp()); }
+	// The event pages' base (EventPage1_GetBaseClass, EventPage3_GetBaseClass) and the sheet's (cvv); their own bases are CPropertyPage_GetThisClass and CPropertySheet_GetThisClass (CResizablePage_GetBaseClass, CResizableSheet_GetBaseClass).
+	unsafe internal static CRuntimeClass* CResizablePage_GetThisClass() { return RuntimeClassOf("CResizablePage", 200, CPropertyPage_GetThisClass()); }
+	unsafe internal static CRuntimeClass* CResizableSheet_GetThisClass() { return RuntimeClassOf("CResizableSheet", 448, CPropertySheet_GetThisClass()); }
+	unsafe internal static CRuntimeClass* View_GetThisClass() { return RuntimeClassOf("CTablePositionView", 864, CView_GetThisClass()); }
 
-	unsafe internal static CMainFrame* crl(CMainFrame* @this)
+	unsafe internal static CMainFrame* MainFrame_Construct(CMainFrame* @this)
 	{
 		return @this;
 	}
 
-	unsafe internal static CEventPage1* cvc(CEventPage1* @this)
+	unsafe internal static CEventPage1* EventPage1_Construct(CEventPage1* @this)
 	{
-		dew((CResizablePage*)@this);
+		CResizablePage_Construct((CResizablePage*)@this);
 		// The page's DoDataExchange, as its vtable would give it to UpdateData.
-		SetDoDataExchange(@this, &cvf);
+		SetDoDataExchange(@this, &EventPage1_DoDataExchange);
 		return @this;
 	}
 
-	unsafe internal static CTablePositionDoc* dsz(CTablePositionDoc* @this)
+	unsafe internal static CTablePositionDoc* Doc_Construct(CTablePositionDoc* @this)
 	{
 		return @this;
 	}
 
 	// Zoom mode 0 always goes with the value 100 (ChangeCalibra).
-	unsafe internal static CTablePositionTextView* ebk(CTablePositionTextView* @this)
+	unsafe internal static CTablePositionTextView* TextView_Construct(CTablePositionTextView* @this)
 	{
 		*(int*)((byte*)@this + 400) = 100;
 		return @this;
@@ -109,7 +109,7 @@ internal partial class Module1
 		return @this;
 	}
 
-	unsafe internal static void cni(CEventiDlg* @this)
+	unsafe internal static void EventiDlg_Init(CEventiDlg* @this)
 	{
 	}
 
@@ -117,19 +117,19 @@ internal partial class Module1
 	/// As the other dialogs' check and date handlers do before their refresh: the date control
 	/// follows the check.
 	/// </summary>
-	unsafe internal static void cnj(CEventiDlg* @this)
+	unsafe internal static void EventiDlg_Refresh(CEventiDlg* @this)
 	{
-		eqn((CWnd*)@this, 1);
-		eqm(eqp((CWnd*)@this, 1013), *(int*)((byte*)@this + 212));
+		CWnd_UpdateData((CWnd*)@this, 1);
+		CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)@this, 1013), *(int*)((byte*)@this + 212));
 	}
 
-	// Read back as unsigned by cpt, which is why cps clamps first.
-	unsafe internal static void coz(CGlobal* @this, int nMaxGuestForTable)
+	// Read back as unsigned by Global_GetMaxGuestForTable, which is why Global_SetMaxGuestForTable clamps first.
+	unsafe internal static void Global_StoreMaxGuestForTable(CGlobal* @this, int nMaxGuestForTable)
 	{
 		*(int*)((byte*)@this + 48) = nMaxGuestForTable;
 	}
 
-	unsafe internal static void cyb(CPreEventDlg* @this)
+	unsafe internal static void PreEventDlg_Refresh(CPreEventDlg* @this)
 	{
 	}
 
@@ -137,19 +137,19 @@ internal partial class Module1
 	{
 	}
 
-	unsafe internal static void czm(CPreEventStatDlg* @this)
+	unsafe internal static void PreEventStatDlg_Refresh(CPreEventStatDlg* @this)
 	{
 	}
 
-	unsafe internal static void dam(CPreEventStatProdDlg* @this)
+	unsafe internal static void PreEventStatProdDlg_Refresh(CPreEventStatProdDlg* @this)
 	{
 	}
 
-	unsafe internal static void dbn(CPreEventStatUserDlg* @this)
+	unsafe internal static void PreEventStatUserDlg_Refresh(CPreEventStatUserDlg* @this)
 	{
 	}
 
-	unsafe internal static void dce(CProjectDlg* @this)
+	unsafe internal static void ProjectDlg_Refresh(CProjectDlg* @this)
 	{
 	}
 
@@ -161,18 +161,18 @@ internal partial class Module1
 	{
 	}
 
-	unsafe internal static void dny()
+	unsafe internal static void SplashWindow_HideSplashScreen()
 	{
-		var splash = bld;
+		var splash = CurrentSplashWindow;
 		if (splash == null)
 			return;
-		bld = null;
+		CurrentSplashWindow = null;
 		DestroyWindow((HWND__*)*(int*)((byte*)splash + 32));
 	}
 
-	unsafe internal static void dpo()
+	unsafe internal static void ExitCleanup()
 	{
-		dny();
+		SplashWindow_HideSplashScreen();
 	}
 
 	unsafe internal static void dwa(CTablePositionDoc* @this, int nCmd)

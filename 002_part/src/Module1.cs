@@ -2,19 +2,19 @@ using System.Windows.Forms;
 
 internal partial class Module1
 {
-	unsafe internal static AFX_MSGMAP* civ(CColoredListCtrl* @this)
+	unsafe internal static AFX_MSGMAP* ColoredListCtrl_GetMessageMap(CColoredListCtrl* @this)
 	{
-		return ciw();
+		return ColoredListCtrl_GetThisMessageMap();
 	}
 
-	unsafe internal static void cix(CColoredListCtrl* @this)
+	unsafe internal static void ColoredListCtrl_PreSubclassWindow(CColoredListCtrl* @this)
 	{
 		// After the base step, the header window is subclassed into the control at offset 132.
 		// With no header, a null handle is passed.
-		epe((CWnd *) @this);
-		var pHeader = (CWnd *) eoy((CListCtrl *) @this);
+		CWnd_PreSubclassWindow((CWnd *) @this);
+		var pHeader = (CWnd *) CListCtrl_GetHeaderCtrl((CListCtrl *) @this);
 		var hWndHeader = pHeader == null ? null : (HWND__*)*(int*)((byte*)pHeader + 32);
-		eoz((CWnd *) ((byte*)@this + 132), hWndHeader);
+		CWnd_SubclassWindow((CWnd *) ((byte*)@this + 132), hWndHeader);
 	}
 
 	/// <summary>
@@ -22,7 +22,7 @@ internal partial class Module1
 	/// The value at offset 124 is used only when field 56 of the notification equals the value at
 	/// offset 128; otherwise 0 is written.
 	/// </summary>
-	unsafe internal static void ciy(CColoredListCtrl* @this, tagNMHDR* pNMHDR, int* pResult)
+	unsafe internal static void ColoredListCtrl_OnCustomDraw(CColoredListCtrl* @this, tagNMHDR* pNMHDR, int* pResult)
 	{
 		*pResult = 0;
 		var iItem = *(int*)((byte*)pNMHDR + 36);
@@ -53,7 +53,7 @@ internal partial class Module1
 	/// <summary>
 	/// Clicking the current sort column flips the direction; any other column starts ascending.
 	/// </summary>
-	unsafe internal static void cja(CColoredListCtrl* @this, tagNMHDR* pNMHDR, int* pResult)
+	unsafe internal static void ColoredListCtrl_OnColumnClick(CColoredListCtrl* @this, tagNMHDR* pNMHDR, int* pResult)
 	{
 		var nSortColumn = *(int*)((byte*)pNMHDR + 16);
 		int NewSortAscending;
@@ -64,17 +64,17 @@ internal partial class Module1
 		*(int*)((byte*)@this + 316) = nSortColumn;
 		*(int*)((byte*)@this + 320) = NewSortAscending;
 		// Column and direction are stored before the header arrow is set and before the sort
-		// message, which passes this list and mm.
-		dmt((CSortHeaderCtrl *) ((byte*)@this + 132), nSortColumn, NewSortAscending);
-		SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 4144u, (uint)@this, mm);
+		// message, which passes this list and ColoredListCompareProc.
+		SortHeaderCtrl_SetSortArrow((CSortHeaderCtrl *) ((byte*)@this + 132), nSortColumn, NewSortAscending);
+		SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 4144u, (uint)@this, ColoredListCompareProc);
 		*pResult = 0;
 	}
 
 	/// <summary>
-	/// The row takes ownership of arrpsz and every string in it. cje frees them with epc, so the
-	/// array must hold ckb() entries.
+	/// The row takes ownership of arrpsz and every string in it. ColoredListCtrl_FreeItemMemory frees them with delete_array, so the
+	/// array must hold ColoredListCtrl_GetColumnCount() entries.
 	/// </summary>
-	unsafe internal static int cjb(CColoredListCtrl* @this, int iItem, char** arrpsz)
+	unsafe internal static int ColoredListCtrl_SetItemStrings(CColoredListCtrl* @this, int iItem, char** arrpsz)
 	{
 		var pData = (ItemData*)@new(8u);
 		if (pData != null)
@@ -83,21 +83,21 @@ internal partial class Module1
 			*(int*)((byte*)pData + 4) = 0;
 		}
 		*(int*)pData = (int)arrpsz;
-		return cmk((CListCtrl *) @this, iItem, 0, 4u, null, 0, 0u, 0u, (int)pData);
+		return CListCtrl_SetItem((CListCtrl *) @this, iItem, 0, 4u, null, 0, 0u, 0u, (int)pData);
 	}
 
 	/// <summary>
 	/// Sets the sort state directly, with no toggling.
 	/// </summary>
-	unsafe internal static void cjc(CColoredListCtrl* @this, int iColumn, int bAscending)
+	unsafe internal static void ColoredListCtrl_SortColumn(CColoredListCtrl* @this, int iColumn, int bAscending)
 	{
 		*(int*)((byte*)@this + 316) = iColumn;
 		*(int*)((byte*)@this + 320) = bAscending;
-		dmt((CSortHeaderCtrl *) ((byte*)@this + 132), iColumn, bAscending);
-		SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 4144u, (uint)@this, mm);
+		SortHeaderCtrl_SetSortArrow((CSortHeaderCtrl *) ((byte*)@this + 132), iColumn, bAscending);
+		SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 4144u, (uint)@this, ColoredListCompareProc);
 	}
 
-	unsafe internal static void cjd(CColoredListCtrl* @this)
+	unsafe internal static void ColoredListCtrl_OnDestroy(CColoredListCtrl* @this)
 	{
 		// The row count is re-read on each pass. Rows stay in the list; only their data is
 		// released.
@@ -106,23 +106,23 @@ internal partial class Module1
 		if (0 < SendMessageW(wnd, 4100u, 0u, 0))
 			do
 			{
-				cje(@this, nItem);
+				ColoredListCtrl_FreeItemMemory(@this, nItem);
 				nItem = nItem + 1;
 				wnd = (HWND__*)*(int*)((byte*)@this + 32);
 			}
 			while (nItem < SendMessageW(wnd, 4100u, 0u, 0));
-		eoq((CWnd *) @this);
+		CWnd_OnDestroy((CWnd *) @this);
 	}
 
 	/// <summary>
 	/// Frees a row's strings and its ItemData, then sets the row's item data to 0, so a repeat call
 	/// finds null and only clears it again. It frees exactly as many strings as the count at offset
-	/// 312, which ckb also returns.
+	/// 312, which ColoredListCtrl_GetColumnCount also returns.
 	/// </summary>
-	unsafe internal static void cje(CColoredListCtrl* @this, int iItem)
+	unsafe internal static void ColoredListCtrl_FreeItemMemory(CColoredListCtrl* @this, int iItem)
 	{
 		int num;
-		var itemData = (ItemData*)eor((CListCtrl *) @this, iItem);
+		var itemData = (ItemData*)CListCtrl_GetItemData((CListCtrl *) @this, iItem);
 		if (itemData != null)
 		{
 			var ppszStrings = (char**)*(int*)itemData;
@@ -130,28 +130,28 @@ internal partial class Module1
 			if (0 < *(int*)((byte*)@this + 312))
 				do
 				{
-					epc(ppszStrings[num]);
+					delete_array(ppszStrings[num]);
 					num = num + 1;
 				}
 				while (num < *(int*)((byte*)@this + 312));
-			epc((char*)ppszStrings);
-			cmt(itemData);
+			delete_array((char*)ppszStrings);
+			CObject_Delete(itemData);
 		}
-		cmk((CListCtrl *) @this, iItem, 0, 4u, null, 0, 0u, 0u, 0);
+		CListCtrl_SetItem((CListCtrl *) @this, iItem, 0, 4u, null, 0, 0u, 0u, 0);
 	}
 
 	/// <summary>
-	/// Uses the same release loop as cjd, but returns the result of the final message instead of
-	/// calling eoq.
+	/// Uses the same release loop as ColoredListCtrl_OnDestroy, but returns the result of the final message instead of
+	/// calling CWnd_OnDestroy.
 	/// </summary>
-	unsafe internal static int cjf(CColoredListCtrl* @this)
+	unsafe internal static int ColoredListCtrl_DeleteAllItems(CColoredListCtrl* @this)
 	{
 		var nItem = 0;
 		var wnd = (HWND__*)*(int*)((byte*)@this + 32);
 		if (0 < SendMessageW(wnd, 4100u, 0u, 0))
 			do
 			{
-				cje(@this, nItem);
+				ColoredListCtrl_FreeItemMemory(@this, nItem);
 				nItem = nItem + 1;
 				wnd = (HWND__*)*(int*)((byte*)@this + 32);
 			}
@@ -199,7 +199,7 @@ internal partial class Module1
 		return returnValue;
 	}
 
-	unsafe internal static void cjj(ATL.ac* @this)
+	unsafe internal static void CW2AEX_Destruct(ATL.CW2AEX* @this)
 	{
 		var pBuffer = (sbyte*)*(int*)@this;
 		if (pBuffer != (sbyte*)((byte*)@this + 4))
@@ -210,7 +210,7 @@ internal partial class Module1
 	/// Converts psz into this object's buffer, starting in the 128-byte fixed area at offset 4. A
 	/// null psz stores a null pointer and allocates nothing.
 	/// </summary>
-	unsafe internal static void cjk(ATL.ac* @this, char* psz, uint nConvertCodePage)
+	unsafe internal static void CW2AEX_Init(ATL.CW2AEX* @this, char* psz, uint nConvertCodePage)
 	{
 		if (psz == null)
 			*(int*)@this = 0;
@@ -221,39 +221,39 @@ internal partial class Module1
 			// The first guess is four bytes per wide character, terminator included. For example,
 			// 10 characters give 11 * 4 = 44 bytes, which fits the fixed area.
 			nLength = nInputCharNum * 4;
-			cjl((sbyte**)@this, nLength, (sbyte*)@this + 4, 128);
+			AtlConvAllocMemory((sbyte**)@this, nLength, (sbyte*)@this + 4, 128);
 			var num = WideCharToMultiByte(nConvertCodePage, 0u, psz, nInputCharNum, (sbyte*)*(int*)@this, nLength, null, null);
 			if (0 == num)
 			{
 				var converted = false;
 				// Only on this error is the exact size requested, with a null output and zero
 				// length, and the conversion retried. Any other failure, or a failed retry, throws
-				// through cjm.
+				// through AtlThrowLastWin32.
 				if (GetLastError() == 122u)
 				{
 					nLength = WideCharToMultiByte(nConvertCodePage, 0u, psz, nInputCharNum, null, 0, null, null);
-					cjl((sbyte**)@this, nLength, (sbyte*)@this + 4, 128);
+					AtlConvAllocMemory((sbyte**)@this, nLength, (sbyte*)@this + 4, 128);
 					converted = 0 != WideCharToMultiByte(nConvertCodePage, 0u, psz, nInputCharNum, (sbyte*)*(int*)@this, nLength, null, null);
 				}
 				if (!converted)
-					cjm();
+					AtlThrowLastWin32();
 			}
 		}
 	}
 
 	/// <summary>
-	/// Keeps *ppBuff pointing at either the caller's fixed buffer or a heap block; cjj relies on
+	/// Keeps *ppBuff pointing at either the caller's fixed buffer or a heap block; CW2AEX_Destruct relies on
 	/// this to free only heap blocks. Sizes up to nFixedBufferLength move back to the fixed buffer
 	/// and release any heap block.
 	/// </summary>
-	unsafe internal static void cjl(sbyte** ppBuff, int nLength, sbyte* pszFixedBuffer, int nFixedBufferLength)
+	unsafe internal static void AtlConvAllocMemory(sbyte** ppBuff, int nLength, sbyte* pszFixedBuffer, int nFixedBufferLength)
 	{
 		if (ppBuff == null)
-			cjp(-2147024809);
+			AtlThrow(-2147024809);
 		if (nLength < 0)
-			cjp(-2147024809);
+			AtlThrow(-2147024809);
 		if (pszFixedBuffer == null)
-			cjp(-2147024809);
+			AtlThrow(-2147024809);
 		var b = (sbyte*)*(int*)ppBuff;
 		if (b != pszFixedBuffer)
 		{
@@ -264,12 +264,12 @@ internal partial class Module1
 			}
 			else
 			{
-				// On failure cjp throws before the assignment, so *ppBuff still owns the old
+				// On failure AtlThrow throws before the assignment, so *ppBuff still owns the old
 				// block.
 				var pNew = (sbyte*)_recalloc((void*)b, (uint)nLength, 1u);
-				// This is the code that cjp turns into a memory exception.
+				// This is the code that AtlThrow turns into a memory exception.
 				if (pNew == null)
-					cjp(-2147024882);
+					AtlThrow(-2147024882);
 				*ppBuff = pNew;
 			}
 		}
@@ -278,20 +278,20 @@ internal partial class Module1
 		else
 			*ppBuff = (sbyte*)calloc((uint)nLength, 1u);
 		if (*ppBuff == null)
-			cjp(-2147024882);
+			AtlThrow(-2147024882);
 	}
 
-	unsafe internal static void cjm()
+	unsafe internal static void AtlThrowLastWin32()
 	{
 		// A positive Win32 error keeps its low 16 bits inside a failure code, so error 5 becomes
 		// -2147024891. A last error of 0 still throws, with code 0.
 		var hr = (int)(uint)GetLastError();
 		if (0 < hr)
 			hr = hr & 65535 | -2147024896;
-		cjp(hr);
+		AtlThrow(hr);
 	}
 
-	unsafe internal static void cjp(int hr)
+	unsafe internal static void AtlThrow(int hr)
 	{
 		// AfxThrowMemoryException does not return, so the OLE exception is raised only for other
 		// codes.
@@ -300,28 +300,28 @@ internal partial class Module1
 		AfxThrowOleException(hr);
 	}
 
-	unsafe internal static void cjt(CObject* @this, CArchive* ar)
+	unsafe internal static void CObject_Serialize(CObject* @this, CArchive* ar)
 	{
 	}
 
-	unsafe internal static void cju(CObject* @this)
+	unsafe internal static void CObject_AssertValid(CObject* @this)
 	{
 	}
 
-	unsafe internal static void cjv(CObject* @this, CDumpContext* dc)
+	unsafe internal static void CObject_Dump(CObject* @this, CDumpContext* dc)
 	{
 	}
 
-	unsafe internal static void cjw(CWnd* @this, CDataExchange* pDX)
+	unsafe internal static void CWnd_DoDataExchange(CWnd* @this, CDataExchange* pDX)
 	{
 	}
 
-	unsafe internal static void cjx(CWnd* @this)
+	unsafe internal static void CWnd_BeginModalState(CWnd* @this)
 	{
 		EnableWindow((HWND__*)*(int*)((byte*)@this + 32), 0);
 	}
 
-	unsafe internal static void cjy(CWnd* @this)
+	unsafe internal static void CWnd_EndModalState(CWnd* @this)
 	{
 		EnableWindow((HWND__*)*(int*)((byte*)@this + 32), 1);
 	}
@@ -331,83 +331,83 @@ internal partial class Module1
 		return (CObArray*)*(int*)((byte*)@this + 64);
 	}
 
-	unsafe internal static int ckb(CColoredListCtrl* @this)
+	unsafe internal static int ColoredListCtrl_GetColumnCount(CColoredListCtrl* @this)
 	{
 		return *(int*)((byte*)@this + 312);
 	}
 
-	unsafe internal static int cmb(CStringArray* @this, ATL.ab* newElement)
+	unsafe internal static int CStringArray_Add(CStringArray* @this, ATL.CStringT* newElement)
 	{
 		// Appends at the current size and returns that index, for example 0 for an empty array.
 		var nIndex = *(int*)((byte*)@this + 8);
-		epj(@this, nIndex, newElement);
+		CStringArray_SetAtGrow(@this, nIndex, newElement);
 		return nIndex;
 	}
 
-	unsafe internal static int cmc(CListBox* @this, int nSelect)
+	unsafe internal static int CListBox_SetCurSel(CListBox* @this, int nSelect)
 	{
 		return SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 390u, (uint)nSelect, 0);
 	}
 
-	unsafe internal static int cmd(CListBox* @this, int nIndex, void* pData)
+	unsafe internal static int CListBox_SetItemDataPtr(CListBox* @this, int nIndex, void* pData)
 	{
 		return SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 410u, (uint)nIndex, (int)pData);
 	}
 
-	unsafe internal static int cme(CListBox* @this, char* lpszItem)
+	unsafe internal static int CListBox_AddString(CListBox* @this, char* lpszItem)
 	{
 		return SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 384u, 0u, (int)lpszItem);
 	}
 
-	unsafe internal static CPoint* cmf(CPoint* @this)
+	unsafe internal static CPoint* CPoint_Construct(CPoint* @this)
 	{
 		*(int*)@this = 0;
 		*(int*)((byte*)@this + 4) = 0;
 		return @this;
 	}
 
-	unsafe internal static int cmg(CObArray* @this, CObject* newElement)
+	unsafe internal static int CObArray_Add(CObArray* @this, CObject* newElement)
 	{
 		var nIndex = *(int*)((byte*)@this + 8);
 		CObArray_SetAtGrow(@this, nIndex, newElement);
 		return nIndex;
 	}
 
-	unsafe internal static void* cmh(uint nSize)
+	unsafe internal static void* CObject_New(uint nSize)
 	{
 		return @new(nSize);
 	}
 
-	unsafe internal static int cmk(CListCtrl* @this, tagLVITEMW* pItem)
+	unsafe internal static int CListCtrl_SetItem(CListCtrl* @this, tagLVITEMW* pItem)
 	{
 		return SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 4172u, 0u, (int)pItem);
 	}
 
-	unsafe internal static int cml(CListCtrl* @this, tagLVITEMW* pItem)
+	unsafe internal static int CListCtrl_InsertItem(CListCtrl* @this, tagLVITEMW* pItem)
 	{
 		return SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 4173u, 0u, (int)pItem);
 	}
 
-	unsafe internal static ATL.COleDateTime* cmm(ATL.COleDateTime* @this)
+	unsafe internal static ATL.COleDateTime* COleDateTime_Construct(ATL.COleDateTime* @this)
 	{
 		*(double*)@this = 0d;
 		*(int*)((byte*)@this + 8) = 0;
 		return @this;
 	}
 
-	unsafe internal static int cmn(CComboBox* @this, char* lpszString)
+	unsafe internal static int CComboBox_AddString(CComboBox* @this, char* lpszString)
 	{
 		return SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 323u, 0u, (int)lpszString);
 	}
 
-	unsafe internal static bool cmo(ATL.ab* str1, char* psz2)
+	unsafe internal static bool WString_Equals(ATL.CStringT* str1, char* psz2)
 	{
-		return epr(str1, psz2) == 0;
+		return WString_Compare(str1, psz2) == 0;
 	}
 
-	unsafe internal static bool cmo(ATL.ab* str1, ATL.ab* str2)
+	unsafe internal static bool WString_Equals(ATL.CStringT* str1, ATL.CStringT* str2)
 	{
-		return epr(str1, WString_CStr((ATL.bc *) str2)) == 0;
+		return WString_Compare(str1, WString_CStr((ATL.CSimpleStringT *) str2)) == 0;
 	}
 
 	unsafe internal static int cmr(CRecordset* @this)
@@ -415,68 +415,68 @@ internal partial class Module1
 		return *(int*)((byte*)@this + 200);
 	}
 
-	unsafe internal static void cms(AFX_EXCEPTION_LINK* link)
+	unsafe internal static void AFX_EXCEPTION_LINK_Destruct(AFX_EXCEPTION_LINK* link)
 	{
 		AfxTryCleanup();
 	}
 
-	unsafe internal static void cmt(void* p)
+	unsafe internal static void CObject_Delete(void* p)
 	{
 		delete(p);
 	}
 
-	unsafe internal static CSize* cmu(CSize* @this, int initCX, int initCY)
+	unsafe internal static CSize* CSize_Construct(CSize* @this, int initCX, int initCY)
 	{
 		*(int*)@this = initCX;
 		*(int*)((byte*)@this + 4) = initCY;
 		return @this;
 	}
 
-	unsafe internal static int cmv(CObArray* @this)
+	unsafe internal static int CObArray_GetSize(CObArray* @this)
 	{
 		return *(int*)((byte*)@this + 8);
 	}
 
-	unsafe internal static CRuntimeClass* cmx()
+	unsafe internal static CRuntimeClass* EventiDlg_GetBaseClass()
 	{
-		return eqw();
+		return CDialog_GetThisClass();
 	}
 
-	unsafe internal static void cnd(CEventiDlg* @this, CDataExchange* pDX)
+	unsafe internal static void EventiDlg_DoDataExchange(CEventiDlg* @this, CDataExchange* pDX)
 	{
 		DDX_DateTimeCtrl(pDX, 1013, (ATL.COleDateTime*)((byte*)@this + 184));
-		DDX_Text(pDX, 1018, (ATL.ab*)((byte*)@this + 196));
-		DDX_Text(pDX, 1019, (ATL.ab*)((byte*)@this + 204));
+		DDX_Text(pDX, 1018, (ATL.CStringT*)((byte*)@this + 196));
+		DDX_Text(pDX, 1019, (ATL.CStringT*)((byte*)@this + 204));
 		DDX_Check(pDX, 1014, (int*)((byte*)@this + 212));
 		DDX_Control(pDX, 1017, (CWnd*)((byte*)@this + 224));
 	}
 
-	unsafe internal static AFX_MSGMAP* cne(CEventiDlg* @this)
+	unsafe internal static AFX_MSGMAP* EventiDlg_GetMessageMap(CEventiDlg* @this)
 	{
-		return cnf();
+		return EventiDlg_GetThisMessageMap();
 	}
 
-	unsafe internal static int cng(CEventiDlg* @this)
+	unsafe internal static int EventiDlg_OnInitDialog(CEventiDlg* @this)
 	{
-		eqr((CDialog*)@this);
-		cni(@this);
-		cnj(@this);
+		CDialog_OnInitDialog((CDialog*)@this);
+		EventiDlg_Init(@this);
+		EventiDlg_Refresh(@this);
 		// Returning 1 lets the system place the initial focus.
 		return 1;
 	}
 
-	unsafe internal static void cnk(CEventiDlg* @this)
+	unsafe internal static void EventiDlg_OnClickedCheck(CEventiDlg* @this)
 	{
-		cnj(@this);
+		EventiDlg_Refresh(@this);
 	}
 
-	unsafe internal static void cnl(CEventiDlg* @this, tagNMHDR* pNMHDR, int* pResult)
+	unsafe internal static void EventiDlg_OnDateTimeChange(CEventiDlg* @this, tagNMHDR* pNMHDR, int* pResult)
 	{
-		cnj(@this);
+		EventiDlg_Refresh(@this);
 		*pResult = 0;
 	}
 
-	unsafe internal static void cnm(CEventiDlg* @this, tagNMHDR* pNMHDR, int* pResult)
+	unsafe internal static void EventiDlg_OnCheckSelectedRow(CEventiDlg* @this, tagNMHDR* pNMHDR, int* pResult)
 	{
 		int i, j;
 		var bEnableOK = 0;
@@ -490,8 +490,8 @@ internal partial class Module1
 				var nSelectedFlag = SendMessageW((HWND__*)*(int*)((byte*)@this + 256), 4140u, (uint)i, 2);
 				if (nSelectedFlag == 2)
 				{
-					// Only the first selected row is passed to eql; the break stops after it.
-					eql((CListCtrl*)((byte*)@this + 224), i, 1);
+					// Only the first selected row is passed to CListCtrl_SetCheck; the break stops after it.
+					CListCtrl_SetCheck((CListCtrl*)((byte*)@this + 224), i, 1);
 					break;
 				}
 				i = i + 1;
@@ -503,7 +503,7 @@ internal partial class Module1
 		if (0 < SendMessageW(wnd2, 4100u, 0u, 0))
 			do
 			{
-				if (eqk((CListCtrl*)((byte*)@this + 224), j) != 0)
+				if (CListCtrl_GetCheck((CListCtrl*)((byte*)@this + 224), j) != 0)
 				{
 					bEnableOK = 1;
 					break;
@@ -512,24 +512,24 @@ internal partial class Module1
 				wnd2 = (HWND__*)*(int*)((byte*)@this + 256);
 			}
 			while (j < SendMessageW(wnd2, 4100u, 0u, 0));
-		// The control with ID 1 is enabled only if eqk returns nonzero for at least one row. An
+		// The control with ID 1 is enabled only if CListCtrl_GetCheck returns nonzero for at least one row. An
 		// empty list leaves it disabled.
-		eqm(eqp((CWnd*)@this, 1), bEnableOK);
+		CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)@this, 1), bEnableOK);
 		*pResult = 0;
 	}
 
-	unsafe internal static int cnq(CDialog* @this, uint nIDTemplate, CWnd* pParentWnd)
+	unsafe internal static int CDialog_Create(CDialog* @this, uint nIDTemplate, CWnd* pParentWnd)
 	{
 		// The template ID is passed as a resource pointer, so only its low 16 bits survive.
-		return cnq(@this, (char*)(ushort)nIDTemplate, pParentWnd);
+		return CDialog_Create(@this, (char*)(ushort)nIDTemplate, pParentWnd);
 	}
 
-	unsafe internal static void cnr(CWnd* @this)
+	unsafe internal static void CWnd_UpdateWindow(CWnd* @this)
 	{
 		UpdateWindow((HWND__*)*(int*)((byte*)@this + 32));
 	}
 
-	unsafe internal static void cns(CWnd* @this, int bRedraw)
+	unsafe internal static void CWnd_SetRedraw(CWnd* @this, int bRedraw)
 	{
 		SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 11u, (uint)bRedraw, 0);
 	}
@@ -539,25 +539,25 @@ internal partial class Module1
 		return (CWinApp*)*(int*)((byte*)AfxGetModuleState() + 4);
 	}
 
-	unsafe internal static CRuntimeClass* cnv()
+	unsafe internal static CRuntimeClass* Evento_GetBaseClass()
 	{
 		return CObject_GetThisClass();
 	}
 
-	unsafe internal static int cnz(CEvento* @this, CEvento* evento)
+	unsafe internal static int Evento_IsEqual(CEvento* @this, CEvento* evento)
 	{
-		return epr((ATL.ab*)((byte*)@this + 4), WString_CStr((ATL.bc *) ((byte*)evento + 4))) == 0 ? 1 : 0;
+		return WString_Compare((ATL.CStringT*)((byte*)@this + 4), WString_CStr((ATL.CSimpleStringT *) ((byte*)evento + 4))) == 0 ? 1 : 0;
 	}
 
 	unsafe internal static uint coi(CEvento* @this)
 	{
 		// _wtoi gives 0 for text that is not a number, and a negative value wraps to a large uint.
-		return (uint)_wtoi(WString_CStr((ATL.bc *) ((byte*)@this + 28)));
+		return (uint)_wtoi(WString_CStr((ATL.CSimpleStringT *) ((byte*)@this + 28)));
 	}
 
 	unsafe internal static uint cok(CEvento* @this)
 	{
-		return (uint)_wtoi(WString_CStr((ATL.bc *) ((byte*)@this + 32)));
+		return (uint)_wtoi(WString_CStr((ATL.CSimpleStringT *) ((byte*)@this + 32)));
 	}
 
 	unsafe internal static uint col(CEvento* @this)
@@ -570,28 +570,28 @@ internal partial class Module1
 		return (uint)(*(int*)((byte*)@this + 40));
 	}
 
-	unsafe internal static int coo(CEvento* @this)
+	unsafe internal static int Evento_CurrTable(CEvento* @this)
 	{
 		return *(int*)((byte*)@this + 60);
 	}
 
-	unsafe internal static void coo(CEvento* @this, int nCurrTable)
+	unsafe internal static void Evento_CurrTable(CEvento* @this, int nCurrTable)
 	{
 		*(int*)((byte*)@this + 60) = nCurrTable;
 	}
 
-	unsafe internal static void coq(CStringArray* @this)
+	unsafe internal static void CStringArray_RemoveAll(CStringArray* @this)
 	{
-		eqx(@this, 0, -1);
+		CStringArray_SetSize(@this, 0, -1);
 	}
 
-	unsafe internal static ATL.ab* cor(CStringArray* @this, int nIndex)
+	unsafe internal static ATL.CStringT* CStringArray_GetAt(CStringArray* @this, int nIndex)
 	{
-		ATL.ab* returnValue;
+		ATL.CStringT* returnValue;
 		// Elements are 4-byte entries from the base at offset 4. An out-of-range index throws, so
 		// the null return is never reached.
 		if (nIndex >= 0 && nIndex < *(int*)((byte*)@this + 8))
-			returnValue = (ATL.ab*)(nIndex * 4 + *(int*)((byte*)@this + 4));
+			returnValue = (ATL.CStringT*)(nIndex * 4 + *(int*)((byte*)@this + 4));
 		else
 		{
 			AfxThrowInvalidArgException();
@@ -600,11 +600,11 @@ internal partial class Module1
 		return returnValue;
 	}
 
-	unsafe internal static ATL.ab* cos(CStringArray* @this, int nIndex)
+	unsafe internal static ATL.CStringT* CStringArray_ElementAt(CStringArray* @this, int nIndex)
 	{
-		ATL.ab* returnValue;
+		ATL.CStringT* returnValue;
 		if (nIndex >= 0 && nIndex < *(int*)((byte*)@this + 8))
-			returnValue = (ATL.ab*)(nIndex * 4 + *(int*)((byte*)@this + 4));
+			returnValue = (ATL.CStringT*)(nIndex * 4 + *(int*)((byte*)@this + 4));
 		else
 		{
 			AfxThrowInvalidArgException();
@@ -626,14 +626,14 @@ internal partial class Module1
 	/// <summary>
 	/// Negative maximums are clamped to 0 before being stored.
 	/// </summary>
-	unsafe internal static void cps(CGlobal* @this, int nMaxGuestForTable)
+	unsafe internal static void Global_SetMaxGuestForTable(CGlobal* @this, int nMaxGuestForTable)
 	{
 		if (nMaxGuestForTable < 0)
 			nMaxGuestForTable = 0;
-		coz(@this, nMaxGuestForTable);
+		Global_StoreMaxGuestForTable(@this, nMaxGuestForTable);
 	}
 
-	unsafe internal static uint cpt(CGlobal* @this)
+	unsafe internal static uint Global_GetMaxGuestForTable(CGlobal* @this)
 	{
 		return (uint)(*(int*)((byte*)@this + 48));
 	}
@@ -707,7 +707,7 @@ internal partial class Module1
 	/// Computes an integer power by repeated multiply or divide. (10, 2) gives 100, (10, -2) gives
 	/// 0.01, and any base to the power 0 gives 1. Each step is rounded back to float.
 	/// </summary>
-	unsafe internal static float cqh(CGlobal* @this, float fBase, int nPower)
+	unsafe internal static float Global_Pow(CGlobal* @this, float fBase, int nPower)
 	{
 		float value = 1;
 		if (nPower > 0)
@@ -736,9 +736,9 @@ internal partial class Module1
 		return value;
 	}
 
-	unsafe internal static float cqi(CGlobal* @this, float value, int digits)
+	unsafe internal static float Global_Round(CGlobal* @this, float value, int digits)
 	{
-		float baseMultiplier = cqh(@this, 10, digits);
+		float baseMultiplier = Global_Pow(@this, 10, digits);
 		return (float)(System.Math.Floor((double)baseMultiplier * (double)value + 0.5) / (double)baseMultiplier);
 	}
 
@@ -747,15 +747,15 @@ internal partial class Module1
 	/// plus 0.5 = 508.5. The result stays a float, so the 0.5 only rounds where a caller converts
 	/// to an integer.
 	/// </summary>
-	unsafe internal static float cqj(CGlobal* @this, float fPixel, float fDPI)
+	unsafe internal static float Global_PixelToCm(CGlobal* @this, float fPixel, float fDPI)
 	{
 		return (float)((double)(float)((double)(float)((double)fPixel / (double)fDPI) * 254.0) + 0.5);
 	}
 
 	/// <summary>
-	/// This is the inverse of cqj: 508 units at 150 DPI gives 2 * 150 = 300, plus 0.5 = 300.5.
+	/// This is the inverse of Global_PixelToCm: 508 units at 150 DPI gives 2 * 150 = 300, plus 0.5 = 300.5.
 	/// </summary>
-	unsafe internal static float cqk(CGlobal* @this, float fCm, float fDPI)
+	unsafe internal static float Global_CmToPixel(CGlobal* @this, float fCm, float fDPI)
 	{
 		return (float)((double)(float)((double)(float)(fCm / 254.0) * (double)fDPI) + 0.5);
 	}
@@ -764,43 +764,43 @@ internal partial class Module1
 	/// Returns 1 only if every character is 0 to 9, with no separators, unlike IsNumber. An empty
 	/// string returns 1. The scan continues after a failure without changing the result.
 	/// </summary>
-	unsafe internal static int cql(CGlobal* @this, ATL.ab* str)
+	unsafe internal static int Global_IsDigitsOnly(CGlobal* @this, ATL.CStringT* str)
 	{
 		var i = 0;
 		var returnValue = 1;
 		i = 0;
-		if (0 < eoo((ATL.bc *) str))
+		if (0 < WString_GetLength((ATL.CSimpleStringT *) str))
 			do
 			{
-				if (erb((ATL.bc *) str, i) < 48u || erb((ATL.bc *) str, i) > 57u)
+				if (WString_GetAt((ATL.CSimpleStringT *) str, i) < 48u || WString_GetAt((ATL.CSimpleStringT *) str, i) > 57u)
 					returnValue = 0;
 				i = i + 1;
 			}
-			while (i < eoo((ATL.bc *) str));
+			while (i < WString_GetLength((ATL.CSimpleStringT *) str));
 		return returnValue;
 	}
 
-	unsafe internal static CRuntimeClass* cqo()
+	unsafe internal static CRuntimeClass* Location_GetBaseClass()
 	{
 		return CObject_GetThisClass();
 	}
 
-	unsafe internal static int cqt(CLocation* @this, CLocation* location)
+	unsafe internal static int Location_IsEqual(CLocation* @this, CLocation* location)
 	{
-		return epr((ATL.ab*)((byte*)@this + 4), WString_CStr((ATL.bc *) ((byte*)location + 4))) == 0 ? 1 : 0;
+		return WString_Compare((ATL.CStringT*)((byte*)@this + 4), WString_CStr((ATL.CSimpleStringT *) ((byte*)location + 4))) == 0 ? 1 : 0;
 	}
 
-	unsafe internal static CSite* crc(CLocation* @this)
+	unsafe internal static CSite* Location_GetSite(CLocation* @this)
 	{
 		return (CSite*)*(int*)((byte*)@this + 32);
 	}
 
-	unsafe internal static CMappa* cre(CLocation* @this)
+	unsafe internal static CMappa* Location_GetMappa(CLocation* @this)
 	{
 		return (CMappa*)*(int*)((byte*)@this + 36);
 	}
 
-	unsafe internal static CObject* crf()
+	unsafe internal static CObject* MainFrame_CreateObject()
 	{
 		// If construction throws, the raw block is freed and the exception rethrown. A failed
 		// allocation returns null.
@@ -810,45 +810,45 @@ internal partial class Module1
 		{
 			try
 			{
-				pMainFrame = crl(mainFrame);
+				pMainFrame = MainFrame_Construct(mainFrame);
 			}
 			catch
 			{
-				cmt(mainFrame);
+				CObject_Delete(mainFrame);
 				throw;
 			}
 		}
 		return (CObject*)pMainFrame;
 	}
 
-	unsafe internal static CRuntimeClass* crg()
+	unsafe internal static CRuntimeClass* MainFrame_GetBaseClass()
 	{
-		return ety();
+		return CFrameWndEx_GetThisClass();
 	}
 
-	unsafe internal static AFX_MSGMAP* crj(CMainFrame* @this)
+	unsafe internal static AFX_MSGMAP* MainFrame_GetMessageMap(CMainFrame* @this)
 	{
-		return crk();
+		return MainFrame_GetThisMessageMap();
 	}
 
-	unsafe internal static int crp(CMainFrame* @this, tagCREATESTRUCTW* cs)
+	unsafe internal static int MainFrame_PreCreateWindow(CMainFrame* @this, tagCREATESTRUCTW* cs)
 	{
 		int returnValue;
-		if (etc((CFrameWndEx *) @this, cs) != 0)
+		if (CFrameWndEx_PreCreateWindow((CFrameWndEx *) @this, cs) != 0)
 			returnValue = 1;
 		else
 			returnValue = 0;
 		return returnValue;
 	}
 
-	unsafe internal static void crx(CToolbarLabel* @this)
+	unsafe internal static void ToolbarLabel_Destruct(CToolbarLabel* @this)
 	{
-		erx((CMFCToolBarButton*)@this);
+		CMFCToolBarButton_Destruct((CMFCToolBarButton*)@this);
 	}
 
-	unsafe internal static void cry(CToolbarLabelMsg* @this)
+	unsafe internal static void ToolbarLabelMsg_Destruct(CToolbarLabelMsg* @this)
 	{
-		erx((CMFCToolBarButton*)@this);
+		CMFCToolBarButton_Destruct((CMFCToolBarButton*)@this);
 	}
 
 	unsafe internal static void crz(CMainFrame* @this)
@@ -859,87 +859,87 @@ internal partial class Module1
 	{
 	}
 
-	unsafe internal static void csk(CMainFrame* @this, int nIndex)
+	unsafe internal static void MainFrame_SelectMenuComboItem(CMainFrame* @this, int nIndex)
 	{
 		var menuCombo = (CMFCToolBarComboBoxButton*)CMFCToolBar_GetButton(32815u, 0);
 		// The toolbar is redrawn only when the combo selection actually changes.
 		if (menuCombo != null && *(int*)((byte*)menuCombo + 116) != nIndex)
 		{
-			esd(menuCombo, nIndex, 1);
+			CMFCToolBarComboBoxButton_SelectItem(menuCombo, nIndex, 1);
 			erv((CMFCToolBar*)((byte*)@this + 7676));
 		}
 	}
 
-	unsafe internal static void cso(CMainFrame* @this, int bErase)
+	unsafe internal static void MainFrame_InvalidateBars(CMainFrame* @this, int bErase)
 	{
 		InvalidateRect((HWND__*)*(int*)((byte*)@this + 15228), (tagRECT*)null, bErase);
 		InvalidateRect((HWND__*)*(int*)((byte*)@this + 16124), (tagRECT*)null, bErase);
 	}
 
-	unsafe internal static int ctr(CFrameWndEx* @this, CDockablePane* l)
+	unsafe internal static int CFrameWndEx_OnCloseDockingPane(CFrameWndEx* @this, CDockablePane* l)
 	{
 		return 1;
 	}
 
-	unsafe internal static int cts(CFrameWndEx* @this, CPaneFrameWnd* l)
+	unsafe internal static int CFrameWndEx_OnCloseMiniFrame(CFrameWndEx* @this, CPaneFrameWnd* l)
 	{
 		return 1;
 	}
 
-	unsafe internal static int ctt(CFrameWndEx* @this, CMFCPopupMenu* l, CPane* p)
+	unsafe internal static int CFrameWndEx_OnTearOffMenu(CFrameWndEx* @this, CMFCPopupMenu* l, CPane* p)
 	{
 		return 1;
 	}
 
-	unsafe internal static void ctu(CFrameWndEx* @this, CDC* l, CMFCPopupMenu* p, CRect* r)
+	unsafe internal static void CFrameWndEx_OnDrawMenuLogo(CFrameWndEx* @this, CDC* l, CMFCPopupMenu* p, CRect* r)
 	{
 	}
 
-	unsafe internal static int ctv(CFrameWndEx* @this, CMFCToolBarButton* l, ATL.ab* p)
+	unsafe internal static int CFrameWndEx_GetToolbarButtonToolTipText(CFrameWndEx* @this, CMFCToolBarButton* l, ATL.CStringT* p)
 	{
 		return 0;
 	}
 
-	unsafe internal static int ctw(CFrameWndEx* @this, CMFCToolBarButton* l, tagTOOLINFOW* p)
+	unsafe internal static int CFrameWndEx_OnMenuButtonToolHitTest(CFrameWndEx* @this, CMFCToolBarButton* l, tagTOOLINFOW* p)
 	{
 		return 0;
 	}
 
-	unsafe internal static int ctx(CFrameWndEx* @this, CMFCPopupMenu* pMenuPane, uint uiToolbarID)
+	unsafe internal static int CFrameWndEx_OnShowCustomizePane(CFrameWndEx* @this, CMFCPopupMenu* pMenuPane, uint uiToolbarID)
 	{
-		erk((CFrameImpl*)((byte*)@this + 292), pMenuPane, uiToolbarID);
+		CFrameImpl_OnShowCustomizePane((CFrameImpl*)((byte*)@this + 292), pMenuPane, uiToolbarID);
 		return 1;
 	}
 
-	unsafe internal static void cty(CWnd* @this, int bErase)
+	unsafe internal static void CWnd_Invalidate(CWnd* @this, int bErase)
 	{
 		InvalidateRect((HWND__*)*(int*)((byte*)@this + 32), (tagRECT*)null, bErase);
 	}
 
-	unsafe internal static int cua(CMFCToolBarEditBoxButton* @this)
+	unsafe internal static int CMFCToolBarEditBoxButton_HaveHotBorder(CMFCToolBarEditBoxButton* @this)
 	{
 		int returnValue;
 		var pWnd = (CWnd*)*(int*)((byte*)@this + 120);
 		// Returns 0 only when the edit window exists, has a handle and has that style bit set.
-		if (pWnd != null && *(int*)((byte*)pWnd + 32) != 0 && (esa(pWnd) & 268435456u) != 0u)
+		if (pWnd != null && *(int*)((byte*)pWnd + 32) != 0 && (CWnd_GetStyle(pWnd) & 268435456u) != 0u)
 			returnValue = 0;
 		else
 			returnValue = 1;
 		return returnValue;
 	}
 
-	unsafe internal static void cub(CMFCToolBarComboBoxButton* @this, int bEnable)
+	unsafe internal static void CMFCToolBarComboBoxButton_EnableWindow(CMFCToolBarComboBoxButton* @this, int bEnable)
 	{
 		var pWnd = (CWnd*)*(int*)((byte*)@this + 180);
 		// Windows without a handle are skipped, so a call made before creation changes nothing.
 		if (pWnd != null && *(int*)((byte*)pWnd + 32) != 0)
-			eqm(pWnd, bEnable);
+			CWnd_EnableWindow(pWnd, bEnable);
 		var pOtherWnd = (CWnd*)*(int*)((byte*)@this + 176);
 		if (pOtherWnd != null && *(int*)((byte*)pOtherWnd + 32) != 0)
-			eqm(pOtherWnd, bEnable);
+			CWnd_EnableWindow(pOtherWnd, bEnable);
 	}
 
-	unsafe internal static CRect* cuf(CRect* p, int l, int t, int r, int b)
+	unsafe internal static CRect* CRect_Construct(CRect* p, int l, int t, int r, int b)
 	{
 		*(int*)p = l;
 		*(int*)((byte*)p + 4) = t;
@@ -948,7 +948,7 @@ internal partial class Module1
 		return p;
 	}
 
-	unsafe internal static CRuntimeClass* cug()
+	unsafe internal static CRuntimeClass* Mappa_GetBaseClass()
 	{
 		return CObject_GetThisClass();
 	}
@@ -973,12 +973,12 @@ internal partial class Module1
 		return *(float*)((byte*)@this + 20);
 	}
 
-	unsafe internal static void cut(void* in_pVoid)
+	unsafe internal static void GdiplusBase_Delete(void* in_pVoid)
 	{
 		GdipFree(in_pVoid);
 	}
 
-	unsafe internal static CWnd* cuv(CResizablePage* @this)
+	unsafe internal static CWnd* CResizablePage_GetResizableWnd(CResizablePage* @this)
 	{
 		// Steps back from this base to the enclosing CWnd. The offset depends on class layout and
 		// must change with it.
@@ -998,61 +998,61 @@ internal partial class Module1
 		keybd_event(9, 0, 2u, 0u);
 	}
 
-	unsafe internal static CObject* cuw()
+	unsafe internal static CObject* EventPage1_CreateObject()
 	{
-		// Uses the same allocate-then-construct pattern as crf.
+		// Uses the same allocate-then-construct pattern as MainFrame_CreateObject.
 		var obj = (CEventPage1*)@new(272u);
 		CEventPage1* pObject = null;
 		if (obj != null)
 		{
 			try
 			{
-				pObject = cvc(obj);
+				pObject = EventPage1_Construct(obj);
 			}
 			catch
 			{
-				cmt(obj);
+				CObject_Delete(obj);
 				throw;
 			}
 		}
 		return (CObject*)pObject;
 	}
 
-	unsafe internal static CRuntimeClass* cux()
+	unsafe internal static CRuntimeClass* EventPage1_GetBaseClass()
 	{
-		return deu();
+		return CResizablePage_GetThisClass();
 	}
 
-	unsafe internal static CRuntimeClass* cva()
+	unsafe internal static CRuntimeClass* EventPage3_GetBaseClass()
 	{
-		return deu();
+		return CResizablePage_GetThisClass();
 	}
 
-	unsafe internal static void cvf(CEventPage1* @this, CDataExchange* pDX)
+	unsafe internal static void EventPage1_DoDataExchange(CEventPage1* @this, CDataExchange* pDX)
 	{
-		DDX_Text(pDX, 1066, (ATL.ab*)((byte*)@this + 200));
-		DDX_Text(pDX, 1067, (ATL.ab*)((byte*)@this + 204));
-		DDX_Text(pDX, 1068, (ATL.ab*)((byte*)@this + 208));
-		DDX_Text(pDX, 1069, (ATL.ab*)((byte*)@this + 212));
-		DDX_Text(pDX, 1070, (ATL.ab*)((byte*)@this + 216));
-		DDX_Text(pDX, 1071, (ATL.ab*)((byte*)@this + 220));
-		DDX_Text(pDX, 1072, (ATL.ab*)((byte*)@this + 224));
-		DDX_Text(pDX, 1073, (ATL.ab*)((byte*)@this + 228));
-		DDX_Text(pDX, 1074, (ATL.ab*)((byte*)@this + 232));
-		DDX_Text(pDX, 1075, (ATL.ab*)((byte*)@this + 236));
-		DDX_Text(pDX, 1076, (ATL.ab*)((byte*)@this + 240));
-		DDX_Text(pDX, 1077, (ATL.ab*)((byte*)@this + 244));
-		DDX_Text(pDX, 1078, (ATL.ab*)((byte*)@this + 248));
-		DDX_Text(pDX, 1079, (ATL.ab*)((byte*)@this + 252));
-		DDX_Text(pDX, 1080, (ATL.ab*)((byte*)@this + 256));
-		DDX_Text(pDX, 1081, (ATL.ab*)((byte*)@this + 260));
-		DDX_Text(pDX, 1082, (ATL.ab*)((byte*)@this + 264));
-		DDX_Text(pDX, 1056, (ATL.ab*)((byte*)@this + 268));
+		DDX_Text(pDX, 1066, (ATL.CStringT*)((byte*)@this + 200));
+		DDX_Text(pDX, 1067, (ATL.CStringT*)((byte*)@this + 204));
+		DDX_Text(pDX, 1068, (ATL.CStringT*)((byte*)@this + 208));
+		DDX_Text(pDX, 1069, (ATL.CStringT*)((byte*)@this + 212));
+		DDX_Text(pDX, 1070, (ATL.CStringT*)((byte*)@this + 216));
+		DDX_Text(pDX, 1071, (ATL.CStringT*)((byte*)@this + 220));
+		DDX_Text(pDX, 1072, (ATL.CStringT*)((byte*)@this + 224));
+		DDX_Text(pDX, 1073, (ATL.CStringT*)((byte*)@this + 228));
+		DDX_Text(pDX, 1074, (ATL.CStringT*)((byte*)@this + 232));
+		DDX_Text(pDX, 1075, (ATL.CStringT*)((byte*)@this + 236));
+		DDX_Text(pDX, 1076, (ATL.CStringT*)((byte*)@this + 240));
+		DDX_Text(pDX, 1077, (ATL.CStringT*)((byte*)@this + 244));
+		DDX_Text(pDX, 1078, (ATL.CStringT*)((byte*)@this + 248));
+		DDX_Text(pDX, 1079, (ATL.CStringT*)((byte*)@this + 252));
+		DDX_Text(pDX, 1080, (ATL.CStringT*)((byte*)@this + 256));
+		DDX_Text(pDX, 1081, (ATL.CStringT*)((byte*)@this + 260));
+		DDX_Text(pDX, 1082, (ATL.CStringT*)((byte*)@this + 264));
+		DDX_Text(pDX, 1056, (ATL.CStringT*)((byte*)@this + 268));
 	}
 
-	unsafe internal static int cvi(CEventPage1* @this)
+	unsafe internal static int EventPage1_OnSetActive(CEventPage1* @this)
 	{
-		int result = etz((CPropertyPage *) @this);
+		int result = CPropertyPage_OnSetActive((CPropertyPage *) @this);
 		// The message is posted rather than sent, so it is handled only after this activation
 		// returns.
 		PostMessageW((HWND__*)*(int*)((byte*)@this + 32), 32770u, 0u, 0);
@@ -1062,126 +1062,126 @@ internal partial class Module1
 	/// <summary>
 	/// Ignores both parameters and always returns 0.
 	/// </summary>
-	unsafe internal static int cvj(CEventPage1* @this, uint wParam, int lParam)
+	unsafe internal static int EventPage1_OnSendShiftTab(CEventPage1* @this, uint wParam, int lParam)
 	{
 		SendShiftTab();
 		return 0;
 	}
 
-	unsafe internal static void cvn(CEventPage3* @this, CDataExchange* pDX)
+	unsafe internal static void EventPage3_DoDataExchange(CEventPage3* @this, CDataExchange* pDX)
 	{
-		DDX_Text(pDX, 1055, (ATL.ab*)((byte*)@this + 200));
+		DDX_Text(pDX, 1055, (ATL.CStringT*)((byte*)@this + 200));
 	}
 
-	unsafe internal static int cvq(CEventPage3* @this)
+	unsafe internal static int EventPage3_OnSetActive(CEventPage3* @this)
 	{
-		int result = etz((CPropertyPage *) @this);
+		int result = CPropertyPage_OnSetActive((CPropertyPage *) @this);
 		PostMessageW((HWND__*)*(int*)((byte*)@this + 32), 32770u, 0u, 0);
 		return result;
 	}
 
-	unsafe internal static int cvr(CEventPage3* @this, uint wParam, int lParam)
+	unsafe internal static int EventPage3_OnSendShiftTab(CEventPage3* @this, uint wParam, int lParam)
 	{
 		SendShiftTab();
 		return 0;
 	}
 
-	unsafe internal static CWnd* cvu(CResizableSheet* @this)
+	unsafe internal static CWnd* CResizableSheet_GetResizableWnd(CResizableSheet* @this)
 	{
 		return (CWnd*)((byte*)@this - 204);
 	}
 
 	unsafe internal static CRuntimeClass* cvv()
 	{
-		return dfg();
+		return CResizableSheet_GetThisClass();
 	}
 
-	unsafe internal static ATL.ab* cwi(CTablePositionApp* @this)
+	unsafe internal static ATL.CStringT* cwi(CTablePositionApp* @this)
 	{
-		return (ATL.ab*)((byte*)@this + 288);
+		return (ATL.CStringT*)((byte*)@this + 288);
 	}
 
-	unsafe internal static CRuntimeClass* cwj()
+	unsafe internal static CRuntimeClass* NewDlg_GetBaseClass()
 	{
-		return eqw();
+		return CDialog_GetThisClass();
 	}
 
-	unsafe internal static void cwo(CNewDlg* @this, CDataExchange* pDX)
+	unsafe internal static void NewDlg_DoDataExchange(CNewDlg* @this, CDataExchange* pDX)
 	{
 	}
 
-	unsafe internal static AFX_MSGMAP* cwp(CNewDlg* @this)
+	unsafe internal static AFX_MSGMAP* NewDlg_GetMessageMap(CNewDlg* @this)
 	{
-		return cwq();
+		return NewDlg_GetThisMessageMap();
 	}
 
-	unsafe internal static int cww(CComboBox* @this)
+	unsafe internal static int CComboBox_GetCurSel(CComboBox* @this)
 	{
 		return SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 327u, 0u, 0);
 	}
 
-	unsafe internal static int cwx(CComboBox* @this, int nSelect)
+	unsafe internal static int CComboBox_SetCurSel(CComboBox* @this, int nSelect)
 	{
 		return SendMessageW((HWND__*)*(int*)((byte*)@this + 32), 334u, (uint)nSelect, 0);
 	}
 
-	unsafe internal static CRuntimeClass* cwy()
+	unsafe internal static CRuntimeClass* Page_GetBaseClass()
 	{
 		return CObject_GetThisClass();
 	}
 
-	unsafe internal static void cxd(CPage* @this, uint nPage)
+	unsafe internal static void Page_SetPage(CPage* @this, uint nPage)
 	{
 		*(int*)((byte*)@this + 4) = (int)nPage;
 	}
 
-	unsafe internal static uint cxe(CPage* @this)
+	unsafe internal static uint Page_StartEvt(CPage* @this)
 	{
 		return (uint)(*(int*)((byte*)@this + 8));
 	}
 
-	unsafe internal static void cxe(CPage* @this, uint nStartEvt)
+	unsafe internal static void Page_StartEvt(CPage* @this, uint nStartEvt)
 	{
 		*(int*)((byte*)@this + 8) = (int)nStartEvt;
 	}
 
-	unsafe internal static uint cxf(CPage* @this)
+	unsafe internal static uint Page_EndEvt(CPage* @this)
 	{
 		return (uint)(*(int*)((byte*)@this + 12));
 	}
 
-	unsafe internal static void cxf(CPage* @this, uint nEndEvt)
+	unsafe internal static void Page_EndEvt(CPage* @this, uint nEndEvt)
 	{
 		*(int*)((byte*)@this + 12) = (int)nEndEvt;
 	}
 
-	unsafe internal static uint cxg(CPage* @this)
+	unsafe internal static uint Page_StartTbl(CPage* @this)
 	{
 		return (uint)(*(int*)((byte*)@this + 16));
 	}
 
-	unsafe internal static void cxg(CPage* @this, uint nStartTbl)
+	unsafe internal static void Page_StartTbl(CPage* @this, uint nStartTbl)
 	{
 		*(int*)((byte*)@this + 16) = (int)nStartTbl;
 	}
 
-	unsafe internal static uint cxh(CPage* @this)
+	unsafe internal static uint Page_EndTbl(CPage* @this)
 	{
 		return (uint)(*(int*)((byte*)@this + 20));
 	}
 
-	unsafe internal static void cxh(CPage* @this, uint nEndTbl)
+	unsafe internal static void Page_EndTbl(CPage* @this, uint nEndTbl)
 	{
 		*(int*)((byte*)@this + 20) = (int)nEndTbl;
 	}
 
-	unsafe internal static CWnd* cxi(CResizableDialog* @this)
+	unsafe internal static CWnd* CResizableDialog_GetResizableWnd(CResizableDialog* @this)
 	{
 		return (CWnd*)((byte*)@this - 148);
 	}
 
-	unsafe internal static CRuntimeClass* cxj()
+	unsafe internal static CRuntimeClass* PreEventDlg_GetBaseClass()
 	{
-		return euk();
+		return CResizableDialog_GetThisClass();
 	}
 }

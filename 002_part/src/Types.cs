@@ -102,19 +102,19 @@ internal struct CLoginDlg { }
 internal struct CalibrazioniArray { }
 
 [StructLayout(LayoutKind.Sequential, Size = 1)]
-internal struct jn { }
+internal struct WStringArray { }
 
 [StructLayout(LayoutKind.Sequential, Size = 1)]
-internal struct jt { }
+internal struct PageArray { }
 
 [StructLayout(LayoutKind.Sequential, Size = 1)]
 internal struct ju { }
 
 [StructLayout(LayoutKind.Sequential, Size = 1)]
-internal struct jv { }
+internal struct TavoloStatList { }
 
 [StructLayout(LayoutKind.Sequential, Size = 1)]
-internal struct eu { }
+internal struct LayoutInfoArray { }
 
 [StructLayout(LayoutKind.Sequential, Size = 1)]
 internal struct CSchema

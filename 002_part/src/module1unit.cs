@@ -1,84 +1,84 @@
 internal partial class Module1
 {
-    internal static unsafe void cxo(CPreEventDlg* dialog, CDataExchange* pDX)
+    internal static unsafe void PreEventDlg_DoDataExchange(CPreEventDlg* dialog, CDataExchange* pDX)
     {
-        DDX_Text(pDX, 1002, (ATL.ab*)((nint)dialog + 704));
+        DDX_Text(pDX, 1002, (ATL.CStringT*)((nint)dialog + 704));
         DDX_DateTimeCtrl(pDX, 1013, (ATL.COleDateTime*)((nint)dialog + 712));
         DDX_Check(pDX, 1014, (int*)((nint)dialog + 724));
-        ATL.ab* comment = (ATL.ab*)((nint)dialog + 744);
+        ATL.CStringT* comment = (ATL.CStringT*)((nint)dialog + 744);
         DDX_Text(pDX, 1049, comment);
         // The comment text is limited to 60 characters.
         DDV_MaxChars(pDX, comment, 60);
         DDX_Control(pDX, 1017, (CWnd*)((nint)dialog + 376));
     }
 
-    internal static unsafe AFX_MSGMAP* cxp(CPreEventDlg* dialog)
+    internal static unsafe AFX_MSGMAP* PreEventDlg_GetMessageMap(CPreEventDlg* dialog)
     {
-        return cxq();
+        return PreEventDlg_GetThisMessageMap();
     }
 
-    internal static unsafe HBRUSH__* cxs(CPreEventDlg* dialog, CDC* pDC, CWnd* pWnd, uint nCtlColor)
+    internal static unsafe HBRUSH__* PreEventDlg_OnCtlColor(CPreEventDlg* dialog, CDC* pDC, CWnd* pWnd, uint nCtlColor)
     {
-        return euj((CWnd*)dialog, pDC, pWnd, nCtlColor);
+        return CWnd_OnCtlColor((CWnd*)dialog, pDC, pWnd, nCtlColor);
     }
 
     internal static unsafe void cxv(CPreEventDlg* dialog)
     {
-        cyb(dialog);
+        PreEventDlg_Refresh(dialog);
     }
 
     internal static unsafe void cxw(CPreEventDlg* dialog)
     {
-        cyb(dialog);
+        PreEventDlg_Refresh(dialog);
     }
 
     internal static unsafe void cxx(CPreEventDlg* dialog)
     {
-        cyb(dialog);
+        PreEventDlg_Refresh(dialog);
     }
 
     internal static unsafe void cxy(CPreEventDlg* dialog)
     {
-        cyb(dialog);
+        PreEventDlg_Refresh(dialog);
     }
 
     internal static unsafe void cxz(CPreEventDlg* dialog)
     {
-        cyb(dialog);
+        PreEventDlg_Refresh(dialog);
     }
 
-    internal static unsafe void cyc(CPreEventDlg* dialog)
+    internal static unsafe void PreEventDlg_OnDestroy(CPreEventDlg* dialog)
     {
-        eug((CDialog*)dialog);
+        CDialog_OnDestroy((CDialog*)dialog);
     }
 
-    internal static unsafe void cye(CPreEventDlg* dialog)
+    internal static unsafe void PreEventDlg_OnCheckDate(CPreEventDlg* dialog)
     {
-        eqn((CWnd*)dialog, 1);
+        CWnd_UpdateData((CWnd*)dialog, 1);
         // The date control 1013 follows the check at +724, and control 1007 takes the opposite
-        // state. The flag is read after eqn is called with 1.
-        eqm(eqp((CWnd*)dialog, 1013), *(int*)((nint)dialog + 724));
+        // state. The flag is read after CWnd_UpdateData is called with 1.
+        CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)dialog, 1013), *(int*)((nint)dialog + 724));
         int n = *(int*)((nint)dialog + 724) == 0 ? 1 : 0;
-        eqm(eqp((CWnd*)dialog, 1007), n);
-        cyb(dialog);
+        CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)dialog, 1007), n);
+        PreEventDlg_Refresh(dialog);
     }
 
-    internal static unsafe void cyf(CPreEventDlg* dialog, tagNMHDR* pNMHDR, int* pResult)
+    internal static unsafe void PreEventDlg_OnDateTimeChange(CPreEventDlg* dialog, tagNMHDR* pNMHDR, int* pResult)
     {
-        eqn((CWnd*)dialog, 1);
-        cyb(dialog);
+        CWnd_UpdateData((CWnd*)dialog, 1);
+        PreEventDlg_Refresh(dialog);
         *pResult = 0;
     }
 
-    internal static unsafe void cyg(CPreEventDlg* dialog)
+    internal static unsafe void PreEventDlg_OnChangeComment(CPreEventDlg* dialog)
     {
-        CEdit* PEdit = (CEdit*)eqp((CWnd*)dialog, 1049);
+        CEdit* PEdit = (CEdit*)CWnd_GetDlgItem((CWnd*)dialog, 1049);
         // Edit 1049 triggers the refresh only while it holds the focus.
         if ((nint)CWnd_FromHandle(GetFocus()) == (nint)PEdit)
-            cyb(dialog);
+            PreEventDlg_Refresh(dialog);
     }
 
-    internal static unsafe void cyh(CPreEventDlg* dialog, tagNMHDR* pNMHDR, int* pResult)
+    internal static unsafe void PreEventDlg_OnItemChangedList(CPreEventDlg* dialog, tagNMHDR* pNMHDR, int* pResult)
     {
         int nSqlTypeIndex;
         // LVM_GETNEXTITEM from -1 with LVNI_SELECTED returns the first selected row, or -1 when
@@ -88,291 +88,291 @@ internal partial class Module1
         // Button 1006 is enabled only while some row is selected. The index kept at +756 is -1
         // otherwise.
         int b_Enable = nSqlTypeIndex > -1 ? 1 : 0;
-        eqm(eqp((CWnd*)dialog, 1006), b_Enable);
+        CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)dialog, 1006), b_Enable);
         *pResult = 0;
     }
 
-    internal static unsafe int cyq(CComboBox* comboBox, int nIndex, char* lpszText)
+    internal static unsafe int CComboBox_GetLBText(CComboBox* comboBox, int nIndex, char* lpszText)
     {
-        // CB_GETLBTEXT copies item text into lpszText. The buffer must hold the length from cyr
+        // CB_GETLBTEXT copies item text into lpszText. The buffer must hold the length from CComboBox_GetLBTextLen
         // plus a terminator.
         return SendMessageW(*(HWND__**)((nint)comboBox + 32), 328u, (uint)nIndex, (int)lpszText);
     }
 
-    internal static unsafe int cyr(CComboBox* comboBox, int nIndex)
+    internal static unsafe int CComboBox_GetLBTextLen(CComboBox* comboBox, int nIndex)
     {
         // CB_GETLBTEXTLEN returns the text length without the terminator, or CB_ERR for a bad
         // index.
         return SendMessageW(*(HWND__**)((nint)comboBox + 32), 329u, (uint)nIndex, 0);
     }
 
-    internal static unsafe CRuntimeClass* cys()
+    internal static unsafe CRuntimeClass* PreEventStatDlg_GetBaseClass()
     {
-        return euk();
+        return CResizableDialog_GetThisClass();
     }
 
-    internal static unsafe void cyx(CPreEventStatDlg* pPreEvStatDlg, CDataExchange* pDX)
+    internal static unsafe void PreEventStatDlg_DoDataExchange(CPreEventStatDlg* pPreEvStatDlg, CDataExchange* pDX)
     {
         DDX_Control(pDX, 1017, (CWnd*)((nint)pPreEvStatDlg + 376));
         DDX_Check(pDX, 1058, (int*)((nint)pPreEvStatDlg + 704));
     }
 
-    internal static unsafe AFX_MSGMAP* cyy(CPreEventStatDlg* pPreEvStatDlg)
+    internal static unsafe AFX_MSGMAP* PreEventStatDlg_GetMessageMap(CPreEventStatDlg* pPreEvStatDlg)
     {
-        return cyz();
+        return PreEventStatDlg_GetThisMessageMap();
     }
 
-    internal static unsafe HBRUSH__* czb(CPreEventStatDlg* pPreEvStatDlg, CDC* pDC, CWnd* pWnd, uint nCtlColor)
+    internal static unsafe HBRUSH__* PreEventStatDlg_OnCtlColor(CPreEventStatDlg* pPreEvStatDlg, CDC* pDC, CWnd* pWnd, uint nCtlColor)
     {
-        return euj((CWnd*)pPreEvStatDlg, pDC, pWnd, nCtlColor);
+        return CWnd_OnCtlColor((CWnd*)pPreEvStatDlg, pDC, pWnd, nCtlColor);
     }
 
     internal static unsafe void czd(CPreEventStatDlg* pPreEvStatDlg)
     {
-        czm(pPreEvStatDlg);
+        PreEventStatDlg_Refresh(pPreEvStatDlg);
     }
 
     internal static unsafe void cze(CPreEventStatDlg* pPreEvStatDlg)
     {
-        czm(pPreEvStatDlg);
+        PreEventStatDlg_Refresh(pPreEvStatDlg);
     }
 
     internal static unsafe void czf(CPreEventStatDlg* pPreEvStatDlg)
     {
-        czm(pPreEvStatDlg);
+        PreEventStatDlg_Refresh(pPreEvStatDlg);
     }
 
     internal static unsafe void czg(CPreEventStatDlg* pPreEvStatDlg)
     {
-        czm(pPreEvStatDlg);
+        PreEventStatDlg_Refresh(pPreEvStatDlg);
     }
 
     internal static unsafe void czh(CPreEventStatDlg* pPreEvStatDlg)
     {
-        czm(pPreEvStatDlg);
+        PreEventStatDlg_Refresh(pPreEvStatDlg);
     }
 
     internal static unsafe void czi(CPreEventStatDlg* pPreEvStatDlg)
     {
-        czm(pPreEvStatDlg);
+        PreEventStatDlg_Refresh(pPreEvStatDlg);
     }
 
     internal static unsafe void czj(CPreEventStatDlg* pPreEvStatDlg)
     {
-        eqn((CWnd*)pPreEvStatDlg, 1);
+        CWnd_UpdateData((CWnd*)pPreEvStatDlg, 1);
         czl(pPreEvStatDlg);
-        czm(pPreEvStatDlg);
+        PreEventStatDlg_Refresh(pPreEvStatDlg);
     }
 
-    internal static unsafe CRuntimeClass* czu()
+    internal static unsafe CRuntimeClass* PreEventStatProdDlg_GetBaseClass()
     {
-        return euk();
+        return CResizableDialog_GetThisClass();
     }
 
-    internal static unsafe void czz(CPreEventStatProdDlg* pPreEvStatProdDlg, CDataExchange* pDX)
+    internal static unsafe void PreEventStatProdDlg_DoDataExchange(CPreEventStatProdDlg* pPreEvStatProdDlg, CDataExchange* pDX)
     {
-        ATL.ab* windCapt = (ATL.ab*)((nint)pPreEvStatProdDlg + 704);
+        ATL.CStringT* windCapt = (ATL.CStringT*)((nint)pPreEvStatProdDlg + 704);
         DDX_Text(pDX, 1124, windCapt);
         DDV_MaxChars(pDX, windCapt, 60);
         DDX_Control(pDX, 1017, (CWnd*)((nint)pPreEvStatProdDlg + 376));
     }
 
-    internal static unsafe AFX_MSGMAP* daa(CPreEventStatProdDlg* pPreEvStatProdDlg)
+    internal static unsafe AFX_MSGMAP* PreEventStatProdDlg_GetMessageMap(CPreEventStatProdDlg* pPreEvStatProdDlg)
     {
-        return dab();
+        return PreEventStatProdDlg_GetThisMessageMap();
     }
 
-    internal static unsafe HBRUSH__* dad(CPreEventStatProdDlg* pPreEvStatProdDlg, CDC* pDC, CWnd* pWnd, uint nCtlColor)
+    internal static unsafe HBRUSH__* PreEventStatProdDlg_OnCtlColor(CPreEventStatProdDlg* pPreEvStatProdDlg, CDC* pDC, CWnd* pWnd, uint nCtlColor)
     {
-        return euj((CWnd*)pPreEvStatProdDlg, pDC, pWnd, nCtlColor);
+        return CWnd_OnCtlColor((CWnd*)pPreEvStatProdDlg, pDC, pWnd, nCtlColor);
     }
 
     internal static unsafe void daf(CPreEventStatProdDlg* pPreEvStatProdDlg)
     {
-        dam(pPreEvStatProdDlg);
+        PreEventStatProdDlg_Refresh(pPreEvStatProdDlg);
     }
 
     internal static unsafe void dag(CPreEventStatProdDlg* pPreEvStatProdDlg)
     {
-        dam(pPreEvStatProdDlg);
+        PreEventStatProdDlg_Refresh(pPreEvStatProdDlg);
     }
 
     internal static unsafe void dah(CPreEventStatProdDlg* pPreEvStatProdDlg)
     {
-        dam(pPreEvStatProdDlg);
+        PreEventStatProdDlg_Refresh(pPreEvStatProdDlg);
     }
 
     internal static unsafe void dai(CPreEventStatProdDlg* pPreEvStatProdDlg)
     {
-        dam(pPreEvStatProdDlg);
+        PreEventStatProdDlg_Refresh(pPreEvStatProdDlg);
     }
 
     internal static unsafe void daj(CPreEventStatProdDlg* pPreEvStatProdDlg)
     {
-        dam(pPreEvStatProdDlg);
+        PreEventStatProdDlg_Refresh(pPreEvStatProdDlg);
     }
 
-    internal static unsafe void dao(CPreEventStatProdDlg* pPreEvStatProdDlg)
+    internal static unsafe void PreEventStatProdDlg_OnChangeEdit(CPreEventStatProdDlg* pPreEvStatProdDlg)
     {
-        CEdit* PEd23 = (CEdit*)eqp((CWnd*)pPreEvStatProdDlg, 1124);
+        CEdit* PEd23 = (CEdit*)CWnd_GetDlgItem((CWnd*)pPreEvStatProdDlg, 1124);
         // Same focus rule for edit 1124.
         if ((nint)CWnd_FromHandle(GetFocus()) == (nint)PEd23)
-            dam(pPreEvStatProdDlg);
+            PreEventStatProdDlg_Refresh(pPreEvStatProdDlg);
     }
 
-    internal static unsafe CRuntimeClass* dat()
+    internal static unsafe CRuntimeClass* PreEventStatUserDlg_GetBaseClass()
     {
-        return euk();
+        return CResizableDialog_GetThisClass();
     }
 
-    internal static unsafe void day(CPreEventStatUserDlg* pPreEvStatUserDlg, CDataExchange* pDX)
+    internal static unsafe void PreEventStatUserDlg_DoDataExchange(CPreEventStatUserDlg* pPreEvStatUserDlg, CDataExchange* pDX)
     {
         DDX_Control(pDX, 1017, (CWnd*)((nint)pPreEvStatUserDlg + 376));
     }
 
-    internal static unsafe AFX_MSGMAP* daz(CPreEventStatUserDlg* pPreEvStatUserDlg)
+    internal static unsafe AFX_MSGMAP* PreEventStatUserDlg_GetMessageMap(CPreEventStatUserDlg* pPreEvStatUserDlg)
     {
-        return dba();
+        return PreEventStatUserDlg_GetThisMessageMap();
     }
 
-    internal static unsafe HBRUSH__* dbc(CPreEventStatUserDlg* pPreEvStatUserDlg, CDC* pDC, CWnd* pWnd, uint nCtlColor)
+    internal static unsafe HBRUSH__* PreEventStatUserDlg_OnCtlColor(CPreEventStatUserDlg* pPreEvStatUserDlg, CDC* pDC, CWnd* pWnd, uint nCtlColor)
     {
-        return euj((CWnd*)pPreEvStatUserDlg, pDC, pWnd, nCtlColor);
+        return CWnd_OnCtlColor((CWnd*)pPreEvStatUserDlg, pDC, pWnd, nCtlColor);
     }
 
     internal static unsafe void dbe(CPreEventStatUserDlg* pPreEvStatUserDlg)
     {
-        dbn(pPreEvStatUserDlg);
+        PreEventStatUserDlg_Refresh(pPreEvStatUserDlg);
     }
 
     internal static unsafe void dbf(CPreEventStatUserDlg* pPreEvStatUserDlg)
     {
-        dbn(pPreEvStatUserDlg);
+        PreEventStatUserDlg_Refresh(pPreEvStatUserDlg);
     }
 
     internal static unsafe void dbg(CPreEventStatUserDlg* pPreEvStatUserDlg)
     {
-        dbn(pPreEvStatUserDlg);
+        PreEventStatUserDlg_Refresh(pPreEvStatUserDlg);
     }
 
     internal static unsafe void dbh(CPreEventStatUserDlg* pPreEvStatUserDlg)
     {
-        dbn(pPreEvStatUserDlg);
+        PreEventStatUserDlg_Refresh(pPreEvStatUserDlg);
     }
 
     internal static unsafe void dbi(CPreEventStatUserDlg* pPreEvStatUserDlg)
     {
-        dbn(pPreEvStatUserDlg);
+        PreEventStatUserDlg_Refresh(pPreEvStatUserDlg);
     }
 
     internal static unsafe void dbj(CPreEventStatUserDlg* pPreEvStatUserDlg)
     {
-        dbn(pPreEvStatUserDlg);
+        PreEventStatUserDlg_Refresh(pPreEvStatUserDlg);
     }
 
     internal static unsafe void dbk(CPreEventStatUserDlg* pPreEvStatUserDlg)
     {
-        dbn(pPreEvStatUserDlg);
+        PreEventStatUserDlg_Refresh(pPreEvStatUserDlg);
     }
 
-    internal static unsafe CRuntimeClass* dbt()
+    internal static unsafe CRuntimeClass* ProjectDlg_GetBaseClass()
     {
-        return eqw();
+        return CDialog_GetThisClass();
     }
 
-    internal static unsafe void dby(CProjectDlg* pProjectDlg, CDataExchange* pDX)
+    internal static unsafe void ProjectDlg_DoDataExchange(CProjectDlg* pProjectDlg, CDataExchange* pDX)
     {
         DDX_DateTimeCtrl(pDX, 1013, (ATL.COleDateTime*)((nint)pProjectDlg + 528));
         DDX_Check(pDX, 1014, (int*)((nint)pProjectDlg + 540));
-        DDX_Text(pDX, 1018, (ATL.ab*)((nint)pProjectDlg + 544));
-        DDX_Text(pDX, 1019, (ATL.ab*)((nint)pProjectDlg + 552));
-        ATL.ab* comment = (ATL.ab*)((nint)pProjectDlg + 560);
+        DDX_Text(pDX, 1018, (ATL.CStringT*)((nint)pProjectDlg + 544));
+        DDX_Text(pDX, 1019, (ATL.CStringT*)((nint)pProjectDlg + 552));
+        ATL.CStringT* comment = (ATL.CStringT*)((nint)pProjectDlg + 560);
         DDX_Text(pDX, 1024, comment);
         // The project comment is limited to 80 characters.
         DDV_MaxChars(pDX, comment, 80);
         DDX_Control(pDX, 1017, (CWnd*)((nint)pProjectDlg + 200));
     }
 
-    internal static unsafe AFX_MSGMAP* dbz(CProjectDlg* pProjectDlg)
+    internal static unsafe AFX_MSGMAP* ProjectDlg_GetMessageMap(CProjectDlg* pProjectDlg)
     {
-        return dca();
+        return ProjectDlg_GetThisMessageMap();
     }
 
-    internal static unsafe void dcp(CProjectDlg* pProjectDlg)
+    internal static unsafe void ProjectDlg_FreeListItems(CProjectDlg* pProjectDlg)
     {
-        CListBox* PwList = (CListBox*)eqp((CWnd*)pProjectDlg, 1025);
+        CListBox* PwList = (CListBox*)CWnd_GetDlgItem((CWnd*)pProjectDlg, 1025);
         HWND__** listHandle = (HWND__**)((nint)PwList + 32);
         // LB_GETCOUNT is re-sent each pass. Each item's data is a heap string owned by the list,
         // freed here with its own release call before delete.
         for (int i = 0; i < SendMessageW(*listHandle, 395u, 0u, 0); i++)
         {
-            ATL.ab* PData = (ATL.ab*)SendMessageW(*listHandle, 409u, (uint)i, 0);
+            ATL.CStringT* PData = (ATL.CStringT*)SendMessageW(*listHandle, 409u, (uint)i, 0);
             if (PData != null)
             {
-                eou(PData);
+                WString_Destruct(PData);
                 delete((void*)PData);
             }
         }
     }
 
-    internal static unsafe void dcq(CProjectDlg* pProjectDlg)
+    internal static unsafe void ProjectDlg_OnDestroy(CProjectDlg* pProjectDlg)
     {
         // Item data must be freed before the base destroy, while the list control still exists to
         // hand back its data pointers.
-        dcp(pProjectDlg);
-        eug((CDialog*)pProjectDlg);
+        ProjectDlg_FreeListItems(pProjectDlg);
+        CDialog_OnDestroy((CDialog*)pProjectDlg);
     }
 
-    internal static unsafe void dct(CProjectDlg* pProjectDlg)
+    internal static unsafe void ProjectDlg_OnCheckDate(CProjectDlg* pProjectDlg)
     {
-        eqn((CWnd*)pProjectDlg, 1);
-        eqm(eqp((CWnd*)pProjectDlg, 1013), *(int*)((nint)pProjectDlg + 540));
-        dce(pProjectDlg);
+        CWnd_UpdateData((CWnd*)pProjectDlg, 1);
+        CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)pProjectDlg, 1013), *(int*)((nint)pProjectDlg + 540));
+        ProjectDlg_Refresh(pProjectDlg);
     }
 
-    internal static unsafe void dcu(CProjectDlg* pProjectDlg, tagNMHDR* pNMHDR, int* pResult)
+    internal static unsafe void ProjectDlg_OnDateTimeChange(CProjectDlg* pProjectDlg, tagNMHDR* pNMHDR, int* pResult)
     {
-        eqn((CWnd*)pProjectDlg, 1);
-        dce(pProjectDlg);
+        CWnd_UpdateData((CWnd*)pProjectDlg, 1);
+        ProjectDlg_Refresh(pProjectDlg);
         *pResult = 0;
     }
 
-    internal static unsafe int dcv(CListBox* listBox)
+    internal static unsafe int CListBox_GetCount(CListBox* listBox)
     {
         return SendMessageW(*(HWND__**)((nint)listBox + 32), 395u, 0u, 0);
     }
 
-    internal static unsafe AFX_MSGMAP* ddb(CResizableDialog* dialog)
+    internal static unsafe AFX_MSGMAP* CResizableDialog_GetMessageMap(CResizableDialog* dialog)
     {
-        return ddc();
+        return CResizableDialog_GetThisMessageMap();
     }
 
-    internal static unsafe void ddf(CResizableDialog* dialog)
+    internal static unsafe void CResizableDialog_OnDestroy(CResizableDialog* dialog)
     {
-        // The layout state is saved only when ddi has enabled it, and before the layout buffer is
+        // The layout state is saved only when CResizableDialog_EnableSaveRestore has enabled it, and before the layout buffer is
         // freed and before the base destroy runs.
         if (*(int*)((nint)dialog + 356) != 0)
         {
-            dgg((CResizableState*)((nint)dialog + 352), WString_CStr((ATL.bc*)((nint)dialog + 364)), *(int*)((nint)dialog + 360));
+            CResizableState_SaveWindowRect((CResizableState*)((nint)dialog + 352), WString_CStr((ATL.CSimpleStringT*)((nint)dialog + 364)), *(int*)((nint)dialog + 360));
         }
         CResizableLayout* layout = (CResizableLayout*)((nint)dialog + 148);
-        eu* field = (eu*)((nint)layout + 4);
+        LayoutInfoArray* field = (LayoutInfoArray*)((nint)layout + 4);
         int* pLayout = (int*)((nint)field + 4);
         uint buffer = (uint)*pLayout;
         // The buffer is freed once and its pointer cleared. Its count fields are zeroed as well,
         // so a second destroy finds nothing to free.
         if (buffer != 0u)
         {
-            epc(buffer);
+            delete_array(buffer);
             *pLayout = 0;
         }
         *(int*)((nint)field + 12) = 0;
         *(int*)((nint)field + 8) = 0;
         *(int*)((nint)layout + 24) = 0;
-        eoq((CWnd*)dialog);
+        CWnd_OnDestroy((CWnd*)dialog);
     }
 
-    internal static unsafe void ddg(CResizableDialog* dialog, uint nType, int cx, int cy)
+    internal static unsafe void CResizableDialog_OnSize(CResizableDialog* dialog, uint nType, int cx, int cy)
     {
         CWnd_Default((CWnd*)dialog);
         // WM_SIZE types 3 and 4 (SIZE_MAXSHOW, SIZE_MAXHIDE) tell of another window being
@@ -383,54 +383,54 @@ internal partial class Module1
             // layout is not used.
             if (*(int*)((nint)dialog + 368) != 0)
             {
-                ddx((CResizableGrip*)((nint)dialog + 176));
-                def((CResizableLayout*)((nint)dialog + 148));
+                CResizableGrip_UpdateSizeGrip((CResizableGrip*)((nint)dialog + 176));
+                CResizableLayout_ArrangeLayout((CResizableLayout*)((nint)dialog + 148));
             }
         }
     }
 
-    internal static unsafe void ddh(CResizableDialog* dialog, tagMINMAXINFO* lpMMI)
+    internal static unsafe void CResizableDialog_OnGetMinMaxInfo(CResizableDialog* dialog, tagMINMAXINFO* lpMMI)
     {
         // Min/max limits are applied only under the same +368 flag that gates resizing.
         if (*(int*)((nint)dialog + 368) != 0)
         {
-            deq((CResizableMinMax*)((nint)dialog + 304), lpMMI);
+            CResizableMinMax_MinMaxInfo((CResizableMinMax*)((nint)dialog + 304), lpMMI);
         }
     }
 
-    internal static unsafe void ddi(CResizableDialog* dialog, char* pszSection, int bRectOnly)
+    internal static unsafe void CResizableDialog_EnableSaveRestore(CResizableDialog* dialog, char* pszSection, int bRectOnly)
     {
-        eoc((ATL.ab*)((nint)dialog + 364), pszSection);
+        WString_Assign((ATL.CStringT*)((nint)dialog + 364), pszSection);
         *(int*)((nint)dialog + 356) = 1;
         *(int*)((nint)dialog + 360) = bRectOnly;
-        dgh((CResizableState*)((nint)dialog + 352), pszSection, bRectOnly);
+        CResizableState_LoadWindowRect((CResizableState*)((nint)dialog + 352), pszSection, bRectOnly);
     }
 
-    internal static unsafe int ddj(CResizableDialog* dialog, CDC* pDC)
+    internal static unsafe int CResizableDialog_OnEraseBkgnd(CResizableDialog* dialog, CDC* pDC)
     {
-        deh((CResizableLayout*)((nint)dialog + 148), pDC);
+        CResizableLayout_EraseBackground((CResizableLayout*)((nint)dialog + 148), pDC);
         return CWnd_Default((CWnd*)dialog);
     }
 
-    internal static unsafe void ddl(eu* layoutArray, CArchive* ar)
+    internal static unsafe void CArray_Serialize(LayoutInfoArray* layoutArray, CArchive* ar)
     {
         if ((*(int*)((nint)ar + 24) & 1) == 0)
         {
             // When storing, the count is written before the elements. Loading must read it back in
             // the same order.
-            euw(ar, (uint)*(int*)((nint)layoutArray + 8));
+            CArchive_WriteCount(ar, (uint)*(int*)((nint)layoutArray + 8));
         }
         else
         {
             // When loading, the array is resized to the stored count before the elements are read
             // into its buffer, so the buffer is big enough.
-            uint c = euv(ar);
-            ddn(layoutArray, (int)c, -1);
+            uint c = CArchive_ReadCount(ar);
+            CArray_SetSize(layoutArray, (int)c, -1);
         }
-        ddo(ar, (CResizableLayout.LayoutInfo*)*(int*)((nint)layoutArray + 4), *(int*)((nint)layoutArray + 8));
+        SerializeElements(ar, (CResizableLayout.LayoutInfo*)*(int*)((nint)layoutArray + 4), *(int*)((nint)layoutArray + 8));
     }
 
-    internal static unsafe void ddo(CArchive* ar, CResizableLayout.LayoutInfo* pElements, int nCount)
+    internal static unsafe void SerializeElements(CArchive* ar, CResizableLayout.LayoutInfo* pElements, int nCount)
     {
         // A null element pointer is accepted only when the count is zero; the loop then never
         // runs.
@@ -453,9 +453,9 @@ internal partial class Module1
             uint bytes = d * 48u;
             if (storing)
             {
-                euu(ar, (void*)e, bytes);
+                CArchive_Write(ar, (void*)e, bytes);
             }
-            else if (eut(ar, (void*)e, bytes) != bytes)
+            else if (CArchive_Read(ar, (void*)e, bytes) != bytes)
             {
                 AfxThrowArchiveException(3, 0);
                 return;
@@ -465,7 +465,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void ddt(void* _S1, uint _S1max, void* _S2, uint _N)
+    internal static unsafe void Checked_memcpy_s(void* _S1, uint _S1max, void* _S2, uint _N)
     {
         int error = memcpy_s(_S1, _S1max, _S2, _N);
         // 80 is STRUNCATE in the C runtime errno set and is accepted like success. 12 is ENOMEM
@@ -486,7 +486,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe int dee(CResizableLayout* resizableLayout, CResizableLayout.LayoutInfo* layout)
+    internal static unsafe int CResizableLayout_ArrangeLayoutCallback(CResizableLayout* resizableLayout, CResizableLayout.LayoutInfo* layout)
     {
         return 0;
     }
@@ -494,14 +494,14 @@ internal partial class Module1
     /// <summary>
     /// Sets the flag at +8 and stores the size's cx and cy at +16 and +20.
     /// </summary>
-    internal static unsafe void der(CResizableMinMax* minMax, CSize* size)
+    internal static unsafe void CResizableMinMax_SetMinTrackSize(CResizableMinMax* minMax, CSize* size)
     {
         *(int*)((nint)minMax + 8) = 1;
         *(int*)((nint)minMax + 16) = *(int*)size;
         *(int*)((nint)minMax + 20) = *(int*)((nint)size + 4);
     }
 
-    internal static unsafe CObject* des()
+    internal static unsafe CObject* CResizablePage_CreateObject()
     {
         CResizablePage* pThis = (CResizablePage*)@new(200u);
         // The flag is set only once construction has returned. If it throws, the finally block
@@ -511,143 +511,143 @@ internal partial class Module1
         try
         {
             // A null allocation yields a null result instead of a construction call.
-            r = pThis != null ? dew(pThis) : null;
+            r = pThis != null ? CResizablePage_Construct(pThis) : null;
             pThisFlag = true;
         }
         finally
         {
             if (!pThisFlag)
             {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)&cmt, (void*)pThis);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)&CObject_Delete, (void*)pThis);
             }
         }
         return (CObject*)r;
     }
 
-    internal static unsafe CRuntimeClass* det()
+    internal static unsafe CRuntimeClass* CResizablePage_GetBaseClass()
     {
-        return evk();
+        return CPropertyPage_GetThisClass();
     }
 
-    internal static unsafe AFX_MSGMAP* dez(CResizablePage* page)
+    internal static unsafe AFX_MSGMAP* CResizablePage_GetMessageMap(CResizablePage* page)
     {
-        return dfa();
+        return CResizablePage_GetThisMessageMap();
     }
 
-    internal static unsafe int dfb(CResizablePage* page)
+    internal static unsafe int CResizablePage_OnInitDialog(CResizablePage* page)
     {
-        eqr((CDialog*)page);
+        CDialog_OnInitDialog((CDialog*)page);
         *(int*)((nint)page + 196) = 1;
 
         return 1;
     }
 
-    internal static unsafe void dfc(CResizablePage* page, uint nType, int cx, int cy)
+    internal static unsafe void CResizablePage_OnSize(CResizablePage* page, uint nType, int cx, int cy)
     {
         CWnd_Default((CWnd*)page);
         if (*(int*)((nint)page + 196) != 0)
         {
-            def((CResizableLayout*)((nint)page + 168));
+            CResizableLayout_ArrangeLayout((CResizableLayout*)((nint)page + 168));
         }
     }
 
-    internal static unsafe int dfd(CResizablePage* page, CDC* pDC)
+    internal static unsafe int CResizablePage_OnEraseBkgnd(CResizablePage* page, CDC* pDC)
     {
-        deh((CResizableLayout*)((nint)page + 168), pDC);
+        CResizableLayout_EraseBackground((CResizableLayout*)((nint)page + 168), pDC);
         return CWnd_Default((CWnd*)page);
     }
 
-    internal static unsafe CRuntimeClass* dff()
+    internal static unsafe CRuntimeClass* CResizableSheet_GetBaseClass()
     {
-        return evq();
+        return CPropertySheet_GetThisClass();
     }
 
-    internal static unsafe AFX_MSGMAP* dfl(CResizableSheet* sheet)
+    internal static unsafe AFX_MSGMAP* CResizableSheet_GetMessageMap(CResizableSheet* sheet)
     {
-        return dfm();
+        return CResizableSheet_GetThisMessageMap();
     }
 
-    internal static unsafe void dfp(CResizableSheet* sheet)
+    internal static unsafe void CResizableSheet_OnDestroy(CResizableSheet* sheet)
     {
-        // As for the dialog, state is saved only after dfw enabled it. dfx runs alongside the
+        // As for the dialog, state is saved only after CResizableSheet_EnableSaveRestore enabled it. CResizableSheet_SavePage runs alongside the
         // save.
         if (*(int*)((nint)sheet + 412) != 0)
         {
-            dgg((CResizableState*)((nint)sheet + 408), WString_CStr((ATL.bc*)((nint)sheet + 440)), *(int*)((nint)sheet + 416));
-            dfx(sheet);
+            CResizableState_SaveWindowRect((CResizableState*)((nint)sheet + 408), WString_CStr((ATL.CSimpleStringT*)((nint)sheet + 440)), *(int*)((nint)sheet + 416));
+            CResizableSheet_SavePage(sheet);
         }
         CResizableLayout* layout = (CResizableLayout*)((nint)sheet + 204);
-        eu* field = (eu*)((nint)layout + 4);
+        LayoutInfoArray* field = (LayoutInfoArray*)((nint)layout + 4);
         int* pLayout = (int*)((nint)field + 4);
         uint buffer = (uint)*pLayout;
         if (buffer != 0u)
         {
-            epc(buffer);
+            delete_array(buffer);
             *pLayout = 0;
         }
         *(int*)((nint)field + 12) = 0;
         *(int*)((nint)field + 8) = 0;
         *(int*)((nint)layout + 24) = 0;
-        eoq((CWnd*)sheet);
+        CWnd_OnDestroy((CWnd*)sheet);
     }
 
-    internal static unsafe void dfs(CResizableSheet* sheet, uint nType, int cx, int cy)
+    internal static unsafe void CResizableSheet_OnSize(CResizableSheet* sheet, uint nType, int cx, int cy)
     {
         CWnd_Default((CWnd*)sheet);
         if (nType != 3 && nType != 4)
         {
             if (*(int*)((nint)sheet + 444) != 0)
             {
-                ddx((CResizableGrip*)((nint)sheet + 232));
-                def((CResizableLayout*)((nint)sheet + 204));
+                CResizableGrip_UpdateSizeGrip((CResizableGrip*)((nint)sheet + 232));
+                CResizableLayout_ArrangeLayout((CResizableLayout*)((nint)sheet + 204));
             }
         }
     }
 
-    internal static unsafe int dft(CResizableSheet* sheet, tagNMHDR* pNotifyStruct, int* pResult)
+    internal static unsafe int CResizableSheet_OnPageChanging(CResizableSheet* sheet, tagNMHDR* pNotifyStruct, int* pResult)
     {
         // WM_SIZE is posted, not sent, so the relayout runs after this notification has finished.
         PostMessageW(*(HWND__**)((nint)sheet + 32), 5u, 0u, 0);
         return 0;
     }
 
-    internal static unsafe int dfu(CResizableSheet* sheet, CDC* pDC)
+    internal static unsafe int CResizableSheet_OnEraseBkgnd(CResizableSheet* sheet, CDC* pDC)
     {
-        deh((CResizableLayout*)((nint)sheet + 204), pDC);
+        CResizableLayout_EraseBackground((CResizableLayout*)((nint)sheet + 204), pDC);
         return CWnd_Default((CWnd*)sheet);
     }
 
-    internal static unsafe void dfv(CResizableSheet* sheet, tagMINMAXINFO* lpMMI)
+    internal static unsafe void CResizableSheet_OnGetMinMaxInfo(CResizableSheet* sheet, tagMINMAXINFO* lpMMI)
     {
         if (*(int*)((nint)sheet + 444) != 0)
         {
-            deq((CResizableMinMax*)((nint)sheet + 360), lpMMI);
+            CResizableMinMax_MinMaxInfo((CResizableMinMax*)((nint)sheet + 360), lpMMI);
         }
     }
 
-    internal static unsafe void dfw(CResizableSheet* sheet, char* pszSection, int bRectOnly, int bWithPage)
+    internal static unsafe void CResizableSheet_EnableSaveRestore(CResizableSheet* sheet, char* pszSection, int bRectOnly, int bWithPage)
     {
-        // Section, page and rect-only flags are stored before loading. ddf/dfp use them later to
+        // Section, page and rect-only flags are stored before loading. CResizableDialog_OnDestroy/CResizableSheet_OnDestroy use them later to
         // save under the same section.
-        eoc((ATL.ab*)((nint)sheet + 440), pszSection);
+        WString_Assign((ATL.CStringT*)((nint)sheet + 440), pszSection);
         *(int*)((nint)sheet + 420) = bWithPage;
         *(int*)((nint)sheet + 412) = 1;
         *(int*)((nint)sheet + 416) = bRectOnly;
-        dgh((CResizableState*)((nint)sheet + 408), pszSection, bRectOnly);
-        dfy(sheet);
+        CResizableState_LoadWindowRect((CResizableState*)((nint)sheet + 408), pszSection, bRectOnly);
+        CResizableSheet_LoadPage(sheet);
     }
 
-    internal static unsafe CRuntimeClass* dgi()
+    internal static unsafe CRuntimeClass* Schema_GetBaseClass()
     {
         return CObject_GetThisClass();
     }
 
-    internal static void dgq(int nSchemaSize)
+    internal static void Schema_SetSchemaSize(int nSchemaSize)
     {
         // Factor per unit: 10 by default, 25.4 for millimeters, 1 for microns. For example, a size
         // of 100 in millimeters gives 2540.
         float r = 10f;
-        CSchema.eMeasure eMeasure = bdt;
+        CSchema.eMeasure eMeasure = CurrentSchemaMeasure;
         if (eMeasure == CSchema.eMeasure.eMILLIMETERS)
         {
             r = 25.4f;
@@ -658,25 +658,25 @@ internal partial class Module1
         }
         // The result is truncated toward zero. A float holds integers exactly only up to 2^24, so
         // larger sizes may lose their low digits.
-        bdu = (int)(float)((double)(float)nSchemaSize * (double)r);
+        SchemaSize = (int)(float)((double)(float)nSchemaSize * (double)r);
     }
 
-    internal static unsafe void dgr(CSchema* schema, int bSelected)
+    internal static unsafe void Schema_SetSelected(CSchema* schema, int bSelected)
     {
         *(int*)((nint)schema + 28) = bSelected;
     }
 
-    internal static unsafe int dgs(CSchema* schema)
+    internal static unsafe int Schema_IsSelected(CSchema* schema)
     {
         return *(int*)((nint)schema + 28);
     }
 
-    internal static unsafe int dgt(CSchema* schema)
+    internal static unsafe int Schema_IsBusy(CSchema* schema)
     {
         return *(int*)((nint)schema + 52);
     }
 
-    internal static unsafe void dgu(CSchema* schema, int bBusy)
+    internal static unsafe void Schema_SetBusy(CSchema* schema, int bBusy)
     {
         *(int*)((nint)schema + 52) = bBusy;
     }
@@ -686,11 +686,11 @@ internal partial class Module1
         return *(int*)((nint)schema + 32);
     }
 
-    internal static unsafe int dgz(CSchema* schema, int bSelect)
+    internal static unsafe int Schema_GetX(CSchema* schema, int bSelect)
     {
         int value = *(int*)((nint)schema + 4);
         float a = 10f;
-        CSchema.eMeasure eMeasure = bdt;
+        CSchema.eMeasure eMeasure = CurrentSchemaMeasure;
         if (eMeasure == CSchema.eMeasure.eMILLIMETERS)
         {
             a = 25.4f;
@@ -699,16 +699,16 @@ internal partial class Module1
         {
             a = 1f;
         }
-        // This inverts the scaling in dhd and truncates. Stored 1000 in millimeters reads back as
+        // This inverts the scaling in Schema_SetPosition and truncates. Stored 1000 in millimeters reads back as
         // 39, and 39 stored again gives 990, so a round trip can drift down.
         return (int)((double)(float)value / (double)a);
     }
 
-    internal static unsafe int dha(CSchema* schema, int bSelect)
+    internal static unsafe int Schema_GetY(CSchema* schema, int bSelect)
     {
         int value = *(int*)((nint)schema + 8);
         float a = 10f;
-        CSchema.eMeasure eMeasure = bdt;
+        CSchema.eMeasure eMeasure = CurrentSchemaMeasure;
         if (eMeasure == CSchema.eMeasure.eMILLIMETERS)
         {
             a = 25.4f;
@@ -720,10 +720,10 @@ internal partial class Module1
         return (int)((double)(float)value / (double)a);
     }
 
-    internal static unsafe void dhd(CSchema* schema, int x, int y, int mappaCx, int mappaCy)
+    internal static unsafe void Schema_SetPosition(CSchema* schema, int x, int y, int mappaCx, int mappaCy)
     {
         float fsM100 = 10f;
-        CSchema.eMeasure eMeasure = bdt;
+        CSchema.eMeasure eMeasure = CurrentSchemaMeasure;
         if (eMeasure == CSchema.eMeasure.eMILLIMETERS)
         {
             fsM100 = 25.4f;
@@ -736,7 +736,7 @@ internal partial class Module1
         // 5 in the default unit is stored as 50.
         int captPosX = (int)(float)((double)(float)x * (double)fsM100);
         float r = 10f;
-        eMeasure = bdt;
+        eMeasure = CurrentSchemaMeasure;
         if (eMeasure == CSchema.eMeasure.eMILLIMETERS)
         {
             r = 25.4f;
@@ -753,7 +753,7 @@ internal partial class Module1
     {
         int n = *(int*)((nint)schema + 20);
         float r = 10f;
-        CSchema.eMeasure eMeasure = bdt;
+        CSchema.eMeasure eMeasure = CurrentSchemaMeasure;
         if (eMeasure == CSchema.eMeasure.eMILLIMETERS)
         {
             r = 25.4f;
@@ -762,7 +762,7 @@ internal partial class Module1
         {
             r = 1f;
         }
-        // Same truncating division as dgz. Stored 25 in the default unit reads back as 2.
+        // Same truncating division as Schema_GetX. Stored 25 in the default unit reads back as 2.
         return (int)((double)(float)n / (double)r);
     }
 
@@ -770,7 +770,7 @@ internal partial class Module1
     {
         int value = *(int*)((nint)schema + 24);
         float a = 10f;
-        CSchema.eMeasure eMeasure = bdt;
+        CSchema.eMeasure eMeasure = CurrentSchemaMeasure;
         if (eMeasure == CSchema.eMeasure.eMILLIMETERS)
         {
             a = 25.4f;
@@ -786,7 +786,7 @@ internal partial class Module1
     {
         int value = *(int*)((nint)schema + 12);
         float a = 10f;
-        CSchema.eMeasure eMeasure = bdt;
+        CSchema.eMeasure eMeasure = CurrentSchemaMeasure;
         if (eMeasure == CSchema.eMeasure.eMILLIMETERS)
         {
             a = 25.4f;
@@ -802,7 +802,7 @@ internal partial class Module1
     {
         int value = *(int*)((nint)schema + 16);
         float a = 10f;
-        CSchema.eMeasure eMeasure = bdt;
+        CSchema.eMeasure eMeasure = CurrentSchemaMeasure;
         if (eMeasure == CSchema.eMeasure.eMILLIMETERS)
         {
             a = 25.4f;
@@ -814,7 +814,7 @@ internal partial class Module1
         return (int)((double)(float)value / (double)a);
     }
 
-    internal static unsafe CPoint* cmf(CPoint* point, int initX, int initY)
+    internal static unsafe CPoint* CPoint_Construct(CPoint* point, int initX, int initY)
     {
         *(int*)point = initX;
         *(int*)((nint)point + 4) = initY;
@@ -822,16 +822,16 @@ internal partial class Module1
         return point;
     }
 
-    internal static unsafe CRuntimeClass* dhs()
+    internal static unsafe CRuntimeClass* SchemaDlg_GetBaseClass()
     {
-        return eqw();
+        return CDialog_GetThisClass();
     }
 
-    internal static unsafe void dhx(CSchemaDlg* pSchemaDlg, CDataExchange* pDX)
+    internal static unsafe void SchemaDlg_DoDataExchange(CSchemaDlg* pSchemaDlg, CDataExchange* pDX)
     {
-        DDX_Text(pDX, 1018, (ATL.ab*)((nint)pSchemaDlg + 184));
-        DDX_Text(pDX, 1019, (ATL.ab*)((nint)pSchemaDlg + 192));
-        ATL.ab* name = (ATL.ab*)((nint)pSchemaDlg + 200);
+        DDX_Text(pDX, 1018, (ATL.CStringT*)((nint)pSchemaDlg + 184));
+        DDX_Text(pDX, 1019, (ATL.CStringT*)((nint)pSchemaDlg + 192));
+        ATL.CStringT* name = (ATL.CStringT*)((nint)pSchemaDlg + 200);
         DDX_Text(pDX, 1022, name);
         DDV_MaxChars(pDX, name, 30);
 
@@ -845,116 +845,116 @@ internal partial class Module1
         DDV_MinMaxUInt(pDX, *tparForm, 0u, 500u);
     }
 
-    internal static unsafe AFX_MSGMAP* dhy(CSchemaDlg* pSchemaDlg)
+    internal static unsafe AFX_MSGMAP* SchemaDlg_GetMessageMap(CSchemaDlg* pSchemaDlg)
     {
-        return dhz();
+        return SchemaDlg_GetThisMessageMap();
     }
 
-    internal static unsafe void dif(CSchemaDlg* pSchemaDlg)
+    internal static unsafe void SchemaDlg_OnSelChangeList(CSchemaDlg* pSchemaDlg)
     {
         // Selection changes are ignored while the flag at +216 is set.
         if (*(int*)((nint)pSchemaDlg + 216) == 0)
         {
-            CListBox* PwList = (CListBox*)eqp((CWnd*)pSchemaDlg, 1023);
-            CEdit* nameEdit = (CEdit*)eqp((CWnd*)pSchemaDlg, 1022);
-            CButton* vButton1 = (CButton*)eqp((CWnd*)pSchemaDlg, 1);
-            CButton* PBtn211 = (CButton*)eqp((CWnd*)pSchemaDlg, 1027);
+            CListBox* PwList = (CListBox*)CWnd_GetDlgItem((CWnd*)pSchemaDlg, 1023);
+            CEdit* nameEdit = (CEdit*)CWnd_GetDlgItem((CWnd*)pSchemaDlg, 1022);
+            CButton* vButton1 = (CButton*)CWnd_GetDlgItem((CWnd*)pSchemaDlg, 1);
+            CButton* PBtn211 = (CButton*)CWnd_GetDlgItem((CWnd*)pSchemaDlg, 1027);
             // LB_GETCURSEL returns the selected index, or -1 when nothing is selected. Only a real
             // selection fills the name edit.
             int height = SendMessageW(*(HWND__**)((nint)PwList + 32), 392u, 0u, 0);
             if (height != -1 && height >= 0)
             {
-                euo(PwList, height, (ATL.ab*)((nint)pSchemaDlg + 200));
+                CListBox_GetText(PwList, height, (ATL.CStringT*)((nint)pSchemaDlg + 200));
                 dij(pSchemaDlg);
-                etm((CWnd*)nameEdit, WString_CStr((ATL.bc*)((nint)pSchemaDlg + 200)));
-                ATL.ab* itemData = (ATL.ab*)SendMessageW(*(HWND__**)((nint)PwList + 32), 409u, (uint)height, 0);
-                // The OK button and button 1027 are disabled when epr returns zero for the
+                CWnd_SetWindowText((CWnd*)nameEdit, WString_CStr((ATL.CSimpleStringT*)((nint)pSchemaDlg + 200)));
+                ATL.CStringT* itemData = (ATL.CStringT*)SendMessageW(*(HWND__**)((nint)PwList + 32), 409u, (uint)height, 0);
+                // The OK button and button 1027 are disabled when WString_Compare returns zero for the
                 // selected item's data against the string at +204. Otherwise they are enabled.
-                if (epr((ATL.ab*)((nint)pSchemaDlg + 204), WString_CStr((ATL.bc*)itemData)) == 0)
+                if (WString_Compare((ATL.CStringT*)((nint)pSchemaDlg + 204), WString_CStr((ATL.CSimpleStringT*)itemData)) == 0)
                 {
-                    eqm((CWnd*)vButton1, 0);
-                    eqm((CWnd*)PBtn211, 0);
+                    CWnd_EnableWindow((CWnd*)vButton1, 0);
+                    CWnd_EnableWindow((CWnd*)PBtn211, 0);
                 }
                 else
                 {
-                    eqm((CWnd*)vButton1, 1);
-                    eqm((CWnd*)PBtn211, 1);
+                    CWnd_EnableWindow((CWnd*)vButton1, 1);
+                    CWnd_EnableWindow((CWnd*)PBtn211, 1);
                 }
             }
         }
     }
 
-    internal static unsafe void dig(CSchemaDlg* pSchemaDlg)
+    internal static unsafe void SchemaDlg_OnDestroy(CSchemaDlg* pSchemaDlg)
     {
-        // As in dcq, item strings are freed before the dialog is destroyed.
-        dih(pSchemaDlg);
-        eug((CDialog*)pSchemaDlg);
+        // As in ProjectDlg_OnDestroy, item strings are freed before the dialog is destroyed.
+        SchemaDlg_FreeListItems(pSchemaDlg);
+        CDialog_OnDestroy((CDialog*)pSchemaDlg);
     }
 
-    internal static unsafe void dih(CSchemaDlg* pSchemaDlg)
+    internal static unsafe void SchemaDlg_FreeListItems(CSchemaDlg* pSchemaDlg)
     {
-        CListBox* PwList = (CListBox*)eqp((CWnd*)pSchemaDlg, 1023);
+        CListBox* PwList = (CListBox*)CWnd_GetDlgItem((CWnd*)pSchemaDlg, 1023);
         HWND__** listHandle = (HWND__**)((nint)PwList + 32);
         for (int i = 0; i < SendMessageW(*listHandle, 395u, 0u, 0); i++)
         {
-            ATL.ab* itemData = (ATL.ab*)SendMessageW(*listHandle, 409u, (uint)i, 0);
+            ATL.CStringT* itemData = (ATL.CStringT*)SendMessageW(*listHandle, 409u, (uint)i, 0);
             if (itemData != null)
             {
-                eou(itemData);
+                WString_Destruct(itemData);
                 delete((void*)itemData);
             }
         }
     }
 
-    internal static unsafe void dik(CSchemaDlg* pSchemaDlg)
+    internal static unsafe void SchemaDlg_OnEditSchema(CSchemaDlg* pSchemaDlg)
     {
         *(int*)((nint)pSchemaDlg + 224) = 1;
-        dil(pSchemaDlg, 1);
+        SchemaDlg_EnableControls(pSchemaDlg, 1);
     }
 
-    internal static unsafe void dil(CSchemaDlg* pSchemaDlg, int bEnable)
+    internal static unsafe void SchemaDlg_EnableControls(CSchemaDlg* pSchemaDlg, int bEnable)
     {
-        CWnd* PBtn211 = eqp((CWnd*)pSchemaDlg, 1027);
-        CListBox* PwList = (CListBox*)eqp((CWnd*)pSchemaDlg, 1023);
-        CEdit* nameEdit = (CEdit*)eqp((CWnd*)pSchemaDlg, 1022);
-        CEdit* psutEdit = (CEdit*)eqp((CWnd*)pSchemaDlg, 1024);
-        CEdit* tparEdit = (CEdit*)eqp((CWnd*)pSchemaDlg, 1025);
+        CWnd* PBtn211 = CWnd_GetDlgItem((CWnd*)pSchemaDlg, 1027);
+        CListBox* PwList = (CListBox*)CWnd_GetDlgItem((CWnd*)pSchemaDlg, 1023);
+        CEdit* nameEdit = (CEdit*)CWnd_GetDlgItem((CWnd*)pSchemaDlg, 1022);
+        CEdit* psutEdit = (CEdit*)CWnd_GetDlgItem((CWnd*)pSchemaDlg, 1024);
+        CEdit* tparEdit = (CEdit*)CWnd_GetDlgItem((CWnd*)pSchemaDlg, 1025);
         // When the flag at +224 is set, list and button 1027 are locked and the edits are enabled;
         // when it is clear, the reverse. So the selection cannot change while a schema is being
         // edited.
         int buttonEnable = *(int*)((nint)pSchemaDlg + 224) == 0 ? 1 : 0;
-        eqm(PBtn211, buttonEnable);
+        CWnd_EnableWindow(PBtn211, buttonEnable);
         int listEnable = *(int*)((nint)pSchemaDlg + 224) == 0 ? 1 : 0;
-        eqm((CWnd*)PwList, listEnable);
-        eqm((CWnd*)nameEdit, *(int*)((nint)pSchemaDlg + 224));
-        eqm((CWnd*)psutEdit, *(int*)((nint)pSchemaDlg + 224));
-        eqm((CWnd*)tparEdit, *(int*)((nint)pSchemaDlg + 224));
+        CWnd_EnableWindow((CWnd*)PwList, listEnable);
+        CWnd_EnableWindow((CWnd*)nameEdit, *(int*)((nint)pSchemaDlg + 224));
+        CWnd_EnableWindow((CWnd*)psutEdit, *(int*)((nint)pSchemaDlg + 224));
+        CWnd_EnableWindow((CWnd*)tparEdit, *(int*)((nint)pSchemaDlg + 224));
     }
 
-    internal static unsafe int dim(CListBox* listBox, uint nIndex)
+    internal static unsafe int CListBox_DeleteString(CListBox* listBox, uint nIndex)
     {
         // LB_DELETESTRING (CListBox::DeleteString): returns the count left, or -1 for a bad index.
         return SendMessageW(*(HWND__**)((nint)listBox + 32), 386u, nIndex, 0);
     }
 
-    internal static unsafe CRuntimeClass* din()
+    internal static unsafe CRuntimeClass* SettingsDlg_GetBaseClass()
     {
-        return eqw();
+        return CDialog_GetThisClass();
     }
 
-    internal static unsafe void dis(CSettingsDlg* pSettingsDlg, CDataExchange* pDX)
+    internal static unsafe void SettingsDlg_DoDataExchange(CSettingsDlg* pSettingsDlg, CDataExchange* pDX)
     {
-        DDX_Text(pDX, 1002, (ATL.ab*)((nint)pSettingsDlg + 184));
-        DDX_Text(pDX, 1004, (ATL.ab*)((nint)pSettingsDlg + 188));
-        DDX_Text(pDX, 1006, (ATL.ab*)((nint)pSettingsDlg + 192));
+        DDX_Text(pDX, 1002, (ATL.CStringT*)((nint)pSettingsDlg + 184));
+        DDX_Text(pDX, 1004, (ATL.CStringT*)((nint)pSettingsDlg + 188));
+        DDX_Text(pDX, 1006, (ATL.CStringT*)((nint)pSettingsDlg + 192));
 
-        DDX_Text(pDX, 1017, (ATL.ab*)((nint)pSettingsDlg + 196));
+        DDX_Text(pDX, 1017, (ATL.CStringT*)((nint)pSettingsDlg + 196));
 
         // When the flag at +232 is set, only the four text fields are exchanged. The font, scale,
         // distance and check fields are neither exchanged nor range-checked.
         if (*(int*)((nint)pSettingsDlg + 232) == 0)
         {
-            DDX_CBString(pDX, 1008, (ATL.ab*)((nint)pSettingsDlg + 200));
+            DDX_CBString(pDX, 1008, (ATL.CStringT*)((nint)pSettingsDlg + 200));
 
             uint* usedFontSize = (uint*)((nint)pSettingsDlg + 208);
             DDX_Text(pDX, 1009, usedFontSize);
@@ -993,8 +993,8 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe AFX_MSGMAP* dit(CSettingsDlg* pSettingsDlg)
+    internal static unsafe AFX_MSGMAP* SettingsDlg_GetMessageMap(CSettingsDlg* pSettingsDlg)
     {
-        return diu();
+        return SettingsDlg_GetThisMessageMap();
     }
 }

@@ -4,8 +4,8 @@ using System;
 
 internal unsafe partial class Module1
 {
-	// CString slot (ATL.ab, ATL.bc, ATL.StdWString): 0 reads as "", else a malloc block of null-terminated wide chars.
-	unsafe internal static char* WString_CStr(ATL.bc* s)
+	// CString slot (ATL.CStringT, ATL.CSimpleStringT, ATL.StdWString): 0 reads as "", else a malloc block of null-terminated wide chars.
+	unsafe internal static char* WString_CStr(ATL.CSimpleStringT* s)
 	{
 		if (*(int*)s != 0)
 			return (char*)*(int*)s;
@@ -13,31 +13,31 @@ internal unsafe partial class Module1
 			return (char*)(HostHeap.Named.TryGetValue("", out var e) ? e : HostHeap.Named[""] = (IntPtr)@new(2));
 	}
 
-	unsafe internal static char* WString_CStr(ATL.StdWString* s) => WString_CStr((ATL.bc*)s);
+	unsafe internal static char* WString_CStr(ATL.StdWString* s) => WString_CStr((ATL.CSimpleStringT*)s);
 
-	unsafe internal static int eoo(ATL.bc* s) => lstrlenW((char*)*(int*)s);
+	unsafe internal static int WString_GetLength(ATL.CSimpleStringT* s) => lstrlenW((char*)*(int*)s);
 
-	unsafe internal static char erb(ATL.bc* s, int i)
+	unsafe internal static char WString_GetAt(ATL.CSimpleStringT* s, int i)
 	{
-		if (i < 0 || i >= eoo(s))
+		if (i < 0 || i >= WString_GetLength(s))
 			AfxThrowInvalidArgException();
 		return ((char*)*(int*)s)[i];
 	}
 
-	unsafe internal static int epr(ATL.ab* s, char* psz)
+	unsafe internal static int WString_Compare(ATL.CStringT* s, char* psz)
 	{
 		if (psz == null)
 			AfxThrowInvalidArgException();
-		var a = WString_CStr((ATL.bc*)s);
+		var a = WString_CStr((ATL.CSimpleStringT*)s);
 		for (; *a != 0 && *a == *psz; a++, psz++)
 		{
 		}
 		return *a < *psz ? -1 : *a > *psz ? 1 : 0;
 	}
 
-	unsafe internal static bool epp(ATL.bc* s) => eoo(s) == 0;
+	unsafe internal static bool WString_IsEmpty(ATL.CSimpleStringT* s) => WString_GetLength(s) == 0;
 
-	unsafe internal static void eoc(ATL.ab* s, char* psz)
+	unsafe internal static void WString_Assign(ATL.CStringT* s, char* psz)
 	{
 		var n = (uint)lstrlenW(psz) * 2;
 		var p = n == 0 ? null : @new(n + 2);
@@ -47,7 +47,7 @@ internal unsafe partial class Module1
 		free(old);
 	}
 
-	unsafe internal static void eou(ATL.ab* s)
+	unsafe internal static void WString_Destruct(ATL.CStringT* s)
 	{
 		free((void*)*(int*)s);
 		*(int*)s = 0;
@@ -61,7 +61,7 @@ internal unsafe partial class Module1
 		if (growBy >= 0)
 			a[4] = growBy;
 		for (var i = n; strings && i < a[2]; i++)
-			eou((ATL.ab*)(a[1] + 4 * i));
+			WString_Destruct((ATL.CStringT*)(a[1] + 4 * i));
 		if (n == 0)
 		{
 			free((void*)a[1]);
@@ -81,20 +81,20 @@ internal unsafe partial class Module1
 		a[2] = n;
 	}
 
-	unsafe internal static void eqx(CStringArray* @this, int nNewSize, int nGrowBy) => ArraySetSize((int*)@this, nNewSize, nGrowBy, 4, true);
+	unsafe internal static void CStringArray_SetSize(CStringArray* @this, int nNewSize, int nGrowBy) => ArraySetSize((int*)@this, nNewSize, nGrowBy, 4, true);
 
-	unsafe internal static void drz(jn* @this, int nNewSize, int nGrowBy) => eqx((CStringArray*)@this, nNewSize, nGrowBy);
+	unsafe internal static void CArray_SetSize(WStringArray* @this, int nNewSize, int nGrowBy) => CStringArray_SetSize((CStringArray*)@this, nNewSize, nGrowBy);
 
-	unsafe internal static void ddn(eu* @this, int nNewSize, int nGrowBy) => ArraySetSize((int*)@this, nNewSize, nGrowBy, 48, false);
+	unsafe internal static void CArray_SetSize(LayoutInfoArray* @this, int nNewSize, int nGrowBy) => ArraySetSize((int*)@this, nNewSize, nGrowBy, 48, false);
 
-	unsafe internal static void epj(CStringArray* @this, int nIndex, ATL.ab* newElement)
+	unsafe internal static void CStringArray_SetAtGrow(CStringArray* @this, int nIndex, ATL.CStringT* newElement)
 	{
-		var t = WString_CStr((ATL.bc*)newElement);
+		var t = WString_CStr((ATL.CSimpleStringT*)newElement);
 		if (nIndex < 0)
 			AfxThrowInvalidArgException();
 		if (nIndex >= *(int*)((byte*)@this + 8))
-			eqx(@this, nIndex + 1, -1);
-		eoc((ATL.ab*)(*(int*)((byte*)@this + 4) + 4 * nIndex), t);
+			CStringArray_SetSize(@this, nIndex + 1, -1);
+		WString_Assign((ATL.CStringT*)(*(int*)((byte*)@this + 4) + 4 * nIndex), t);
 	}
 
 	unsafe internal static void CObArray_SetAtGrow(CObArray* @this, int nIndex, CObject* newElement)
@@ -106,10 +106,10 @@ internal unsafe partial class Module1
 		((int*)*(int*)((byte*)@this + 4))[nIndex] = (int)newElement;
 	}
 
-	unsafe internal static void eyk(CObArray* @this) => ArraySetSize((int*)@this, 0, -1, 4, false);
+	unsafe internal static void CObArray_Destruct(CObArray* @this) => ArraySetSize((int*)@this, 0, -1, 4, false);
 
 	// CObList: +4 head, +8 tail, +12 count, +16 free nodes; each node (next, previous, data) is its own 12-byte block.
-	unsafe internal static void eyj(CObList* @this)
+	unsafe internal static void CObList_Destruct(CObList* @this)
 	{
 		var f = (int*)@this;
 		for (var k = 1; k <= 4; k += 3)
@@ -122,7 +122,7 @@ internal unsafe partial class Module1
 	}
 
 	// CArchive: +0 buffer (malloc block), +4 bytes written, +8 read position, +24 bit 0 set when loading.
-	unsafe internal static void euu(CArchive* ar, void* lpBuf, uint nMax)
+	unsafe internal static void CArchive_Write(CArchive* ar, void* lpBuf, uint nMax)
 	{
 		var a = (int*)ar;
 		if (nMax == 0)
@@ -135,7 +135,7 @@ internal unsafe partial class Module1
 		a[1] += (int)nMax;
 	}
 
-	unsafe internal static uint eut(CArchive* ar, void* lpBuf, uint nMax)
+	unsafe internal static uint CArchive_Read(CArchive* ar, void* lpBuf, uint nMax)
 	{
 		var a = (int*)ar;
 		var n = Math.Min(nMax, (uint)(a[1] - a[2]));
@@ -146,19 +146,19 @@ internal unsafe partial class Module1
 
 	static void ArchiveRead(CArchive* ar, void* p, uint n)
 	{
-		if (eut(ar, p, n) != n)
+		if (CArchive_Read(ar, p, n) != n)
 			AfxThrowArchiveException(3, 0);
 	}
 
-	unsafe internal static void euw(CArchive* ar, uint dwCount)
+	unsafe internal static void CArchive_WriteCount(CArchive* ar, uint dwCount)
 	{
 		var w = (ushort)Math.Min(dwCount, 0xFFFFu);
-		euu(ar, &w, 2);
+		CArchive_Write(ar, &w, 2);
 		if (w == 0xFFFF)
-			euu(ar, &dwCount, 4);
+			CArchive_Write(ar, &dwCount, 4);
 	}
 
-	unsafe internal static uint euv(CArchive* ar)
+	unsafe internal static uint CArchive_ReadCount(CArchive* ar)
 	{
 		ushort w;
 		uint n;
@@ -169,25 +169,25 @@ internal unsafe partial class Module1
 		return n;
 	}
 
-	unsafe internal static void ews(CArchive* ar, int pElements, int nCount)
+	unsafe internal static void SerializeElements(CArchive* ar, int pElements, int nCount)
 	{
 		for (var i = 0; i < nCount; i++)
 		{
-			var s = (ATL.ab*)(pElements + 4 * i);
+			var s = (ATL.CStringT*)(pElements + 4 * i);
 			if ((*(int*)((byte*)ar + 24) & 1) == 0)
 			{
-				var n = (uint)eoo((ATL.bc*)s);
-				euw(ar, n);
-				euu(ar, WString_CStr((ATL.bc*)s), n * 2);
+				var n = (uint)WString_GetLength((ATL.CSimpleStringT*)s);
+				CArchive_WriteCount(ar, n);
+				CArchive_Write(ar, WString_CStr((ATL.CSimpleStringT*)s), n * 2);
 			}
 			else
 			{
-				var n = euv(ar);
+				var n = CArchive_ReadCount(ar);
 				var t = (char*)@new(n * 2 + 2);
 				try
 				{
 					ArchiveRead(ar, t, n * 2);
-					eoc(s, t);
+					WString_Assign(s, t);
 				}
 				finally
 				{
@@ -235,17 +235,17 @@ internal unsafe partial class Module1
 
 	static CRuntimeClass* CWnd_Class() => RuntimeClassOf("CWnd", 84, RuntimeClassOf("CCmdTarget", 32, CObject_GetThisClass()));
 
-	internal static CRuntimeClass* eqw() => RuntimeClassOf("CDialog", 116, CWnd_Class());
+	internal static CRuntimeClass* CDialog_GetThisClass() => RuntimeClassOf("CDialog", 116, CWnd_Class());
 
-	internal static CRuntimeClass* ety() => RuntimeClassOf("CFrameWndEx", 148, RuntimeClassOf("CFrameWnd", 148, CWnd_Class()));
+	internal static CRuntimeClass* CFrameWndEx_GetThisClass() => RuntimeClassOf("CFrameWndEx", 148, RuntimeClassOf("CFrameWnd", 148, CWnd_Class()));
 
-	internal static CRuntimeClass* euk() => RuntimeClassOf("CResizableDialog", 148, eqw());
+	internal static CRuntimeClass* CResizableDialog_GetThisClass() => RuntimeClassOf("CResizableDialog", 148, CDialog_GetThisClass());
 
-	internal static CRuntimeClass* eyn() => RuntimeClassOf("CDocument", 124, RuntimeClassOf("CCmdTarget", 32, CObject_GetThisClass()));
+	internal static CRuntimeClass* CDocument_GetThisClass() => RuntimeClassOf("CDocument", 124, RuntimeClassOf("CCmdTarget", 32, CObject_GetThisClass()));
 
-	internal static CRuntimeClass* ezp() => RuntimeClassOf("CView", 100, CWnd_Class());
+	internal static CRuntimeClass* CView_GetThisClass() => RuntimeClassOf("CView", 100, CWnd_Class());
 
-	internal static CRuntimeClass* evk() => RuntimeClassOf("CPropertyPage", 168, eqw());
+	internal static CRuntimeClass* CPropertyPage_GetThisClass() => RuntimeClassOf("CPropertyPage", 168, CDialog_GetThisClass());
 
-	internal static CRuntimeClass* evq() => RuntimeClassOf("CPropertySheet", 172, CWnd_Class());
+	internal static CRuntimeClass* CPropertySheet_GetThisClass() => RuntimeClassOf("CPropertySheet", 172, CWnd_Class());
 }

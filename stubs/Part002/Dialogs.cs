@@ -37,7 +37,7 @@ internal unsafe partial class Module1
 		return (CWnd*)p;
 	}
 
-	internal static int eoz(CWnd* @this, HWND__* hWnd)
+	internal static int CWnd_SubclassWindow(CWnd* @this, HWND__* hWnd)
 	{
 		int h = (int)(nint)hWnd;
 		if (h == 0)
@@ -47,12 +47,12 @@ internal unsafe partial class Module1
 		return 1;
 	}
 
-	internal static int cnq(CDialog* @this, char* lpszTemplateName, CWnd* pParentWnd)
+	internal static int CDialog_Create(CDialog* @this, char* lpszTemplateName, CWnd* pParentWnd)
 	{
-		return eoz((CWnd*)@this, (HWND__*)NewWindow(H(pParentWnd), 0, 0x90C80000u));
+		return CWnd_SubclassWindow((CWnd*)@this, (HWND__*)NewWindow(H(pParentWnd), 0, 0x90C80000u));
 	}
 
-	internal static CWnd* eqp(CWnd* @this, int nID)
+	internal static CWnd* CWnd_GetDlgItem(CWnd* @this, int nID)
 	{
 		int h = H(@this);
 		if (W(h) == null)
@@ -61,11 +61,11 @@ internal unsafe partial class Module1
 		return CWnd_FromHandle((HWND__*)(c > 0 ? c : NewWindow(h, nID, 0x50010000u)));
 	}
 
-	internal static CWnd* eoy(CListCtrl* @this) => eqp((CWnd*)@this, 0);
+	internal static CWnd* CListCtrl_GetHeaderCtrl(CListCtrl* @this) => CWnd_GetDlgItem((CWnd*)@this, 0);
 
-	internal static int eqm(CWnd* @this, int bEnable) => EnableWindow((HWND__*)H(@this), bEnable);
+	internal static int CWnd_EnableWindow(CWnd* @this, int bEnable) => EnableWindow((HWND__*)H(@this), bEnable);
 
-	internal static int eqn(CWnd* @this, int bSaveAndValidate)
+	internal static int CWnd_UpdateData(CWnd* @this, int bSaveAndValidate)
 	{
 		if (!exchanges.TryGetValue((int)@this, out var fn))
 			return 1;
@@ -84,50 +84,50 @@ internal unsafe partial class Module1
 		}
 	}
 
-	internal static int eqr(CDialog* @this)
+	internal static int CDialog_OnInitDialog(CDialog* @this)
 	{
-		if (eqn((CWnd*)@this, 0) != 0)
+		if (CWnd_UpdateData((CWnd*)@this, 0) != 0)
 			return 1;
 		EndDialog((HWND__*)H(@this), -1);
 		return 0;
 	}
 
-	internal static void eqj(CDialog* @this)
+	internal static void CDialog_OnOK(CDialog* @this)
 	{
-		if (eqn((CWnd*)@this, 1) != 0)
+		if (CWnd_UpdateData((CWnd*)@this, 1) != 0)
 			EndDialog((HWND__*)H(@this), 1);
 	}
 
 	// No message is being handled by a stand-in window, so DefWindowProc has nothing to add.
 	internal static int CWnd_Default(CWnd* @this) => 0;
 
-	internal static void eoq(CWnd* @this) => CWnd_Default(@this);
+	internal static void CWnd_OnDestroy(CWnd* @this) => CWnd_Default(@this);
 
-	internal static void eug(CDialog* @this) => eoq((CWnd*)@this);
+	internal static void CDialog_OnDestroy(CDialog* @this) => CWnd_OnDestroy((CWnd*)@this);
 
-	internal static void evy(CWnd* @this) => CWnd_Default(@this);
+	internal static void CWnd_OnSize(CWnd* @this) => CWnd_Default(@this);
 
-	internal static HBRUSH__* euj(CWnd* @this, CDC* pDC, CWnd* pWnd, uint nCtlColor) => (HBRUSH__*)CWnd_Default(@this);
+	internal static HBRUSH__* CWnd_OnCtlColor(CWnd* @this, CDC* pDC, CWnd* pWnd, uint nCtlColor) => (HBRUSH__*)CWnd_Default(@this);
 
-	internal static void epe(CWnd* @this)
+	internal static void CWnd_PreSubclassWindow(CWnd* @this)
 	{
 	}
 
 	// Stand-in windows have no geometry to centre.
-	internal static void ewr(CWnd* @this, int pAlternateOwner)
+	internal static void CWnd_CenterWindow(CWnd* @this, int pAlternateOwner)
 	{
 	}
 
-	internal static void etm(CWnd* @this, char* lpszString)
+	internal static void CWnd_SetWindowText(CWnd* @this, char* lpszString)
 	{
 		var w = W(H(@this));
 		if (w != null)
 			w.Text = Str(lpszString);
 	}
 
-	internal static int ewt(CWnd* @this) => W(H(@this))?.Text.Length ?? 0;
+	internal static int CWnd_GetWindowTextLength(CWnd* @this) => W(H(@this))?.Text.Length ?? 0;
 
-	internal static uint esa(CWnd* @this) => W(H(@this))?.Style ?? 0u;
+	internal static uint CWnd_GetStyle(CWnd* @this) => W(H(@this))?.Style ?? 0u;
 
 	static Item ItemAt(void* pWnd, int nIndex)
 	{
@@ -135,9 +135,9 @@ internal unsafe partial class Module1
 		return w != null && nIndex >= 0 && nIndex < w.Items.Count ? w.Items[nIndex] : null;
 	}
 
-	internal static uint eor(CListCtrl* @this, int nItem) => (uint)(ItemAt(@this, nItem)?.Data ?? 0);
+	internal static uint CListCtrl_GetItemData(CListCtrl* @this, int nItem) => (uint)(ItemAt(@this, nItem)?.Data ?? 0);
 
-	internal static int cmk(CListCtrl* @this, int nItem, int nSubItem, uint nMask, char* lpszItem, int nImage, uint nState, uint nStateMask, int lParam)
+	internal static int CListCtrl_SetItem(CListCtrl* @this, int nItem, int nSubItem, uint nMask, char* lpszItem, int nImage, uint nState, uint nStateMask, int lParam)
 	{
 		var lv = (int*)@new(60u);
 		lv[0] = (int)nMask;
@@ -148,15 +148,15 @@ internal unsafe partial class Module1
 		lv[5] = (int)lpszItem;
 		lv[7] = nImage;
 		lv[8] = lParam;
-		int r = cmk(@this, (tagLVITEMW*)lv);
+		int r = CListCtrl_SetItem(@this, (tagLVITEMW*)lv);
 		delete(lv);
 		return r;
 	}
 
 	// Check boxes are state image 1 (clear) or 2 (checked) in bits 12-15 of the item state.
-	internal static int eqk(CListCtrl* @this, int nItem) => ((ItemAt(@this, nItem)?.State ?? 0) & 0xF000) == 0x2000 ? 1 : 0;
+	internal static int CListCtrl_GetCheck(CListCtrl* @this, int nItem) => ((ItemAt(@this, nItem)?.State ?? 0) & 0xF000) == 0x2000 ? 1 : 0;
 
-	internal static int eql(CListCtrl* @this, int nItem, int fCheck)
+	internal static int CListCtrl_SetCheck(CListCtrl* @this, int nItem, int fCheck)
 	{
 		var x = ItemAt(@this, nItem);
 		if (x == null)
@@ -165,23 +165,23 @@ internal unsafe partial class Module1
 		return 1;
 	}
 
-	internal static void euo(CListBox* @this, int nIndex, ATL.ab* rString)
+	internal static void CListBox_GetText(CListBox* @this, int nIndex, ATL.CStringT* rString)
 	{
 		var x = ItemAt(@this, nIndex);
 		if (x != null)
 			Put(rString, x.Text[0]);
 	}
 
-	static void Put(ATL.ab* s, string t)
+	static void Put(ATL.CStringT* s, string t)
 	{
 		fixed (char* p = t)
-			eoc(s, p);
+			WString_Assign(s, p);
 	}
 
 	// CDataExchange: save flag +0, dialog +4, last control's handle +8 (Fail focuses it).
 	static Wnd Ctl(CDataExchange* pDX, int nIDC)
 	{
-		int h = H(eqp((CWnd*)*(int*)((byte*)pDX + 4), nIDC));
+		int h = H(CWnd_GetDlgItem((CWnd*)*(int*)((byte*)pDX + 4), nIDC));
 		*(int*)((byte*)pDX + 8) = h;
 		return W(h);
 	}
@@ -195,13 +195,13 @@ internal unsafe partial class Module1
 		throw new CUserException();
 	}
 
-	internal static void DDX_Text(CDataExchange* pDX, int nIDC, ATL.ab* value)
+	internal static void DDX_Text(CDataExchange* pDX, int nIDC, ATL.CStringT* value)
 	{
 		var w = Ctl(pDX, nIDC);
 		if (Saving(pDX))
 			Put(value, w.Text);
 		else
-			w.Text = Str(WString_CStr((ATL.bc*)value));
+			w.Text = Str(WString_CStr((ATL.CSimpleStringT*)value));
 	}
 
 	internal static void DDX_Text(CDataExchange* pDX, int nIDC, uint* value)
@@ -229,7 +229,7 @@ internal unsafe partial class Module1
 		if (H(rControl) == 0)
 		{
 			Ctl(pDX, nIDC);
-			eoz(rControl, (HWND__*)*(int*)((byte*)pDX + 8));
+			CWnd_SubclassWindow(rControl, (HWND__*)*(int*)((byte*)pDX + 8));
 		}
 	}
 
@@ -252,7 +252,7 @@ internal unsafe partial class Module1
 	}
 
 	// Loading selects the first item that begins with the text, or else shows the text itself.
-	internal static void DDX_CBString(CDataExchange* pDX, int nIDC, ATL.ab* value)
+	internal static void DDX_CBString(CDataExchange* pDX, int nIDC, ATL.CStringT* value)
 	{
 		var w = Ctl(pDX, nIDC);
 		if (Saving(pDX))
@@ -260,16 +260,16 @@ internal unsafe partial class Module1
 			Put(value, w.Text);
 			return;
 		}
-		var s = Str(WString_CStr((ATL.bc*)value));
+		var s = Str(WString_CStr((ATL.CSimpleStringT*)value));
 		int i = w.Items.FindIndex(x => x.Text[0].StartsWith(s, StringComparison.OrdinalIgnoreCase));
 		if (i >= 0)
 			w.Sel = i;
 		w.Text = i >= 0 ? w.Items[i].Text[0] : s;
 	}
 
-	internal static void DDV_MaxChars(CDataExchange* pDX, ATL.ab* value, int nChars)
+	internal static void DDV_MaxChars(CDataExchange* pDX, ATL.CStringT* value, int nChars)
 	{
-		if (Saving(pDX) && eoo((ATL.bc*)value) > nChars)
+		if (Saving(pDX) && WString_GetLength((ATL.CSimpleStringT*)value) > nChars)
 			Fail(pDX);
 	}
 

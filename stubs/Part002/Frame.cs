@@ -19,7 +19,7 @@ internal partial class Module1
 		return (CMFCToolBarComboBoxButton*)button;
 	}
 
-	unsafe internal static int esd(CMFCToolBarComboBoxButton* @this, int iIndex, int bNotify)
+	unsafe internal static int CMFCToolBarComboBoxButton_SelectItem(CMFCToolBarComboBoxButton* @this, int iIndex, int bNotify)
 	{
 		*(int*)((nint)@this + 116) = iIndex < -1 ? -1 : iIndex;
 		var pCombo = (CWnd*)*(int*)((nint)@this + 180);
@@ -34,23 +34,23 @@ internal partial class Module1
 	}
 
 	// Base button teardown: the stand-in's buttons own nothing.
-	unsafe internal static void erx(CMFCToolBarButton* @this)
+	unsafe internal static void CMFCToolBarButton_Destruct(CMFCToolBarButton* @this)
 	{
 	}
 
 	// Default buttons of the customize pane: the stand-in's popup menus keep no items.
-	unsafe internal static void erk(CFrameImpl* @this, CMFCPopupMenu* pMenuPane, uint uiToolbarID)
+	unsafe internal static void CFrameImpl_OnShowCustomizePane(CFrameImpl* @this, CMFCPopupMenu* pMenuPane, uint uiToolbarID)
 	{
 	}
 
-	unsafe internal static int etc(CFrameWndEx* @this, tagCREATESTRUCTW* cs) => 1;
+	unsafe internal static int CFrameWndEx_PreCreateWindow(CFrameWndEx* @this, tagCREATESTRUCTW* cs) => 1;
 
-	unsafe internal static int etz(CPropertyPage* @this) => 1;
+	unsafe internal static int CPropertyPage_OnSetActive(CPropertyPage* @this) => 1;
 
-	unsafe internal static int ewy(CWinThread* @this, tagMSG* pMsg) => 0;
+	unsafe internal static int CWinThread_PreTranslateMessage(CWinThread* @this, tagMSG* pMsg) => 0;
 
 	// The header redraws to show the sort mark.
-	unsafe internal static void ewj(CMFCHeaderCtrl* @this, int iColumn, int bAscending, int bAdd)
+	unsafe internal static void CMFCHeaderCtrl_SetSortColumn(CMFCHeaderCtrl* @this, int iColumn, int bAscending, int bAdd)
 	{
 		InvalidateRect((HWND__*)*(int*)((nint)@this + 32), (tagRECT*)null, 1);
 	}
@@ -67,12 +67,12 @@ internal partial class Module1
 
 	unsafe internal static void CView_OnDestroy(CView* @this)
 	{
-		eoq((CWnd*)@this);
+		CWnd_OnDestroy((CWnd*)@this);
 	}
 
 	unsafe internal static void CScrollView_OnSize(CScrollView* @this, uint nType, int cx, int cy)
 	{
-		evy((CWnd*)@this);
+		CWnd_OnSize((CWnd*)@this);
 	}
 
 	// The stand-in's views keep no scroll position: scroll requests (bar 0 = SB_HORZ, 1 = SB_VERT) are only recorded.

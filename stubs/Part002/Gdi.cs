@@ -82,7 +82,7 @@ internal partial class Module1
 	}
 
 	// CGdiObject keeps its handle at +4.
-	unsafe internal static int etj(CGdiObject* @this, void* hObject)
+	unsafe internal static int CGdiObject_Attach(CGdiObject* @this, void* hObject)
 	{
 		if (hObject == null)
 			return 0;

@@ -212,16 +212,16 @@ internal struct _bstr_t
 namespace ATL
 {
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
-	internal struct ab { }
+	internal struct CStringT { }
 
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
-	internal struct bc { }
+	internal struct CSimpleStringT { }
 
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
-	internal struct ac { }
+	internal struct CW2AEX { }
 
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
-	internal struct hm { }
+	internal struct CW2WEX { }
 
 	[StructLayout(LayoutKind.Sequential, Size = 16)]
 	internal struct COleDateTime { }
@@ -242,7 +242,7 @@ namespace ATL
 	internal static class _ATL_SAFE_ALLOCA_IMPL
 	{
 		[StructLayout(LayoutKind.Sequential, Size = 1)]
-		internal struct ey
+		internal struct CAtlSafeAllocBufferManager
 		{
 			[StructLayout(LayoutKind.Sequential, Size = 1)]
 			internal struct CAtlSafeAllocBufferNode { }

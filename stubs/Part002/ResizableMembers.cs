@@ -15,31 +15,31 @@ internal partial class Module1
 
 	unsafe static string ProfileKey(char* pszSection, string entry) => new string(pszSection) + "\\" + entry;
 
-	unsafe internal static AFX_MSGMAP* ddc() => MessageMapOf("CResizableDialog", null);
+	unsafe internal static AFX_MSGMAP* CResizableDialog_GetThisMessageMap() => MessageMapOf("CResizableDialog", null);
 
-	unsafe internal static AFX_MSGMAP* dfa() => MessageMapOf("CResizablePage", null);
+	unsafe internal static AFX_MSGMAP* CResizablePage_GetThisMessageMap() => MessageMapOf("CResizablePage", null);
 
-	unsafe internal static AFX_MSGMAP* dfm() => MessageMapOf("CResizableSheet", null);
+	unsafe internal static AFX_MSGMAP* CResizableSheet_GetThisMessageMap() => MessageMapOf("CResizableSheet", null);
 
 	// No code here adds anchors or creates the grip window, and windows have no geometry:
 	// grip, layout and background have nothing to move or paint; each arrangement is only recorded.
 	internal static readonly List<nint> Arranged = new List<nint>();
 
-	unsafe internal static void ddx(CResizableGrip* grip)
+	unsafe internal static void CResizableGrip_UpdateSizeGrip(CResizableGrip* grip)
 	{
 	}
 
-	unsafe internal static void def(CResizableLayout* layout)
+	unsafe internal static void CResizableLayout_ArrangeLayout(CResizableLayout* layout)
 	{
 		Arranged.Add((nint)layout);
 	}
 
-	unsafe internal static void deh(CResizableLayout* layout, CDC* pDC)
+	unsafe internal static void CResizableLayout_EraseBackground(CResizableLayout* layout, CDC* pDC)
 	{
 	}
 
-	// The minimum track size that der stored (flag +8, size +16) goes to ptMinTrackSize.
-	unsafe internal static void deq(CResizableMinMax* minMax, tagMINMAXINFO* lpMMI)
+	// The minimum track size that CResizableMinMax_SetMinTrackSize stored (flag +8, size +16) goes to ptMinTrackSize.
+	unsafe internal static void CResizableMinMax_MinMaxInfo(CResizableMinMax* minMax, tagMINMAXINFO* lpMMI)
 	{
 		if (*(int*)((nint)minMax + 8) != 0)
 		{
@@ -49,13 +49,13 @@ internal partial class Module1
 	}
 
 	// "l,t,r,b" with ",show" unless only the rect is kept.
-	unsafe internal static void dgg(CResizableState* state, char* pszSection, int bRectOnly)
+	unsafe internal static void CResizableState_SaveWindowRect(CResizableState* state, char* pszSection, int bRectOnly)
 	{
 		if (ResizableRects.TryGetValue((nint)state, out int[] r))
 			Profile[ProfileKey(pszSection, "WindowRect")] = string.Join(",", r.Take(bRectOnly != 0 ? 4 : 5));
 	}
 
-	unsafe internal static void dgh(CResizableState* state, char* pszSection, int bRectOnly)
+	unsafe internal static void CResizableState_LoadWindowRect(CResizableState* state, char* pszSection, int bRectOnly)
 	{
 		if (!Profile.TryGetValue(ProfileKey(pszSection, "WindowRect"), out string s))
 			return;
@@ -71,25 +71,25 @@ internal partial class Module1
 	}
 
 	// The page is kept only when the sheet asked for it (+420); its section is at +440.
-	unsafe internal static void dfx(CResizableSheet* sheet)
+	unsafe internal static void CResizableSheet_SavePage(CResizableSheet* sheet)
 	{
 		if (*(int*)((nint)sheet + 420) != 0)
 		{
 			SheetPages.TryGetValue((nint)sheet, out int page);
-			Profile[ProfileKey(WString_CStr((ATL.bc*)((nint)sheet + 440)), "ActivePage")] = page.ToString();
+			Profile[ProfileKey(WString_CStr((ATL.CSimpleStringT*)((nint)sheet + 440)), "ActivePage")] = page.ToString();
 		}
 	}
 
-	unsafe internal static void dfy(CResizableSheet* sheet)
+	unsafe internal static void CResizableSheet_LoadPage(CResizableSheet* sheet)
 	{
 		if (*(int*)((nint)sheet + 420) != 0
-			&& Profile.TryGetValue(ProfileKey(WString_CStr((ATL.bc*)((nint)sheet + 440)), "ActivePage"), out string s)
+			&& Profile.TryGetValue(ProfileKey(WString_CStr((ATL.CSimpleStringT*)((nint)sheet + 440)), "ActivePage"), out string s)
 			&& int.TryParse(s, out int page) && page >= 0)
 			SheetPages[(nint)sheet] = page;
 	}
 
 	// The page's own part: layout (+168) and the init flag (+196) start cleared.
-	unsafe internal static CResizablePage* dew(CResizablePage* page)
+	unsafe internal static CResizablePage* CResizablePage_Construct(CResizablePage* page)
 	{
 		for (int i = 168; i < 200; i += 4)
 			*(int*)((nint)page + i) = 0;

@@ -146,9 +146,9 @@ internal unsafe partial class Module1
 
 	unsafe internal static void delete(void* p) => free(p);
 
-	unsafe internal static void epc(void* p) => free(p);
+	unsafe internal static void delete_array(void* p) => free(p);
 
-	unsafe internal static void epc(uint p) => free((void*)p);
+	unsafe internal static void delete_array(uint p) => free((void*)p);
 
 	unsafe internal static void GdipFree(void* p) => free(p);
 
@@ -283,7 +283,7 @@ internal unsafe partial class Module1
 			free((byte*)s - 4);
 	}
 
-	unsafe internal static char* eyc(sbyte* s)
+	unsafe internal static char* ConvertStringToBSTR(sbyte* s)
 	{
 		if (s == null)
 			return null;
@@ -294,7 +294,7 @@ internal unsafe partial class Module1
 			return SysAllocString(p);
 	}
 
-	unsafe internal static _bstr_t.Data_t* dzq(_bstr_t.Data_t* @this, _bstr_t* s1, _bstr_t* s2)
+	unsafe internal static _bstr_t.Data_t* _bstr_t_Data_t_Construct(_bstr_t.Data_t* @this, _bstr_t* s1, _bstr_t* s2)
 	{
 		var a = s1 == null || *(int*)s1 == 0 ? null : (byte*)*(int*)*(int*)s1;
 		var b = s2 == null || *(int*)s2 == 0 ? null : (byte*)*(int*)*(int*)s2;

@@ -24,7 +24,7 @@ internal static unsafe class Native
 	internal static T* Dialog<T>(int size) where T : unmanaged
 	{
 		var d = New<T>(size);
-		Module1.cnq((CDialog*)d, 100u, null);
+		Module1.CDialog_Create((CDialog*)d, 100u, null);
 		return d;
 	}
 }
