@@ -2,328 +2,328 @@ using System;
 
 internal unsafe partial class Module1
 {
-    internal static void SettingsDlg_OnOK(CSettingsDlg* @_this)
+    internal static void SettingsDlg_OnOK(CSettingsDlg* @this)
     {
         // The combo selection is read only while the flag at +232 is zero; CB_GETCURSEL returns -1
         // when nothing is selected, so +204 can hold -1.
-        if (*(int*)((nint)@_this + (nint)232L) == 0)
+        if (*(int*)((nint)@this + 232) == 0)
         {
-            HWND__* item = (HWND__*)*(int*)((nint)Module1.CWnd_GetDlgItem((CWnd*)@_this, 1008) + (nint)32L);
-            *(int*)((nint)@_this + (nint)204L) = (int)Module1.SendMessageW(item, 327U, 0U, 0);
+            HWND__* item = (HWND__*)*(int*)((nint)CWnd_GetDlgItem((CWnd*)@this, 1008) + 32);
+            *(int*)((nint)@this + 204) = (int)SendMessageW(item, 327U, 0U, 0);
         }
 
         // The selection is read before CDialog_OnOK runs, while the control can still be queried.
-        Module1.CDialog_OnOK((CDialog*)@_this);
+        CDialog_OnOK((CDialog*)@this);
     }
 
-    internal static AFX_MSGMAP* RulerBar_GetMessageMap(CRulerBar* @_this)
+    internal static AFX_MSGMAP* RulerBar_GetMessageMap(CRulerBar* @this)
     {
-        return Module1.RulerBar_GetThisMessageMap();
+        return RulerBar_GetThisMessageMap();
     }
 
-    internal static void RulerBar_OnDestroy(CRulerBar* @_this)
+    internal static void RulerBar_OnDestroy(CRulerBar* @this)
     {
         // Twelve GDI objects sit 8 bytes apart from +776 to +864; the one at +684 lies outside
         // that block and is released separately.
-        Module1.CGdiObject_DeleteObject((CGdiObject*)((nint)@_this + (nint)776L));
-        Module1.CGdiObject_DeleteObject((CGdiObject*)((nint)@_this + (nint)784L));
-        Module1.CGdiObject_DeleteObject((CGdiObject*)((nint)@_this + (nint)792L));
-        Module1.CGdiObject_DeleteObject((CGdiObject*)((nint)@_this + (nint)800L));
-        Module1.CGdiObject_DeleteObject((CGdiObject*)((nint)@_this + (nint)808L));
-        Module1.CGdiObject_DeleteObject((CGdiObject*)((nint)@_this + (nint)816L));
-        Module1.CGdiObject_DeleteObject((CGdiObject*)((nint)@_this + (nint)824L));
-        Module1.CGdiObject_DeleteObject((CGdiObject*)((nint)@_this + (nint)832L));
-        Module1.CGdiObject_DeleteObject((CGdiObject*)((nint)@_this + (nint)840L));
-        Module1.CGdiObject_DeleteObject((CGdiObject*)((nint)@_this + (nint)848L));
-        Module1.CGdiObject_DeleteObject((CGdiObject*)((nint)@_this + (nint)856L));
-        Module1.CGdiObject_DeleteObject((CGdiObject*)((nint)@_this + (nint)864L));
-        Module1.CGdiObject_DeleteObject((CGdiObject*)((nint)@_this + (nint)684L));
+        CGdiObject_DeleteObject((CGdiObject*)((nint)@this + 776));
+        CGdiObject_DeleteObject((CGdiObject*)((nint)@this + 784));
+        CGdiObject_DeleteObject((CGdiObject*)((nint)@this + 792));
+        CGdiObject_DeleteObject((CGdiObject*)((nint)@this + 800));
+        CGdiObject_DeleteObject((CGdiObject*)((nint)@this + 808));
+        CGdiObject_DeleteObject((CGdiObject*)((nint)@this + 816));
+        CGdiObject_DeleteObject((CGdiObject*)((nint)@this + 824));
+        CGdiObject_DeleteObject((CGdiObject*)((nint)@this + 832));
+        CGdiObject_DeleteObject((CGdiObject*)((nint)@this + 840));
+        CGdiObject_DeleteObject((CGdiObject*)((nint)@this + 848));
+        CGdiObject_DeleteObject((CGdiObject*)((nint)@this + 856));
+        CGdiObject_DeleteObject((CGdiObject*)((nint)@this + 864));
+        CGdiObject_DeleteObject((CGdiObject*)((nint)@this + 684));
     }
 
-    internal static void RulerBar_OnSize(CRulerBar* @_this)
+    internal static void RulerBar_OnSize(CRulerBar* @this)
     {
-        Module1.CWnd_OnSize((CWnd*)@_this);
-        Module1.djk(@_this);
+        CWnd_OnSize((CWnd*)@this);
+        djk(@this);
         // Invalidating with erase set to 1 repaints the whole ruler after djk.
-        Module1.InvalidateRect((HWND__*)*(int*)((nint)@_this + (nint)32L), (tagRECT*)null, 1);
+        InvalidateRect((HWND__*)*(int*)((nint)@this + 32), (tagRECT*)null, 1);
     }
 
-    internal static void RulerBar_OnShowWindow(CRulerBar* @_this, int bShow, uint nStatus)
+    internal static void RulerBar_OnShowWindow(CRulerBar* @this, int bShow, uint nStatus)
     {
-        Module1.CWnd_Default((CWnd*)@_this);
-        *(int*)((nint)@_this + (nint)676L) = 0;
+        CWnd_Default((CWnd*)@this);
+        *(int*)((nint)@this + 676) = 0;
     }
 
-    internal static void RulerBar_OnWindowPosChanged(CRulerBar* @_this, tagWINDOWPOS* lpwndpos)
+    internal static void RulerBar_OnWindowPosChanged(CRulerBar* @this, tagWINDOWPOS* lpwndpos)
     {
-        Module1.CWnd_Default((CWnd*)@_this);
-        *(int*)((nint)@_this + (nint)676L) = 0;
+        CWnd_Default((CWnd*)@this);
+        *(int*)((nint)@this + 676) = 0;
     }
 
-    internal static void CPane_OnAfterStretch(CPane* @_this, int value)
-    {
-    }
-
-    internal static void CPane_OnBeforeStretch(CPane* @_this, int* pValue)
+    internal static void CPane_OnAfterStretch(CPane* @this, int value)
     {
     }
 
-    internal static void CPane_OnAfterDock(CPane* @_this, CBasePane* pDockBar, tagRECT* pRect, AFX_DOCK_METHOD dockMethod)
+    internal static void CPane_OnBeforeStretch(CPane* @this, int* pValue)
     {
     }
 
-    internal static void dkc(CPane* @_this, tagRECT* lpRect, tagRECT* lpRectOld)
+    internal static void CPane_OnAfterDock(CPane* @this, CBasePane* pDockBar, tagRECT* pRect, AFX_DOCK_METHOD dockMethod)
     {
     }
 
-    internal static int CPane_OnAfterShowPaneMenu(CPane* @_this, int nMenuResult)
+    internal static void dkc(CPane* @this, tagRECT* lpRect, tagRECT* lpRectOld)
     {
-        return 1;
     }
 
-    internal static int CPane_OnBeforeShowPaneMenu(CPane* @_this, CMenu* pMenu)
+    internal static int CPane_OnAfterShowPaneMenu(CPane* @this, int nMenuResult)
     {
         return 1;
     }
 
-    internal static void dkf(CPane* @_this)
+    internal static int CPane_OnBeforeShowPaneMenu(CPane* @this, CMenu* pMenu)
+    {
+        return 1;
+    }
+
+    internal static void dkf(CPane* @this)
     {
     }
 
-    internal static CPane* CPane_DockPaneStandard(CPane* @_this, int* bWasDocked)
+    internal static CPane* CPane_DockPaneStandard(CPane* @this, int* bWasDocked)
     {
         *bWasDocked = 0;
-        return @_this;
+        return @this;
     }
 
-    internal static CSize* CPane_CalcSize(CPane* @_this, CSize* result, int bVertDock)
+    internal static CSize* CPane_CalcSize(CPane* @this, CSize* result, int bVertDock)
     {
         *(int*)result = 0;
-        *(int*)((nint)result + (nint)4L) = 0;
+        *(int*)((nint)result + 4) = 0;
         return result;
     }
 
-    internal static int CPane_GetExclusiveRowMode(CPane* @_this)
+    internal static int CPane_GetExclusiveRowMode(CPane* @this)
     {
-        return *(int*)((nint)@_this + (nint)360L);
+        return *(int*)((nint)@this + 360);
     }
 
-    internal static void CPane_SetExclusiveRowMode(CPane* @_this, int bExclusive)
+    internal static void CPane_SetExclusiveRowMode(CPane* @this, int bExclusive)
     {
-        *(int*)((nint)@_this + (nint)360L) = bExclusive;
+        *(int*)((nint)@this + 360) = bExclusive;
     }
 
-    internal static int dkk(CPane* @_this)
+    internal static int dkk(CPane* @this)
     {
         return 1;
     }
 
-    internal static int CPane_DoesAllowSiblingBars(CPane* @_this)
+    internal static int CPane_DoesAllowSiblingBars(CPane* @this)
     {
-        return *(int*)((nint)@_this + (nint)360L) == 0 ? 1 : 0;
+        return *(int*)((nint)@this + 360) == 0 ? 1 : 0;
     }
 
-    internal static int CPane_GetResizeStep(CPane* @_this)
+    internal static int CPane_GetResizeStep(CPane* @this)
     {
         return -1;
     }
 
-    internal static int dkp(CPane* @_this)
+    internal static int dkp(CPane* @this)
     {
-        return *(int*)((nint)@_this + (nint)356L);
+        return *(int*)((nint)@this + 356);
     }
 
-    internal static void dkq(CBasePane* @_this, int value)
+    internal static void dkq(CBasePane* @this, int value)
     {
     }
 
-    internal static int dkr(CBasePane* @_this)
-    {
-        return 1;
-    }
-
-    internal static int dks(CBasePane* @_this)
+    internal static int dkr(CBasePane* @this)
     {
         return 1;
     }
 
-    internal static void CBasePane_OnRemoveFromMiniFrame(CBasePane* @_this, CPaneFrameWnd* pMiniFrame)
+    internal static int dks(CBasePane* @this)
+    {
+        return 1;
+    }
+
+    internal static void CBasePane_OnRemoveFromMiniFrame(CBasePane* @this, CPaneFrameWnd* pMiniFrame)
     {
     }
 
-    internal static void dku(CBasePane* @_this)
+    internal static void dku(CBasePane* @this)
     {
     }
 
-    internal static CSize* CBasePane_StretchPane(CBasePane* @_this, CSize* result, int nLength, int bVert)
+    internal static CSize* CBasePane_StretchPane(CBasePane* @this, CSize* result, int nLength, int bVert)
     {
         *(int*)result = 0;
-        *(int*)((nint)result + (nint)4L) = 0;
+        *(int*)((nint)result + 4) = 0;
         return result;
     }
 
-    internal static void CBasePane_OnMovePaneDivider(CBasePane* @_this, CPaneDivider* pDivider)
+    internal static void CBasePane_OnMovePaneDivider(CBasePane* @this, CPaneDivider* pDivider)
     {
     }
 
-    internal static int CPane_DockToFrameWindow(CPane* @_this, uint dwAlignment, tagRECT* lpRect, uint dwDockFlags, CBasePane* pRelativeBar, int nRelativeIndex, int bOuterEdge)
-    {
-        return 0;
-    }
-
-    internal static void dky(CBasePane* @_this)
-    {
-    }
-
-    internal static void CBasePane_EnableGripper(CBasePane* @_this, int bEnable)
-    {
-    }
-
-    internal static void CBasePane_EnableDocking(CBasePane* @_this, uint dwAlignment)
-    {
-        *(int*)((nint)@_this + (nint)140L) = (int)dwAlignment;
-    }
-
-    internal static void CBasePane_SetControlBarStyle(CBasePane* @_this, uint dwNewStyle)
-    {
-        *(int*)((nint)@_this + (nint)148L) = (int)dwNewStyle;
-    }
-
-    internal static void CBasePane_SetPaneStyle(CBasePane* @_this, uint dwNewStyle)
-    {
-        *(int*)((nint)@_this + (nint)144L) = (int)dwNewStyle;
-    }
-
-    internal static void CBasePane_SetPaneAlignment(CBasePane* @_this, uint dwAlignment)
-    {
-        *(int*)((nint)@_this + (nint)144L) = *(int*)((nint)@_this + (nint)144L) & -61441 | (int)dwAlignment;
-    }
-
-    internal static int dle(CBasePane* @_this)
+    internal static int CPane_DockToFrameWindow(CPane* @this, uint dwAlignment, tagRECT* lpRect, uint dwDockFlags, CBasePane* pRelativeBar, int nRelativeIndex, int bOuterEdge)
     {
         return 0;
     }
 
-    internal static int dlf(CBasePane* @_this)
+    internal static void dky(CBasePane* @this)
+    {
+    }
+
+    internal static void CBasePane_EnableGripper(CBasePane* @this, int bEnable)
+    {
+    }
+
+    internal static void CBasePane_EnableDocking(CBasePane* @this, uint dwAlignment)
+    {
+        *(int*)((nint)@this + 140) = (int)dwAlignment;
+    }
+
+    internal static void CBasePane_SetControlBarStyle(CBasePane* @this, uint dwNewStyle)
+    {
+        *(int*)((nint)@this + 148) = (int)dwNewStyle;
+    }
+
+    internal static void CBasePane_SetPaneStyle(CBasePane* @this, uint dwNewStyle)
+    {
+        *(int*)((nint)@this + 144) = (int)dwNewStyle;
+    }
+
+    internal static void CBasePane_SetPaneAlignment(CBasePane* @this, uint dwAlignment)
+    {
+        *(int*)((nint)@this + 144) = *(int*)((nint)@this + 144) & -61441 | (int)dwAlignment;
+    }
+
+    internal static int dle(CBasePane* @this)
+    {
+        return 0;
+    }
+
+    internal static int dlf(CBasePane* @this)
     {
         return 1;
     }
 
-    internal static int CBasePane_CanAutoHide(CBasePane* @_this)
+    internal static int CBasePane_CanAutoHide(CBasePane* @this)
     {
-        return *(int*)((nint)@_this + (nint)148L) & 2;
+        return *(int*)((nint)@this + 148) & 2;
     }
 
-    internal static int CBasePane_CanBeResized(CBasePane* @_this)
+    internal static int CBasePane_CanBeResized(CBasePane* @this)
     {
-        return *(int*)((nint)@_this + (nint)148L) & 4;
+        return *(int*)((nint)@this + 148) & 4;
     }
 
-    internal static int CBasePane_CanBeClosed(CBasePane* @_this)
+    internal static int CBasePane_CanBeClosed(CBasePane* @this)
     {
-        return *(int*)((nint)@_this + (nint)148L) & 8;
+        return *(int*)((nint)@this + 148) & 8;
     }
 
-    internal static uint CBasePane_GetControlBarStyle(CBasePane* @_this)
+    internal static uint CBasePane_GetControlBarStyle(CBasePane* @this)
     {
-        return (uint)*(int*)((nint)@_this + (nint)148L);
+        return (uint)*(int*)((nint)@this + 148);
     }
 
-    internal static uint CBasePane_GetPaneStyle(CBasePane* @_this)
+    internal static uint CBasePane_GetPaneStyle(CBasePane* @this)
     {
-        return (uint)*(int*)((nint)@_this + (nint)144L);
+        return (uint)*(int*)((nint)@this + 144);
     }
 
-    internal static HICON__* CBasePane_GetPaneIcon(CBasePane* @_this, int bBigIcon)
+    internal static HICON__* CBasePane_GetPaneIcon(CBasePane* @this, int bBigIcon)
     {
         // WM_GETICON with bBigIcon as wParam selects the large or small icon.
-        return (HICON__*)Module1.SendMessageW((HWND__*)*(int*)((nint)@_this + (nint)32L), 127U, (uint)bBigIcon, 0);
+        return (HICON__*)SendMessageW((HWND__*)*(int*)((nint)@this + 32), 127U, (uint)bBigIcon, 0);
     }
 
-    internal static void CBasePane_SetRestoredFromRegistry(CBasePane* @_this, int bState)
+    internal static void CBasePane_SetRestoredFromRegistry(CBasePane* @this, int bState)
     {
-        *(int*)((nint)@_this + (nint)124L) = bState;
+        *(int*)((nint)@this + 124) = bState;
     }
 
-    internal static int CBasePane_IsRestoredFromRegistry(CBasePane* @_this)
+    internal static int CBasePane_IsRestoredFromRegistry(CBasePane* @this)
     {
-        return *(int*)((nint)@_this + (nint)124L);
+        return *(int*)((nint)@this + 124);
     }
 
-    internal static int dlo(CBasePane* @_this)
+    internal static int dlo(CBasePane* @this)
     {
-        return *(int*)((nint)@_this + (nint)120L);
+        return *(int*)((nint)@this + 120);
     }
 
-    internal static int dlp(CPane* @_this)
-    {
-        return 0;
-    }
-
-    internal static int dlq(CBasePane* @_this)
+    internal static int dlp(CPane* @this)
     {
         return 0;
     }
 
-    internal static CDockSite* CBasePane_GetParentDockSite(CBasePane* @_this)
-    {
-        return (CDockSite*)*(int*)((nint)@_this + (nint)172L);
-    }
-
-    internal static int dls(CBasePane* @_this)
+    internal static int dlq(CBasePane* @this)
     {
         return 0;
     }
 
-    internal static uint CBasePane_GetEnabledAlignment(CBasePane* @_this)
+    internal static CDockSite* CBasePane_GetParentDockSite(CBasePane* @this)
     {
-        return (uint)*(int*)((nint)@_this + (nint)140L);
+        return (CDockSite*)*(int*)((nint)@this + 172);
     }
 
-    internal static int CBasePane_CanAcceptPane(CBasePane* @_this, CBasePane* pBar)
+    internal static int dls(CBasePane* @this)
     {
         return 0;
     }
 
-    internal static int dlx(CPane* @_this)
+    internal static uint CBasePane_GetEnabledAlignment(CBasePane* @this)
+    {
+        return (uint)*(int*)((nint)@this + 140);
+    }
+
+    internal static int CBasePane_CanAcceptPane(CBasePane* @this, CBasePane* pBar)
+    {
+        return 0;
+    }
+
+    internal static int dlx(CPane* @this)
     {
         return 0;
     }
 
     internal static CRuntimeClass* Site_GetBaseClass()
     {
-        return Module1.CObject_GetThisClass();
+        return CObject_GetThisClass();
     }
 
-    internal static int Site_IsEqual(CSite* _this, CSite* site)
+    internal static int Site_IsEqual(CSite* @this, CSite* site)
     {
         // Returns 1 when WString_Compare reports zero for the two strings.
-        return Module1.WString_Compare((ATL.CStringT*)((nint)_this + (nint)8L), Module1.WString_CStr((ATL.CSimpleStringT*)((nint)site + (nint)8L))) == 0 ? 1 : 0;
+        return WString_Compare((ATL.CStringT*)((nint)@this + 8), WString_CStr((ATL.CSimpleStringT*)((nint)site + 8))) == 0 ? 1 : 0;
     }
 
-    internal static void SortHeaderCtrl_SetSortArrow(CSortHeaderCtrl* @_this, int iColumn, int bAscending)
+    internal static void SortHeaderCtrl_SetSortArrow(CSortHeaderCtrl* @this, int iColumn, int bAscending)
     {
-        *(int*)((nint)@_this + (nint)172L) = iColumn;
-        *(int*)((nint)@_this + (nint)176L) = bAscending;
+        *(int*)((nint)@this + 172) = iColumn;
+        *(int*)((nint)@this + 176) = bAscending;
         // Column and direction are stored before the header draws the sort mark.
-        Module1.CMFCHeaderCtrl_SetSortColumn((CMFCHeaderCtrl*)@_this, iColumn, bAscending, 0);
+        CMFCHeaderCtrl_SetSortColumn((CMFCHeaderCtrl*)@this, iColumn, bAscending, 0);
     }
 
-    internal static void SortHeaderCtrl_Serialize(CSortHeaderCtrl* @_this, CArchive* ar)
+    internal static void SortHeaderCtrl_Serialize(CSortHeaderCtrl* @this, CArchive* ar)
     {
     }
 
-    internal static AFX_MSGMAP* SplashWindow_GetMessageMap(CSplashWindow* @_this)
+    internal static AFX_MSGMAP* SplashWindow_GetMessageMap(CSplashWindow* @this)
     {
-        return Module1.SplashWindow_GetThisMessageMap();
+        return SplashWindow_GetThisMessageMap();
     }
 
     internal static int SplashWindow_PreTranslateAppMessage(tagMSG* pMsg)
     {
         // Nothing is consumed once the splash window is gone.
-        if (Module1.CurrentSplashWindow == null)
+        if (CurrentSplashWindow == null)
             return 0;
-        uint message = (uint)*(int*)((nint)pMsg + (nint)4L);
+        uint message = (uint)*(int*)((nint)pMsg + 4);
         switch (message)
         {
             // Any key press or mouse button press, in the client or non-client area, closes the
@@ -337,7 +337,7 @@ internal unsafe partial class Module1
             case 164:
             case 167:
             {
-                Module1.SplashWindow_HideSplashScreen();
+                SplashWindow_HideSplashScreen();
                 return 1;
             }
 
@@ -348,70 +348,70 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static int SplashWindow_OnCreate(CSplashWindow* @_this, tagCREATESTRUCTW* lpCreateStruct)
+    internal static int SplashWindow_OnCreate(CSplashWindow* @this, tagCREATESTRUCTW* lpCreateStruct)
     {
         // A -1 from the base creation aborts window creation.
-        if (Module1.CWnd_Default((CWnd*)@_this) == -1)
+        if (CWnd_Default((CWnd*)@this) == -1)
             return -1;
-        Module1.CWnd_CenterWindow((CWnd*)@_this, 0);
+        CWnd_CenterWindow((CWnd*)@this, 0);
         // The timer with ID 1 is started only when SplashTimeMs is nonzero; its tick closes the splash.
-        if (Module1.SplashTimeMs != 0)
-            Module1.SetTimer((HWND__*)*(int*)((nint)@_this + (nint)32L), 1U, (uint)Module1.SplashTimeMs, null);
+        if (SplashTimeMs != 0)
+            SetTimer((HWND__*)*(int*)((nint)@this + 32), 1U, (uint)SplashTimeMs, null);
         return 0;
     }
 
-    internal static void SplashWindow_OnTimer(CSplashWindow* @_this, uint nIDEvent)
+    internal static void SplashWindow_OnTimer(CSplashWindow* @this, uint nIDEvent)
     {
-        Module1.SplashWindow_HideSplashScreen();
+        SplashWindow_HideSplashScreen();
     }
 
-    internal static int CDC_BitBlt(CDC* @_this, int x, int y, int nWidth, int nHeight, CDC* pSrcDC, int xSrc, int ySrc, uint dwRop)
+    internal static int CDC_BitBlt(CDC* @this, int x, int y, int nWidth, int nHeight, CDC* pSrcDC, int xSrc, int ySrc, uint dwRop)
     {
         HDC__* item;
         // A null source DC passes a null HDC through to BitBlt.
         if (pSrcDC == null)
             item = null;
         else
-            item = (HDC__*)*(int*)((nint)pSrcDC + (nint)4L);
-        return Module1.BitBlt((HDC__*)*(int*)((nint)@_this + (nint)4L), x, y, nWidth, nHeight, item, xSrc, ySrc, dwRop);
+            item = (HDC__*)*(int*)((nint)pSrcDC + 4);
+        return BitBlt((HDC__*)*(int*)((nint)@this + 4), x, y, nWidth, nHeight, item, xSrc, ySrc, dwRop);
     }
 
     internal static void RegisterExitCleanup()
     {
         // ExitCleanup runs at process exit.
-        Module1._atexit_m((delegate*<void>)(&Module1.ExitCleanup));
+        _atexit_m((delegate*<void>)(&ExitCleanup));
     }
 
-    internal static AFX_MSGMAP* App_GetMessageMap(CTablePositionApp* _this)
+    internal static AFX_MSGMAP* App_GetMessageMap(CTablePositionApp* @this)
     {
-        return Module1.App_GetThisMessageMap();
+        return App_GetThisMessageMap();
     }
 
-    internal static int App_PreTranslateMessage(CTablePositionApp* @_this, tagMSG* pMsg)
+    internal static int App_PreTranslateMessage(CTablePositionApp* @this, tagMSG* pMsg)
     {
         // The splash sees each message first; a message it consumes never reaches the default
         // pretranslation.
-        if (Module1.SplashWindow_PreTranslateAppMessage(pMsg) != 0)
+        if (SplashWindow_PreTranslateAppMessage(pMsg) != 0)
             return 1;
-        return Module1.CWinThread_PreTranslateMessage((CWinThread*)@_this, pMsg);
+        return CWinThread_PreTranslateMessage((CWinThread*)@this, pMsg);
     }
 
-    internal static void dql(CTablePositionApp* @_this)
+    internal static void dql(CTablePositionApp* @this)
     {
     }
 
-    internal static void dqm(CTablePositionApp* @_this)
+    internal static void dqm(CTablePositionApp* @this)
     {
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static bool dqu(CTablePositionApp* @_this, ATL.CStringT* sHex, void* pvData, int cbLength)
+    internal static bool dqu(CTablePositionApp* @this, ATL.CStringT* sHex, void* pvData, int cbLength)
     {
         var p = (byte*)pvData;
-        char* item = Module1.WString_CStr((ATL.CSimpleStringT*)sHex);
+        char* item = WString_CStr((ATL.CSimpleStringT*)sHex);
         // The text must be exactly two characters per output byte, so an empty string only matches
         // cbLength 0, which returns true and writes nothing.
-        if (Module1.WString_GetLength((ATL.CSimpleStringT*)sHex) != cbLength << 1)
+        if (WString_GetLength((ATL.CSimpleStringT*)sHex) != cbLength << 1)
             return false;
 
         if (cbLength != 0)
@@ -422,15 +422,15 @@ internal unsafe partial class Module1
                 // conversion.
                 byte value = 0;
                 int high = *(ushort*)item;
-                sbyte* highDigit = Module1.strchr(Module1.brz, high);
+                sbyte* highDigit = strchr(brz, high);
                 item += 1;
                 if (highDigit != null)
-                    value = (byte)((uint)(byte)((nint)highDigit - (nint)Module1.brz) << 4 & 240U);
+                    value = (byte)((uint)(byte)((nint)highDigit - (nint)brz) << 4 & 240U);
                 int low = *(ushort*)item;
-                sbyte* lowDigit = Module1.strchr(Module1.brz, low);
+                sbyte* lowDigit = strchr(brz, low);
                 item += 1;
                 if (lowDigit != null)
-                    value = (byte)(((nint)lowDigit - (nint)Module1.brz) & 15 | value);
+                    value = (byte)(((nint)lowDigit - (nint)brz) & 15 | value);
                 *p = value;
                 p += 1;
                 cbLength--;
@@ -440,174 +440,174 @@ internal unsafe partial class Module1
         return true;
     }
 
-    internal static AFX_MSGMAP* dqz(CValidateDlg* @_this)
+    internal static AFX_MSGMAP* dqz(CValidateDlg* @this)
     {
-        return Module1.dra();
+        return dra();
     }
 
-    internal static void drd(CValidateDlg* @_this, CDataExchange* pDX)
+    internal static void drd(CValidateDlg* @this, CDataExchange* pDX)
     {
-        Module1.DDX_Text(pDX, 1026, (ATL.CStringT*)((nint)@_this + (nint)188L));
+        DDX_Text(pDX, 1026, (ATL.CStringT*)((nint)@this + 188));
     }
 
-    internal static int dre(CValidateDlg* @_this)
+    internal static int dre(CValidateDlg* @this)
     {
-        Module1.CDialog_OnInitDialog((CDialog*)@_this);
+        CDialog_OnInitDialog((CDialog*)@this);
         // The OK button (ID 1) and edit 1026 start disabled, and timer 1 then fires every 1000 ms.
-        Module1.CWnd_EnableWindow(Module1.CWnd_GetDlgItem((CWnd*)@_this, 1), 0);
-        Module1.CWnd_EnableWindow(Module1.CWnd_GetDlgItem((CWnd*)@_this, 1026), 0);
-        Module1.SetTimer((HWND__*)*(int*)((nint)@_this + (nint)32L), 1U, 1000U, null);
+        CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)@this, 1), 0);
+        CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)@this, 1026), 0);
+        SetTimer((HWND__*)*(int*)((nint)@this + 32), 1U, 1000U, null);
         return 1;
     }
 
-    internal static void drf(CValidateDlg* @_this)
+    internal static void drf(CValidateDlg* @this)
     {
-        CWnd* hwnd = Module1.CWnd_GetDlgItem((CWnd*)@_this, 1);
+        CWnd* hwnd = CWnd_GetDlgItem((CWnd*)@this, 1);
         // OK is enabled only while CWnd_GetWindowTextLength on control 1026 returns a positive value.
-        int enable = Module1.CWnd_GetWindowTextLength(Module1.CWnd_GetDlgItem((CWnd*)@_this, 1026)) > 0 ? 1 : 0;
-        Module1.CWnd_EnableWindow(hwnd, enable);
+        int enable = CWnd_GetWindowTextLength(CWnd_GetDlgItem((CWnd*)@this, 1026)) > 0 ? 1 : 0;
+        CWnd_EnableWindow(hwnd, enable);
     }
 
-    internal static void drh(CValidateDlg* @_this, tagWINDOWPOS* lpwndpos)
+    internal static void drh(CValidateDlg* @this, tagWINDOWPOS* lpwndpos)
     {
         // While the flag at +196 is zero, SWP_SHOWWINDOW is cleared from the flags so the window
         // is positioned but not shown.
-        if (*(int*)((nint)@_this + (nint)196L) == 0)
-            *(int*)((nint)lpwndpos + (nint)24L) = *(int*)((nint)lpwndpos + (nint)24L) & -65;
-        Module1.CWnd_Default((CWnd*)@_this);
+        if (*(int*)((nint)@this + 196) == 0)
+            *(int*)((nint)lpwndpos + 24) = *(int*)((nint)lpwndpos + 24) & -65;
+        CWnd_Default((CWnd*)@this);
     }
 
-    internal static AFX_MSGMAP* LoginDlg_GetMessageMap(CLoginDlg* @_this)
+    internal static AFX_MSGMAP* LoginDlg_GetMessageMap(CLoginDlg* @this)
     {
-        return Module1.LoginDlg_GetThisMessageMap();
+        return LoginDlg_GetThisMessageMap();
     }
 
-    internal static void LoginDlg_DoDataExchange(CLoginDlg* @_this, CDataExchange* pDX)
+    internal static void LoginDlg_DoDataExchange(CLoginDlg* @this, CDataExchange* pDX)
     {
-        Module1.DDX_Text(pDX, 1031, (ATL.CStringT*)((nint)@_this + (nint)184L));
-        Module1.DDX_Text(pDX, 1027, (ATL.CStringT*)((nint)@_this + (nint)188L));
+        DDX_Text(pDX, 1031, (ATL.CStringT*)((nint)@this + 184));
+        DDX_Text(pDX, 1027, (ATL.CStringT*)((nint)@this + 188));
     }
 
-    internal static void drq(CLoginDlg* @_this)
+    internal static void drq(CLoginDlg* @this)
     {
-        Module1.LoginDlg_UpdateOkButton(@_this);
+        LoginDlg_UpdateOkButton(@this);
     }
 
-    internal static void drr(CLoginDlg* @_this)
+    internal static void drr(CLoginDlg* @this)
     {
-        Module1.LoginDlg_UpdateOkButton(@_this);
+        LoginDlg_UpdateOkButton(@this);
     }
 
-    internal static void LoginDlg_UpdateOkButton(CLoginDlg* @_this)
+    internal static void LoginDlg_UpdateOkButton(CLoginDlg* @this)
     {
-        Module1.CWnd_UpdateData((CWnd*)@_this, 1);
+        CWnd_UpdateData((CWnd*)@this, 1);
         // OK is enabled only when WString_IsEmpty is false for both the field at +184 and the field at +188.
-        Module1.CWnd_EnableWindow(Module1.CWnd_GetDlgItem((CWnd*)@_this, 1), (byte)(!Module1.WString_IsEmpty((ATL.CSimpleStringT*)((nint)@_this + (nint)184L)) && !Module1.WString_IsEmpty((ATL.CSimpleStringT*)((nint)@_this + (nint)188L)) ? 1 : 0));
+        CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)@this, 1), (byte)(!WString_IsEmpty((ATL.CSimpleStringT*)((nint)@this + 184)) && !WString_IsEmpty((ATL.CSimpleStringT*)((nint)@this + 188)) ? 1 : 0));
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool WString_NotEquals(ATL.CStringT* str1, ATL.CStringT* str2)
     {
-        return Module1.WString_Compare(str1, Module1.WString_CStr((ATL.CSimpleStringT*)str2)) != 0;
+        return WString_Compare(str1, WString_CStr((ATL.CSimpleStringT*)str2)) != 0;
     }
 
-    internal static ATL.CStringT* CArray_GetAt(WStringArray* @_this, int nIndex)
+    internal static ATL.CStringT* CArray_GetAt(WStringArray* @this, int nIndex)
     {
         // Bounds-checked access: the count is at +8 and the 4-byte element array at +4; an
         // out-of-range index throws and the null return is never reached.
-        if (nIndex >= 0 && nIndex < *(int*)((nint)@_this + (nint)8L))
-            return (ATL.CStringT*)(4 * nIndex + *(int*)((nint)@_this + (nint)4L));
-        Module1.AfxThrowInvalidArgException();
+        if (nIndex >= 0 && nIndex < *(int*)((nint)@this + 8))
+            return (ATL.CStringT*)(4 * nIndex + *(int*)((nint)@this + 4));
+        AfxThrowInvalidArgException();
         return null;
     }
 
-    internal static void CArray_Serialize(WStringArray* @_this, CArchive* ar)
+    internal static void CArray_Serialize(WStringArray* @this, CArchive* ar)
     {
         // Bit 0 of the archive mode at +24 is set when loading; storing writes the element count
         // first.
-        if ((*(int*)((nint)ar + (nint)24L) & 1) == 0)
-            Module1.CArchive_WriteCount(ar, (uint)*(int*)((nint)@_this + (nint)8L));
+        if ((*(int*)((nint)ar + 24) & 1) == 0)
+            CArchive_WriteCount(ar, (uint)*(int*)((nint)@this + 8));
         else
         {
-            uint num = Module1.CArchive_ReadCount(ar);
+            uint num = CArchive_ReadCount(ar);
             // On load the count is read first and the array resized to it, so the element block
             // read below has room.
-            Module1.CArray_SetSize(@_this, (int)num, -1);
+            CArray_SetSize(@this, (int)num, -1);
         }
 
         // The elements follow the count in both directions, so the count and the elements must
         // stay in this order.
-        Module1.SerializeElements(ar, *(int*)((nint)@_this + (nint)4L), *(int*)((nint)@_this + (nint)8L));
+        SerializeElements(ar, *(int*)((nint)@this + 4), *(int*)((nint)@this + 8));
     }
 
-    internal static void dsa(CWinAppEx* @_this)
+    internal static void dsa(CWinAppEx* @this)
     {
     }
 
-    internal static int CWinAppEx_OnWorkspaceIdle(CWinAppEx* @_this, CWnd* __formal)
+    internal static int CWinAppEx_OnWorkspaceIdle(CWinAppEx* @this, CWnd* __formal)
     {
         return 0;
     }
 
-    internal static uint CWinApp_GetApplicationRecoveryPingInterval(CWinApp* @_this)
+    internal static uint CWinApp_GetApplicationRecoveryPingInterval(CWinApp* @this)
     {
         return 5000U;
     }
 
-    internal static void* CWinApp_GetApplicationRecoveryParameter(CWinApp* @_this)
+    internal static void* CWinApp_GetApplicationRecoveryParameter(CWinApp* @this)
     {
         return null;
     }
 
-    internal static uint CWinApp_GetApplicationRestartFlags(CWinApp* @_this)
+    internal static uint CWinApp_GetApplicationRestartFlags(CWinApp* @this)
     {
         return 0U;
     }
 
-    internal static int CWinApp_RestoreAutosavedFilesAtRestart(CWinApp* @_this)
+    internal static int CWinApp_RestoreAutosavedFilesAtRestart(CWinApp* @this)
     {
-        return *(int*)((nint)@_this + (nint)172L) & 32;
+        return *(int*)((nint)@this + 172) & 32;
     }
 
-    internal static int CWinApp_ReopenPreviousFilesAtRestart(CWinApp* @_this)
+    internal static int CWinApp_ReopenPreviousFilesAtRestart(CWinApp* @this)
     {
-        return *(int*)((nint)@_this + (nint)172L) & 16;
+        return *(int*)((nint)@this + 172) & 16;
     }
 
-    internal static int CWinApp_SupportsAutosaveAtInterval(CWinApp* @_this)
+    internal static int CWinApp_SupportsAutosaveAtInterval(CWinApp* @this)
     {
-        return *(int*)((nint)@_this + (nint)172L) & 8;
+        return *(int*)((nint)@this + 172) & 8;
     }
 
-    internal static int CWinApp_SupportsAutosaveAtRestart(CWinApp* @_this)
+    internal static int CWinApp_SupportsAutosaveAtRestart(CWinApp* @this)
     {
-        return *(int*)((nint)@_this + (nint)172L) & 4;
+        return *(int*)((nint)@this + 172) & 4;
     }
 
-    internal static int CWinApp_SupportsApplicationRecovery(CWinApp* @_this)
+    internal static int CWinApp_SupportsApplicationRecovery(CWinApp* @this)
     {
-        return *(int*)((nint)@_this + (nint)172L) & 2;
+        return *(int*)((nint)@this + 172) & 2;
     }
 
-    internal static int CWinApp_SupportsRestartManager(CWinApp* @_this)
+    internal static int CWinApp_SupportsRestartManager(CWinApp* @this)
     {
-        return *(int*)((nint)@_this + (nint)172L) & 1;
+        return *(int*)((nint)@this + 172) & 1;
     }
 
-    internal static int CWnd_SendMessage(CWnd* @_this, uint message, uint wParam, int lParam)
+    internal static int CWnd_SendMessage(CWnd* @this, uint message, uint wParam, int lParam)
     {
-        return (int)Module1.SendMessageW((HWND__*)*(int*)((nint)@_this + (nint)32L), message, wParam, lParam);
+        return (int)SendMessageW((HWND__*)*(int*)((nint)@this + 32), message, wParam, lParam);
     }
 
-    internal static CMFCStatusBar* MainFrame_GetStatusBar(CMainFrame* @_this)
+    internal static CMFCStatusBar* MainFrame_GetStatusBar(CMainFrame* @this)
     {
-        return (CMFCStatusBar*)((nint)@_this + (nint)14220L);
+        return (CMFCStatusBar*)((nint)@this + 14220);
     }
 
     internal static CObject* Doc_CreateObject()
     {
-        CTablePositionDoc* memory = (CTablePositionDoc*)Module1.@new(588U);
-        CTablePositionDoc* _this;
+        CTablePositionDoc* memory = (CTablePositionDoc*)@new(588U);
+        CTablePositionDoc* @this;
         bool flag = false;
         try
         {
@@ -615,166 +615,166 @@ internal unsafe partial class Module1
             // frees the raw memory through the unwinding delete.
             if (memory != null)
             {
-                _this = Module1.Doc_Construct(memory);
+                @this = Doc_Construct(memory);
                 flag = true;
             }
             else
             {
-                _this = null;
+                @this = null;
                 flag = true;
             }
         }
         finally
         {
             if (!flag)
-                Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>)(&Module1.CObject_Delete), (void*)memory);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&CObject_Delete), (void*)memory);
         }
 
-        return (CObject*)_this;
+        return (CObject*)@this;
     }
 
     internal static CRuntimeClass* Doc_GetBaseClass()
     {
-        return Module1.CDocument_GetThisClass();
+        return CDocument_GetThisClass();
     }
 
-    internal static AFX_MSGMAP* Doc_GetMessageMap(CTablePositionDoc* @_this)
+    internal static AFX_MSGMAP* Doc_GetMessageMap(CTablePositionDoc* @this)
     {
-        return Module1.Doc_GetThisMessageMap();
+        return Doc_GetThisMessageMap();
     }
 
-    internal static void CTypedPtrArray_Destruct(PageArray* @_this)
+    internal static void CTypedPtrArray_Destruct(PageArray* @this)
     {
-        Module1.CObArray_Destruct((CObArray*)@_this);
+        CObArray_Destruct((CObArray*)@this);
     }
 
-    internal static void CTypedPtrList_Destruct(ju* @_this)
+    internal static void CTypedPtrList_Destruct(ju* @this)
     {
-        Module1.CObList_Destruct((CObList*)@_this);
+        CObList_Destruct((CObList*)@this);
     }
 
-    internal static void CTypedPtrList_Destruct(TavoloStatList* @_this)
+    internal static void CTypedPtrList_Destruct(TavoloStatList* @this)
     {
-        Module1.CObList_Destruct((CObList*)@_this);
+        CObList_Destruct((CObList*)@this);
     }
 
-    internal static void dtg(CTablePositionDoc* @_this, int bModified)
+    internal static void dtg(CTablePositionDoc* @this, int bModified)
     {
-        *(int*)((nint)@_this + (nint)532L) = bModified;
+        *(int*)((nint)@this + 532) = bModified;
     }
 
-    internal static void dth(CTablePositionDoc* @_this, int bModified)
+    internal static void dth(CTablePositionDoc* @this, int bModified)
     {
-        *(int*)((nint)@_this + (nint)536L) = bModified;
+        *(int*)((nint)@this + 536) = bModified;
     }
 
-    internal static void Doc_Serialize(CTablePositionDoc* @_this, CArchive* ar)
-    {
-    }
-
-    internal static void duh(CTablePositionDoc* @_this)
+    internal static void Doc_Serialize(CTablePositionDoc* @this, CArchive* ar)
     {
     }
 
-    internal static void dvs(CTablePositionDoc* @_this)
+    internal static void duh(CTablePositionDoc* @this)
     {
-        Module1.dwa(@_this, 0);
     }
 
-    internal static void dvw(CTablePositionDoc* @_this)
+    internal static void dvs(CTablePositionDoc* @this)
     {
-        Module1.dwa(@_this, 2);
+        dwa(@this, 0);
     }
 
-    internal static void dxw(CTablePositionDoc* @_this)
+    internal static void dvw(CTablePositionDoc* @this)
     {
-        Module1.dxy(@_this, 1, 1);
+        dwa(@this, 2);
+    }
+
+    internal static void dxw(CTablePositionDoc* @this)
+    {
+        dxy(@this, 1, 1);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool WString_NotEquals(ATL.CStringT* str1, char* psz2)
     {
-        return Module1.WString_Compare(str1, psz2) != 0;
+        return WString_Compare(str1, psz2) != 0;
     }
 
-    internal static CTavoloStat** CTypedPtrList_GetNext(TavoloStatList* @_this, __POSITION** rPosition)
+    internal static CTavoloStat** CTypedPtrList_GetNext(TavoloStatList* @this, __POSITION** rPosition)
     {
         // A null position means the end of the list was passed, which throws; otherwise the
         // position advances to the next node and the data slot at +8 is returned.
         var @value = (CObList.CNode*)*(int*)rPosition;
         if (@value == null)
-            Module1.AfxThrowInvalidArgException();
+            AfxThrowInvalidArgException();
         *(int*)rPosition = *(int*)@value;
-        return (CTavoloStat**)((nint)@value + (nint)8L);
+        return (CTavoloStat**)((nint)@value + 8);
     }
 
-    internal static void dyp(CDocument* @_this)
+    internal static void dyp(CDocument* @this)
     {
     }
 
-    internal static void dyq(CDocument* @_this)
+    internal static void dyq(CDocument* @this)
     {
     }
 
-    internal static void dyr(CDocument* @_this)
+    internal static void dyr(CDocument* @this)
     {
     }
 
-    internal static void dys(CDocument* @_this)
+    internal static void dys(CDocument* @this)
     {
     }
 
-    internal static void dyt(CDocument* @_this)
+    internal static void dyt(CDocument* @this)
     {
     }
 
-    internal static int CDocument_IsModified(CDocument* @_this)
+    internal static int CDocument_IsModified(CDocument* @this)
     {
-        return *(int*)((nint)@_this + (nint)72L);
+        return *(int*)((nint)@this + 72);
     }
 
-    internal static void dzb(CDocument* @_this)
+    internal static void dzb(CDocument* @this)
     {
     }
 
-    internal static void* dzk(CDocument.CDocumentAdapter* @_this)
+    internal static void* dzk(CDocument.CDocumentAdapter* @this)
     {
-        return (void*)*(int*)((nint)@_this + (nint)8L);
+        return (void*)*(int*)((nint)@this + 8);
     }
 
-    internal static int IDocument_AddRef(ATL.IDocument* @_this)
+    internal static int IDocument_AddRef(ATL.IDocument* @this)
     {
-        return Module1.InterlockedIncrement((int*)((nint)@_this + (nint)4L));
+        return InterlockedIncrement((int*)((nint)@this + 4));
     }
 
-    internal static int CFont_CreateFont(CFont* @_this, int nHeight, int nWidth, int nEscapement, int nOrientation, int nWeight, byte bItalic, byte bUnderline, byte cStrikeOut, byte nCharSet, byte nOutPrecision, byte nClipPrecision, byte nQuality, byte nPitchAndFamily, char* lpszFacename)
+    internal static int CFont_CreateFont(CFont* @this, int nHeight, int nWidth, int nEscapement, int nOrientation, int nWeight, byte bItalic, byte bUnderline, byte cStrikeOut, byte nCharSet, byte nOutPrecision, byte nClipPrecision, byte nQuality, byte nPitchAndFamily, char* lpszFacename)
     {
-        return Module1.CGdiObject_Attach((CGdiObject*)@_this, (void*)Module1.CreateFontW(nHeight, nWidth, nEscapement, nOrientation, nWeight, bItalic, bUnderline, cStrikeOut, nCharSet, nOutPrecision, nClipPrecision, nQuality, nPitchAndFamily, lpszFacename));
+        return CGdiObject_Attach((CGdiObject*)@this, (void*)CreateFontW(nHeight, nWidth, nEscapement, nOrientation, nWeight, bItalic, bUnderline, cStrikeOut, nCharSet, nOutPrecision, nClipPrecision, nQuality, nPitchAndFamily, lpszFacename));
     }
 
-    internal static CObject** CObArray_ElementAt(CObArray* @_this, int nIndex)
+    internal static CObject** CObArray_ElementAt(CObArray* @this, int nIndex)
     {
         // Same bounds check and 4-byte stride as the string array accessor.
-        if (nIndex >= 0 && nIndex < *(int*)((nint)@_this + (nint)8L))
-            return (CObject**)(4 * nIndex + *(int*)((nint)@_this + (nint)4L));
-        Module1.AfxThrowInvalidArgException();
+        if (nIndex >= 0 && nIndex < *(int*)((nint)@this + 8))
+            return (CObject**)(4 * nIndex + *(int*)((nint)@this + 4));
+        AfxThrowInvalidArgException();
         return null;
     }
 
-    internal static _bstr_t* _bstr_t_Construct(_bstr_t* @_this, sbyte* s)
+    internal static _bstr_t* _bstr_t_Construct(_bstr_t* @this, sbyte* s)
     {
         // The data block holds the wide string at +0, a narrow copy at +4 (empty here) and a
         // reference count at +8 that starts at 1.
-        _bstr_t.Data_t* memory = (_bstr_t.Data_t*)Module1.@new(12U);
+        _bstr_t.Data_t* memory = (_bstr_t.Data_t*)@new(12U);
         _bstr_t.Data_t* data;
         bool flag = false;
         try
         {
             if (memory != null)
             {
-                *(int*)((nint)memory + (nint)4L) = 0;
-                *(int*)((nint)memory + (nint)8L) = 1;
-                *(int*)memory = (int)Module1.ConvertStringToBSTR(s);
+                *(int*)((nint)memory + 4) = 0;
+                *(int*)((nint)memory + 8) = 1;
+                *(int*)memory = (int)ConvertStringToBSTR(s);
                 data = memory;
                 flag = true;
             }
@@ -787,34 +787,34 @@ internal unsafe partial class Module1
         finally
         {
             if (!flag)
-                Module1.delete((void*)memory);
+                delete((void*)memory);
         }
 
-        *(int*)@_this = (int)data;
+        *(int*)@this = (int)data;
         // Failure to allocate the block raises the out-of-memory HRESULT after the null pointer is
         // stored.
         if (data == null)
-            Module1._com_issue_error(-2147024882);
-        return @_this;
+            _com_issue_error(-2147024882);
+        return @this;
     }
 
-    internal static _bstr_t* _bstr_t_Construct(_bstr_t* @_this, char* s)
+    internal static _bstr_t* _bstr_t_Construct(_bstr_t* @this, char* s)
     {
-        _bstr_t.Data_t* memory = (_bstr_t.Data_t*)Module1.@new(12U);
+        _bstr_t.Data_t* memory = (_bstr_t.Data_t*)@new(12U);
         _bstr_t.Data_t* data;
         bool flag = false;
         try
         {
             if (memory != null)
             {
-                *(int*)((nint)memory + (nint)4L) = 0;
-                *(int*)((nint)memory + (nint)8L) = 1;
-                char* char1 = Module1.SysAllocString(s);
+                *(int*)((nint)memory + 4) = 0;
+                *(int*)((nint)memory + 8) = 1;
+                char* char1 = SysAllocString(s);
                 *(int*)memory = (int)char1;
                 // Only a non-null source that fails to copy is an error; a null source yields a
                 // null string.
                 if (char1 == null && s != null)
-                    Module1._com_issue_error(-2147024882);
+                    _com_issue_error(-2147024882);
                 data = memory;
                 flag = true;
             }
@@ -827,25 +827,25 @@ internal unsafe partial class Module1
         finally
         {
             if (!flag)
-                Module1.delete((void*)memory);
+                delete((void*)memory);
         }
 
-        *(int*)@_this = (int)data;
+        *(int*)@this = (int)data;
         if (data == null)
-            Module1._com_issue_error(-2147024882);
-        return @_this;
+            _com_issue_error(-2147024882);
+        return @this;
     }
 
-    internal static _bstr_t* _bstr_t_OperatorPlusAssign(_bstr_t* @_this, _bstr_t* s)
+    internal static _bstr_t* _bstr_t_OperatorPlusAssign(_bstr_t* @this, _bstr_t* s)
     {
         _bstr_t.Data_t* data1;
-        _bstr_t.Data_t* data2 = (_bstr_t.Data_t*)Module1.@new(12U);
+        _bstr_t.Data_t* data2 = (_bstr_t.Data_t*)@new(12U);
         bool flag = false;
         try
         {
             if (data2 != null)
             {
-                data1 = Module1._bstr_t_Data_t_Construct(data2, @_this, s);
+                data1 = _bstr_t_Data_t_Construct(data2, @this, s);
                 flag = true;
             }
             else
@@ -857,60 +857,60 @@ internal unsafe partial class Module1
         finally
         {
             if (!flag)
-                Module1.delete((void*)data2);
+                delete((void*)data2);
         }
 
         // Raises the out-of-memory HRESULT before the old value is touched.
         if (data1 == null)
-            Module1._com_issue_error(-2147024882);
-        uint previous = (uint)*(int*)@_this;
+            _com_issue_error(-2147024882);
+        uint previous = (uint)*(int*)@this;
         if (previous != 0U)
         {
-            Module1._bstr_t_Data_t_Release((_bstr_t.Data_t*)previous);
-            *(int*)@_this = 0;
+            _bstr_t_Data_t_Release((_bstr_t.Data_t*)previous);
+            *(int*)@this = 0;
         }
 
-        *(int*)@_this = (int)data1;
-        return @_this;
+        *(int*)@this = (int)data1;
+        return @this;
     }
 
-    internal static uint _bstr_t_Data_t_Release(_bstr_t.Data_t* @_this)
+    internal static uint _bstr_t_Data_t_Release(_bstr_t.Data_t* @this)
     {
         // Drops one reference; the wide string, the narrow copy at +4 and the block itself are
         // freed only when the count reaches zero.
-        uint num1 = (uint)Module1.InterlockedDecrement((int*)((nint)@_this + (nint)8L));
-        if (num1 == 0U && @_this != null)
+        uint num1 = (uint)InterlockedDecrement((int*)((nint)@this + 8));
+        if (num1 == 0U && @this != null)
         {
-            uint str = (uint)*(int*)@_this;
+            uint str = (uint)*(int*)@this;
             if (str != 0U)
-                Module1.SysFreeString((char*)str);
-            uint num2 = (uint)*(int*)((nint)@_this + (nint)4L);
+                SysFreeString((char*)str);
+            uint num2 = (uint)*(int*)((nint)@this + 4);
             if (num2 != 0U)
-                Module1.delete_array((void*)num2);
-            Module1.delete((void*)@_this);
+                delete_array((void*)num2);
+            delete((void*)@this);
         }
 
         return num1;
     }
 
-    internal static void _bstr_t_Destruct(_bstr_t* @_this)
+    internal static void _bstr_t_Destruct(_bstr_t* @this)
     {
-        uint num = (uint)*(int*)@_this;
+        uint num = (uint)*(int*)@this;
         if (num == 0U)
             return;
         // The pointer is cleared after release so calling this again does nothing.
-        Module1._bstr_t_Data_t_Release((_bstr_t.Data_t*)num);
-        *(int*)@_this = 0;
+        _bstr_t_Data_t_Release((_bstr_t.Data_t*)num);
+        *(int*)@this = 0;
     }
 
     internal static void AtlConvAllocMemory(char** ppBuff, int nLength, char* pszFixedBuffer, int nFixedBufferLength)
     {
         if (ppBuff == null)
-            Module1.AtlThrow(-2147024809);
+            AtlThrow(-2147024809);
         if (nLength < 0)
-            Module1.AtlThrow(-2147024809);
+            AtlThrow(-2147024809);
         if (pszFixedBuffer == null)
-            Module1.AtlThrow(-2147024809);
+            AtlThrow(-2147024809);
         uint _Block = (uint)*(int*)ppBuff;
         // The buffer is either the caller's fixed inline buffer or a heap block; the branches keep
         // that invariant and never free the inline one.
@@ -920,60 +920,60 @@ internal unsafe partial class Module1
             // fixed buffer allocate 400 bytes on the heap.
             if (nLength > nFixedBufferLength)
             {
-                var memory = (char*)Module1._recalloc((void*)_Block, (uint)nLength, 2U);
+                var memory = (char*)_recalloc((void*)_Block, (uint)nLength, 2U);
                 if (memory == null)
-                    Module1.AtlThrow(-2147024882);
+                    AtlThrow(-2147024882);
                 *(int*)ppBuff = (int)memory;
             }
             else
             {
                 // A heap block that is no longer needed is freed and the fixed buffer is used
                 // again.
-                Module1.free((void*)_Block);
+                free((void*)_Block);
                 *(int*)ppBuff = (int)pszFixedBuffer;
             }
         }
         else if (nLength > nFixedBufferLength)
-            *(int*)ppBuff = (int)Module1.calloc((uint)nLength, 2U);
+            *(int*)ppBuff = (int)calloc((uint)nLength, 2U);
         else
             *(int*)ppBuff = (int)pszFixedBuffer;
         // Both allocation paths end here, so a null pointer raises the out-of-memory HRESULT.
         if (*(int*)ppBuff == 0)
-            Module1.AtlThrow(-2147024882);
+            AtlThrow(-2147024882);
     }
 
-    internal static void CW2WEX_Init(ATL.CW2WEX* @_this, char* psz)
+    internal static void CW2WEX_Init(ATL.CW2WEX* @this, char* psz)
     {
         if (psz == null)
         {
-            *(int*)@_this = 0;
+            *(int*)@this = 0;
         }
         else
         {
             // The length includes the terminator: "abc" gives 4 characters, 8 bytes, which fits
             // the 128-character inline buffer at +4.
-            int length = Module1.lstrlenW(psz) + 1;
-            Module1.AtlConvAllocMemory((char**)@_this, length, (char*)((nint)@_this + (nint)4L), 128);
-            var d = *(int*)@_this;
+            int length = lstrlenW(psz) + 1;
+            AtlConvAllocMemory((char**)@this, length, (char*)((nint)@this + 4), 128);
+            var d = *(int*)@this;
             uint cb = (uint)(length * 2);
-            int error = Module1.memcpy_s((void*)d, cb, (void*)psz, cb);
+            int error = memcpy_s((void*)d, cb, (void*)psz, cb);
             // memcpy_s error 12 is ENOMEM and 80 is STRUNCATE; STRUNCATE is tolerated and any
             // other nonzero code throws.
             if (error == 12)
-                Module1.AfxThrowMemoryException();
+                AfxThrowMemoryException();
             if (error != 0 && error != 80)
-                Module1.AfxThrowInvalidArgException();
+                AfxThrowInvalidArgException();
         }
     }
 
-    internal static void CW2WEX_Destruct(ATL.CW2WEX* @_this)
+    internal static void CW2WEX_Destruct(ATL.CW2WEX* @this)
     {
-        var _Memory = (char*)*(int*)@_this;
+        var _Memory = (char*)*(int*)@this;
         // The pointer equals the inline buffer when no heap block was allocated, and then there is
         // nothing to free.
-        if ((nint)_Memory == (nint)@_this + 4)
+        if ((nint)_Memory == (nint)@this + 4)
             return;
-        Module1.free((void*)_Memory);
+        free((void*)_Memory);
     }
 
     internal static int AtlAdd(uint* ptResult, uint tLeft, uint tRight)
@@ -986,7 +986,7 @@ internal unsafe partial class Module1
         return 0;
     }
 
-    internal static void* CAtlSafeAllocBufferManager_Allocate(ATL._ATL_SAFE_ALLOCA_IMPL.CAtlSafeAllocBufferManager* @_this, uint nRequestedSize)
+    internal static void* CAtlSafeAllocBufferManager_Allocate(ATL._ATL_SAFE_ALLOCA_IMPL.CAtlSafeAllocBufferManager* @this, uint nRequestedSize)
     {
         uint num = 0U;
         // Eight bytes are reserved ahead of the caller's block for the list node; a request within
@@ -994,27 +994,27 @@ internal unsafe partial class Module1
         if (uint.MaxValue - nRequestedSize >= 8U)
             num = nRequestedSize + 8U;
         else
-            Module1.AtlThrow(-2147024362);
-        var cAtlSafeAllocBufferNode = (ATL._ATL_SAFE_ALLOCA_IMPL.CAtlSafeAllocBufferManager.CAtlSafeAllocBufferNode*)Module1.malloc(num);
+            AtlThrow(-2147024362);
+        var cAtlSafeAllocBufferNode = (ATL._ATL_SAFE_ALLOCA_IMPL.CAtlSafeAllocBufferManager.CAtlSafeAllocBufferNode*)malloc(num);
         // A failed malloc returns null without touching the list head.
         if (cAtlSafeAllocBufferNode == null)
             return null;
-        *(int*)cAtlSafeAllocBufferNode = *(int*)@_this;
-        *(int*)@_this = (int)cAtlSafeAllocBufferNode;
-        // The new node is pushed onto the list head at @_this and the caller gets the address just
+        *(int*)cAtlSafeAllocBufferNode = *(int*)@this;
+        *(int*)@this = (int)cAtlSafeAllocBufferNode;
+        // The new node is pushed onto the list head at @this and the caller gets the address just
         // past the 8-byte header.
-        return (void*)((nint)cAtlSafeAllocBufferNode + (nint)8L);
+        return (void*)((nint)cAtlSafeAllocBufferNode + 8);
     }
 
-    internal static Gdiplus.Status Image_GetPalette(Gdiplus.Image* @_this, Gdiplus.ColorPalette* palette, int size)
+    internal static Gdiplus.Status Image_GetPalette(Gdiplus.Image* @this, Gdiplus.ColorPalette* palette, int size)
     {
         Gdiplus.Status _lastStatus;
-        Gdiplus.Status imagePalette = Module1.GdipGetImagePalette((Gdiplus.GpImage*)*(int*)((nint)@_this + (nint)4L), palette, size);
+        Gdiplus.Status imagePalette = GdipGetImagePalette((Gdiplus.GpImage*)*(int*)((nint)@this + 4), palette, size);
         // The status is recorded at +8 only on failure; a success leaves the previously recorded
         // error in place.
         if (imagePalette != Gdiplus.Status.Ok)
         {
-            *(int*)((nint)@_this + (nint)8L) = (int)imagePalette;
+            *(int*)((nint)@this + 8) = (int)imagePalette;
             _lastStatus = imagePalette;
         }
         else
@@ -1022,34 +1022,34 @@ internal unsafe partial class Module1
         return _lastStatus;
     }
 
-    internal static HDC__* CDCCache_GetDC(ATL.CImage.CDCCache* @_this)
+    internal static HDC__* CDCCache_GetDC(ATL.CImage.CDCCache* @this)
     {
-        var CDCache = @_this;
+        var CDCache = @this;
         var index = 0;
         HDC__* hdc__;
         do
         {
             // Each of the four cache slots is emptied atomically as it is read, so two threads
             // never receive the same DC.
-            hdc__ = (HDC__*)Module1.InterlockedExchange((int*)CDCache, 0);
+            hdc__ = (HDC__*)InterlockedExchange((int*)CDCache, 0);
             if (hdc__ != null)
                 return hdc__;
             ++index;
-            CDCache = (ATL.CImage.CDCCache*)((nint)CDCache + (nint)4L);
+            CDCache = (ATL.CImage.CDCCache*)((nint)CDCache + 4);
         } while (index < 4);
 
         // With every slot empty, a new memory DC compatible with the screen is created.
-        return Module1.CreateCompatibleDC(null);
+        return CreateCompatibleDC(null);
     }
 
-    internal static Gdiplus.Status Bitmap_LockBits(Gdiplus.Bitmap* @_this, Gdiplus.Rect* rect, uint flags, int format, Gdiplus.BitmapData* lockedBitmapData)
+    internal static Gdiplus.Status Bitmap_LockBits(Gdiplus.Bitmap* @this, Gdiplus.Rect* rect, uint flags, int format, Gdiplus.BitmapData* lockedBitmapData)
     {
         Gdiplus.Status gdipBitmapLockBits;
-        Gdiplus.Status status = Module1.GdipBitmapLockBits((Gdiplus.GpBitmap*)*(int*)((nint)@_this + (nint)4L), rect, flags, format, lockedBitmapData);
+        Gdiplus.Status status = GdipBitmapLockBits((Gdiplus.GpBitmap*)*(int*)((nint)@this + 4), rect, flags, format, lockedBitmapData);
         // As with the palette call, only a failed lock overwrites the stored status.
         if (status != Gdiplus.Status.Ok)
         {
-            *(int*)((nint)@_this + (nint)8L) = (int)status;
+            *(int*)((nint)@this + 8) = (int)status;
             gdipBitmapLockBits = status;
         }
         else
@@ -1057,44 +1057,44 @@ internal unsafe partial class Module1
         return gdipBitmapLockBits;
     }
 
-    internal static void* CImage_GetBits(ATL.CImage* @_this)
+    internal static void* CImage_GetBits(ATL.CImage* @this)
     {
-        return (void*)*(int*)((nint)@_this + (nint)8L);
+        return (void*)*(int*)((nint)@this + 8);
     }
 
-    internal static int CImage_GetPitch(ATL.CImage* @_this)
+    internal static int CImage_GetPitch(ATL.CImage* @this)
     {
-        return *(int*)((nint)@_this + (nint)20L);
+        return *(int*)((nint)@this + 20);
     }
 
-    internal static int CImage_GetHeight(ATL.CImage* @_this)
+    internal static int CImage_GetHeight(ATL.CImage* @this)
     {
-        return *(int*)((nint)@_this + (nint)16L);
+        return *(int*)((nint)@this + 16);
     }
 
-    internal static int CImage_GetWidth(ATL.CImage* @_this)
+    internal static int CImage_GetWidth(ATL.CImage* @this)
     {
-        return *(int*)((nint)@_this + (nint)12L);
+        return *(int*)((nint)@this + 12);
     }
 
-    internal static void Graphics_Destruct(Gdiplus.Graphics* @_this)
+    internal static void Graphics_Destruct(Gdiplus.Graphics* @this)
     {
-        Module1.GdipDeleteGraphics((Gdiplus.GpGraphics*)*(int*)@_this);
+        GdipDeleteGraphics((Gdiplus.GpGraphics*)*(int*)@this);
     }
 
-    internal static Gdiplus.Status Graphics_DrawImage(Gdiplus.Graphics* @_this, Gdiplus.Image* image, int x, int y)
+    internal static Gdiplus.Status Graphics_DrawImage(Gdiplus.Graphics* @this, Gdiplus.Image* image, int x, int y)
     {
         Gdiplus.GpImage* gpImage;
         if (image != null)
-            gpImage = (Gdiplus.GpImage*)*(int*)((nint)image + (nint)4L);
+            gpImage = (Gdiplus.GpImage*)*(int*)((nint)image + 4);
         else
             gpImage = null;
         Gdiplus.Status gdipDrawImageI;
-        Gdiplus.Status status = Module1.GdipDrawImageI((Gdiplus.GpGraphics*)*(int*)@_this, gpImage, x, y);
+        Gdiplus.Status status = GdipDrawImageI((Gdiplus.GpGraphics*)*(int*)@this, gpImage, x, y);
         // A failed draw stores its status at +4; success leaves it unchanged.
         if (status != Gdiplus.Status.Ok)
         {
-            *(int*)((nint)@_this + (nint)4L) = (int)status;
+            *(int*)((nint)@this + 4) = (int)status;
             gdipDrawImageI = status;
         }
         else
@@ -1102,42 +1102,42 @@ internal unsafe partial class Module1
         return gdipDrawImageI;
     }
 
-    internal static void CDocument_SetModifiedFlag(CDocument* @_this, int bModified)
+    internal static void CDocument_SetModifiedFlag(CDocument* @this, int bModified)
     {
-        *(int*)((nint)@_this + (nint)72L) = bModified;
+        *(int*)((nint)@this + 72) = bModified;
     }
 
-    internal static void CImage_Destroy(ATL.CImage* @_this)
+    internal static void CImage_Destroy(ATL.CImage* @this)
     {
-        uint hbm = (uint)*(int*)((nint)@_this + (nint)4L);
+        uint hbm = (uint)*(int*)((nint)@this + 4);
         // Without a bitmap handle there is nothing to release and the fields are left as they are.
         if (hbm == 0U)
             return;
         // The fields are reset before DeleteObject, so the object never refers to a deleted
         // handle; the two fields at +32 and +36 go back to -1.
         var o = hbm;
-        *(int*)((nint)@_this + (nint)4L) = 0;
-        *(int*)((nint)@_this + (nint)8L) = 0;
-        *(int*)((nint)@_this + (nint)12L) = 0;
-        *(int*)((nint)@_this + (nint)16L) = 0;
-        *(int*)((nint)@_this + (nint)24L) = 0;
-        *(int*)((nint)@_this + (nint)20L) = 0;
-        *(int*)((nint)@_this + (nint)32L) = -1;
-        *(int*)((nint)@_this + (nint)36L) = -1;
-        *(byte*)((nint)@_this + (nint)29L) = 0;
-        *(byte*)((nint)@_this + (nint)28L) = 0;
-        Module1.DeleteObject((HGDIOBJ__*)o);
+        *(int*)((nint)@this + 4) = 0;
+        *(int*)((nint)@this + 8) = 0;
+        *(int*)((nint)@this + 12) = 0;
+        *(int*)((nint)@this + 16) = 0;
+        *(int*)((nint)@this + 24) = 0;
+        *(int*)((nint)@this + 20) = 0;
+        *(int*)((nint)@this + 32) = -1;
+        *(int*)((nint)@this + 36) = -1;
+        *(byte*)((nint)@this + 29) = 0;
+        *(byte*)((nint)@this + 28) = 0;
+        DeleteObject((HGDIOBJ__*)o);
     }
 
-    internal static ju* ebe(CTablePositionDoc* @_this)
+    internal static ju* ebe(CTablePositionDoc* @this)
     {
-        return (ju*)((nint)@_this + (nint)560L);
+        return (ju*)((nint)@this + 560);
     }
 
     internal static CObject* TextView_CreateObject()
     {
-        CTablePositionTextView* memory = (CTablePositionTextView*)Module1.@new(556U);
-        CTablePositionTextView* _this;
+        CTablePositionTextView* memory = (CTablePositionTextView*)@new(556U);
+        CTablePositionTextView* @this;
         bool flag = false;
         try
         {
@@ -1145,50 +1145,50 @@ internal unsafe partial class Module1
             // release the 556-byte block.
             if (memory != null)
             {
-                _this = Module1.TextView_Construct(memory);
+                @this = TextView_Construct(memory);
                 flag = true;
             }
             else
             {
-                _this = null;
+                @this = null;
                 flag = true;
             }
         }
         finally
         {
             if (!flag)
-                Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>)(&Module1.CObject_Delete), (void*)memory);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&CObject_Delete), (void*)memory);
         }
 
-        return (CObject*)_this;
+        return (CObject*)@this;
     }
 
     internal static CRuntimeClass* TextView_GetBaseClass()
     {
-        return Module1.CView_GetThisClass();
+        return CView_GetThisClass();
     }
 
-    internal static AFX_MSGMAP* TextView_GetMessageMap(CTablePositionTextView* @_this)
+    internal static AFX_MSGMAP* TextView_GetMessageMap(CTablePositionTextView* @this)
     {
-        return Module1.TextView_GetThisMessageMap();
+        return TextView_GetThisMessageMap();
     }
 
-    internal static int TextView_PreCreateWindow(CTablePositionTextView* @_this, tagCREATESTRUCTW* cs)
+    internal static int TextView_PreCreateWindow(CTablePositionTextView* @this, tagCREATESTRUCTW* cs)
     {
-        return Module1.CView_PreCreateWindow((CView*)@_this, cs);
+        return CView_PreCreateWindow((CView*)@this, cs);
     }
 
-    internal static void TextView_OnInitialUpdate(CTablePositionTextView* @_this)
+    internal static void TextView_OnInitialUpdate(CTablePositionTextView* @this)
     {
-        Module1.CView_OnInitialUpdate((CView*)@_this);
-        CMFCToolBarComboBoxButton* l = Module1.CMFCToolBar_GetButton(314U, 0);
+        CView_OnInitialUpdate((CView*)@this);
+        CMFCToolBarComboBoxButton* l = CMFCToolBar_GetButton(314U, 0);
         // If no combo button is found for command 314, the field at +396 keeps its previous value.
         if (l != null)
-            *(int*)((nint)@_this + (nint)396L) = *(int*)((nint)l + (nint)116L);
+            *(int*)((nint)@this + 396) = *(int*)((nint)l + 116);
     }
 
-    internal static void TextView_OnFilePrintPreview(CTablePositionTextView* @_this)
+    internal static void TextView_OnFilePrintPreview(CTablePositionTextView* @this)
     {
-        Module1.AFXPrintPreview((CView*)@_this);
+        AFXPrintPreview((CView*)@this);
     }
 }
