@@ -9,12 +9,12 @@ static class Program
 {
 	static void Main(string[] args)
 	{
-		Part002();
-		Part001(Path.GetFullPath(args.Length > 0 ? args[0] : "dbws-data"));
+		Planner();
+		DataLayer(Path.GetFullPath(args.Length > 0 ? args[0] : "dbws-data"));
 	}
 
-	// ---- Part 001: ServiceManaged against the DBWebService stand-in (127.0.0.1 from Draletia.dll.config) ----
-	static void Part001(string sData)
+	// ---- Data layer (Draletia): ServiceManaged against the DBWebService stand-in (127.0.0.1 from Draletia.dll.config) ----
+	static void DataLayer(string sData)
 	{
 		string sOut = Path.Combine(Path.GetTempPath(), "draletia-example-" + Guid.NewGuid().ToString("N")) + "/";
 		Directory.CreateDirectory(sOut);
@@ -59,10 +59,10 @@ static class Program
 	}
 
 	static long Length(string sFile) => File.Exists(sFile) ? new FileInfo(sFile).Length : 0;
-	// ---- end of part 001 ----
+	// ---- end of the data layer ----
 
-	// ---- Part 002: document, frame and view from their factories, a table on a map, a dialog's exchange (no server needed) ----
-	static unsafe void Part002()
+	// ---- Planner (TablePosition): document, frame and view from their factories, a table on a map, a dialog's exchange (no server needed) ----
+	static unsafe void Planner()
 	{
 		var doc = (CTablePositionDoc*)Module1.Doc_CreateObject();
 		var frame = (CMainFrame*)Module1.MainFrame_CreateObject();
@@ -89,5 +89,5 @@ static class Program
 		ok = Module1.W(*(int*)((byte*)Module1.CWnd_GetDlgItem((CWnd*)dlg, 1) + 32)).Enabled;
 		Console.WriteLine("; with password: '" + new string(Module1.WString_CStr((ATL.CSimpleStringT*)((byte*)dlg + 188))) + "', OK enabled " + ok);
 	}
-	// ---- end of part 002 ----
+	// ---- end of the planner ----
 }

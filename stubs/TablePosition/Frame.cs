@@ -1,4 +1,4 @@
-// Stand-in for the MFC frame, view, property page and toolbar bases of part 002: base handlers
+// Stand-in for the MFC frame, view, property page and toolbar bases of the planner: base handlers
 // with MFC's return values, and toolbar combo buttons found by their command.
 using System.Collections.Generic;
 

@@ -1,4 +1,4 @@
-// Stand-in for the resizable-dialog library that part 002 builds on (outside code that no
+// Stand-in for the resizable-dialog library that the planner builds on (outside code that no
 // registry serves): its types, opaque as the code reads them at fixed offsets.
 using System.Runtime.InteropServices;
 

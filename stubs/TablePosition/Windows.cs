@@ -1,4 +1,4 @@
-// Stand-in for the Windows window manager (user32) under part 002: windows are records behind small
+// Stand-in for the Windows window manager (user32) under the planner: windows are records behind small
 // integer handles; SendMessageW answers the list-view, list-box, combo and window messages the code sends.
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Stand-in for MFC's CWnd, CDialog and control classes and DDX/DDV under part 002: a CWnd keeps its
+// Stand-in for MFC's CWnd, CDialog and control classes and DDX/DDV under the planner: a CWnd keeps its
 // handle at +32, a map gives the object of a handle, and data exchange moves values between controls and members.
 using System;
 using System.Collections.Generic;

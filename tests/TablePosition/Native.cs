@@ -3,7 +3,7 @@ using Xunit;
 // The stand-in keeps window, focus and timer state in statics: tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Test helpers for part 002: text and objects in the low heap, as the host makes them.
+// Test helpers for the planner: text and objects in the low heap, as the host makes them.
 internal static unsafe class Native
 {
 	internal static char* W(string s)

@@ -8,26 +8,26 @@ using System.Windows.Forms;
 using Draletia;
 using Xunit;
 
-public class Part001Server : IDisposable
+public class StandInServer : IDisposable
 {
 	public static readonly string Config = new Uri(typeof(ServiceManaged).Assembly.CodeBase).LocalPath + ".config";
 	public readonly string Data = Path.Combine(Path.GetTempPath(), "draletia-" + Guid.NewGuid().ToString("N"));
 	public static readonly int Port = int.Parse(Regex.Match(File.ReadAllText(Config), @"127\.0\.0\.1:(\d+)").Groups[1].Value);
 	public ServiceHost Host;
 
-	public Part001Server() { Start(); ServiceManaged.InitService(); }
+	public StandInServer() { Start(); ServiceManaged.InitService(); }
 
 	public void Start() => Host = DBWebServiceStub.DBWebServiceServer.Start(Port, Data);
 
 	public void Dispose() { Host.Abort(); Directory.Delete(Data, true); }
 }
 
-public class Part001Tests : IClassFixture<Part001Server>, IDisposable
+public class ServiceManagedTests : IClassFixture<StandInServer>, IDisposable
 {
-	readonly Part001Server srv;
+	readonly StandInServer srv;
 	readonly string local = Path.Combine(Path.GetTempPath(), "draletia-local-" + Guid.NewGuid().ToString("N")) + "/";
 
-	public Part001Tests(Part001Server s) { srv = s; Directory.CreateDirectory(local); }
+	public ServiceManagedTests(StandInServer s) { srv = s; Directory.CreateDirectory(local); }
 
 	public void Dispose() => Directory.Delete(local, true);
 
@@ -65,9 +65,9 @@ public class Part001Tests : IClassFixture<Part001Server>, IDisposable
 	public void InitService_WithoutConfig_SaysSoAndReturnsFalse()
 	{
 		bool ok = true;
-		File.Move(Part001Server.Config, Part001Server.Config + ".away");
+		File.Move(StandInServer.Config, StandInServer.Config + ".away");
 		try { Assert.Equal(new[] { "Error" }, Modal(() => ok = ServiceManaged.InitService())); }
-		finally { File.Move(Part001Server.Config + ".away", Part001Server.Config); }
+		finally { File.Move(StandInServer.Config + ".away", StandInServer.Config); }
 		Assert.False(ok);
 	}
 
@@ -95,7 +95,7 @@ public class Part001Tests : IClassFixture<Part001Server>, IDisposable
 	public void Credential_PasswordNotSentInClear()
 	{
 		srv.Host.Abort();
-		var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, Part001Server.Port);
+		var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, StandInServer.Port);
 		listener.Start();
 		try
 		{

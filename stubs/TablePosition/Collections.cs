@@ -1,5 +1,5 @@
 // Stand-in for MFC's CString, arrays, CObList, CArchive over a memory buffer, runtime classes and message maps
-// as part 002 uses them.
+// as the planner uses them.
 using System;
 
 internal unsafe partial class Module1

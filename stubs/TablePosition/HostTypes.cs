@@ -1,4 +1,4 @@
-// Stand-in for the Windows, MFC, ATL, COM support and GDI+ types that host part 002: the code
+// Stand-in for the Windows, MFC, ATL, COM support and GDI+ types that host the planner: the code
 // reads them at fixed offsets, so they are opaque; the value types have their Windows sizes.
 using System.Runtime.InteropServices;
 

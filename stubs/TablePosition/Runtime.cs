@@ -1,5 +1,5 @@
 // Stand-in for the C runtime, kernel32, COM support (BSTR, _bstr_t) and MFC exceptions and module state
-// that host part 002: heap blocks come from an arena mapped below 2 GB, as the code keeps pointers in ints.
+// that host the planner: heap blocks come from an arena mapped below 2 GB, as the code keeps pointers in ints.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
