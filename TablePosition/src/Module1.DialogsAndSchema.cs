@@ -647,12 +647,11 @@ internal partial class Module1
         // Factor per unit: 10 by default, 25.4 for millimeters, 1 for microns. For example, a size
         // of 100 in millimeters gives 2540.
         float r = 10f;
-        CSchema.eMeasure eMeasure = CurrentSchemaMeasure;
-        if (eMeasure == CSchema.eMeasure.eMILLIMETERS)
+        if (CurrentSchemaMeasure == CSchema.eMeasure.eMILLIMETERS)
         {
             r = 25.4f;
         }
-        else if (eMeasure == CSchema.eMeasure.eMICRON)
+        else if (CurrentSchemaMeasure == CSchema.eMeasure.eMICRON)
         {
             r = 1f;
         }
@@ -690,12 +689,11 @@ internal partial class Module1
     {
         int value = *(int*)((nint)schema + 4);
         float a = 10f;
-        CSchema.eMeasure eMeasure = CurrentSchemaMeasure;
-        if (eMeasure == CSchema.eMeasure.eMILLIMETERS)
+        if (CurrentSchemaMeasure == CSchema.eMeasure.eMILLIMETERS)
         {
             a = 25.4f;
         }
-        else if (eMeasure == CSchema.eMeasure.eMICRON)
+        else if (CurrentSchemaMeasure == CSchema.eMeasure.eMICRON)
         {
             a = 1f;
         }
@@ -708,12 +706,11 @@ internal partial class Module1
     {
         int value = *(int*)((nint)schema + 8);
         float a = 10f;
-        CSchema.eMeasure eMeasure = CurrentSchemaMeasure;
-        if (eMeasure == CSchema.eMeasure.eMILLIMETERS)
+        if (CurrentSchemaMeasure == CSchema.eMeasure.eMILLIMETERS)
         {
             a = 25.4f;
         }
-        else if (eMeasure == CSchema.eMeasure.eMICRON)
+        else if (CurrentSchemaMeasure == CSchema.eMeasure.eMICRON)
         {
             a = 1f;
         }
@@ -723,12 +720,11 @@ internal partial class Module1
     internal static unsafe void Schema_SetPosition(CSchema* schema, int x, int y, int mappaCx, int mappaCy)
     {
         float fsM100 = 10f;
-        CSchema.eMeasure eMeasure = CurrentSchemaMeasure;
-        if (eMeasure == CSchema.eMeasure.eMILLIMETERS)
+        if (CurrentSchemaMeasure == CSchema.eMeasure.eMILLIMETERS)
         {
             fsM100 = 25.4f;
         }
-        else if (eMeasure == CSchema.eMeasure.eMICRON)
+        else if (CurrentSchemaMeasure == CSchema.eMeasure.eMICRON)
         {
             fsM100 = 1f;
         }
@@ -736,12 +732,11 @@ internal partial class Module1
         // 5 in the default unit is stored as 50.
         int captPosX = (int)(float)((double)(float)x * (double)fsM100);
         float r = 10f;
-        eMeasure = CurrentSchemaMeasure;
-        if (eMeasure == CSchema.eMeasure.eMILLIMETERS)
+        if (CurrentSchemaMeasure == CSchema.eMeasure.eMILLIMETERS)
         {
             r = 25.4f;
         }
-        else if (eMeasure == CSchema.eMeasure.eMICRON)
+        else if (CurrentSchemaMeasure == CSchema.eMeasure.eMICRON)
         {
             r = 1f;
         }
@@ -753,12 +748,11 @@ internal partial class Module1
     {
         int n = *(int*)((nint)schema + 20);
         float r = 10f;
-        CSchema.eMeasure eMeasure = CurrentSchemaMeasure;
-        if (eMeasure == CSchema.eMeasure.eMILLIMETERS)
+        if (CurrentSchemaMeasure == CSchema.eMeasure.eMILLIMETERS)
         {
             r = 25.4f;
         }
-        else if (eMeasure == CSchema.eMeasure.eMICRON)
+        else if (CurrentSchemaMeasure == CSchema.eMeasure.eMICRON)
         {
             r = 1f;
         }
@@ -770,12 +764,11 @@ internal partial class Module1
     {
         int value = *(int*)((nint)schema + 24);
         float a = 10f;
-        CSchema.eMeasure eMeasure = CurrentSchemaMeasure;
-        if (eMeasure == CSchema.eMeasure.eMILLIMETERS)
+        if (CurrentSchemaMeasure == CSchema.eMeasure.eMILLIMETERS)
         {
             a = 25.4f;
         }
-        else if (eMeasure == CSchema.eMeasure.eMICRON)
+        else if (CurrentSchemaMeasure == CSchema.eMeasure.eMICRON)
         {
             a = 1f;
         }
@@ -786,12 +779,11 @@ internal partial class Module1
     {
         int value = *(int*)((nint)schema + 12);
         float a = 10f;
-        CSchema.eMeasure eMeasure = CurrentSchemaMeasure;
-        if (eMeasure == CSchema.eMeasure.eMILLIMETERS)
+        if (CurrentSchemaMeasure == CSchema.eMeasure.eMILLIMETERS)
         {
             a = 25.4f;
         }
-        else if (eMeasure == CSchema.eMeasure.eMICRON)
+        else if (CurrentSchemaMeasure == CSchema.eMeasure.eMICRON)
         {
             a = 1f;
         }
@@ -802,12 +794,11 @@ internal partial class Module1
     {
         int value = *(int*)((nint)schema + 16);
         float a = 10f;
-        CSchema.eMeasure eMeasure = CurrentSchemaMeasure;
-        if (eMeasure == CSchema.eMeasure.eMILLIMETERS)
+        if (CurrentSchemaMeasure == CSchema.eMeasure.eMILLIMETERS)
         {
             a = 25.4f;
         }
-        else if (eMeasure == CSchema.eMeasure.eMICRON)
+        else if (CurrentSchemaMeasure == CSchema.eMeasure.eMICRON)
         {
             a = 1f;
         }

@@ -38,7 +38,7 @@ internal partial class Module1
 	internal static unsafe void TextView_OnFontScaleMmodChanged(CTablePositionTextView* b)
 	{
 		int l = *(int*)((nint)b + 408);
-		if ((l == 6))
+		if (l == 6)
 		{
 			*(int*)((nint)b + 172) = 12244;
 			*(int*)((nint)b + 176) = 15844;
@@ -47,7 +47,7 @@ internal partial class Module1
 			*(int*)((nint)b + 188) = 11904;
 			*(int*)((nint)b + 192) = 14880;
 		}
-		else if ((l == 5))
+		else if (l == 5)
 		{
 			*(int*)((nint)b + 172) = 8503;
 			*(int*)((nint)b + 176) = 11003;
@@ -56,7 +56,7 @@ internal partial class Module1
 			*(int*)((nint)b + 188) = 8267;
 			*(int*)((nint)b + 192) = 10333;
 		}
-		else if ((l == 2))
+		else if (l == 2)
 		{
 			*(int*)((nint)b + 172) = 885;
 			*(int*)((nint)b + 176) = 3977;
@@ -300,7 +300,7 @@ internal partial class Module1
 		s = p;
 		r = l;
 		int @as;
-		if ((hDestDC == null))
+		if (hDestDC == null)
 		{
 			@as = 0;
 		}
@@ -335,7 +335,7 @@ internal partial class Module1
 		CTablePositionView* result;
 		try
 		{
-			if ((func != null))
+			if (func != null)
 			{
 				result = View_Construct(func);
 			}
@@ -379,7 +379,7 @@ internal partial class Module1
 	{
 		CView_OnInitialUpdate((CView*)b);
 		CMFCToolBarComboBoxButton* l = CMFCToolBar_GetButton(314u, 0);
-		if ((l != null))
+		if (l != null)
 		{
 			*(int*)((nint)b + 676) = *(int*)((nint)l + 116);
 		}
@@ -421,7 +421,7 @@ internal partial class Module1
 	internal static unsafe void View_OnFontScaleMmodChanged(CTablePositionView* b)
 	{
 		int l = *(int*)((nint)b + 688);
-		if ((l == 6))
+		if (l == 6)
 		{
 			*(int*)((nint)b + 424) = 12244;
 			*(int*)((nint)b + 428) = 15844;
@@ -430,7 +430,7 @@ internal partial class Module1
 			*(int*)((nint)b + 440) = 11904;
 			*(int*)((nint)b + 444) = 14880;
 		}
-		else if ((l == 5))
+		else if (l == 5)
 		{
 			*(int*)((nint)b + 424) = 8503;
 			*(int*)((nint)b + 428) = 11003;
@@ -439,7 +439,7 @@ internal partial class Module1
 			*(int*)((nint)b + 440) = 8267;
 			*(int*)((nint)b + 444) = 10333;
 		}
-		else if ((l == 2))
+		else if (l == 2)
 		{
 			*(int*)((nint)b + 424) = 885;
 			*(int*)((nint)b + 428) = 3977;
@@ -683,7 +683,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe int View_OnSetCursor(CTablePositionView* b, CWnd* pWnd, uint nHitTest, uint message)
 	{
-		if ((*(int*)((nint)b + 808) != 0 && nHitTest == 1u))
+		if (*(int*)((nint)b + 808) != 0 && nHitTest == 1u)
 		{
 			AfxGetModuleState();
 			SetCursor(LoadCursorW(0, 32515));
@@ -801,10 +801,10 @@ internal partial class Module1
 		float l;
 		int p = *(int*)((nint)b + 68);
 		uint r;
-		if ((bSelected != 0))
+		if (bSelected != 0)
 		{
 			r = (uint)(*(int*)((nint)b + 24));
-			if ((r == 90 || r == 270u))
+			if (r == 90 || r == 270u)
 			{
 				p = (((*(int*)((nint)b + 76) / 2) - (*(int*)((nint)b + 80) / 2)) + p);
 			}
@@ -813,12 +813,11 @@ internal partial class Module1
 		// Stored lengths are millimetres, and centimetres is the fallback for any other measure.
 		// For example, 1270 stored reads as 127 in centimetres and 50 in inches.
 		l = 10;
-		CTavolo.eMeasure s = CurrentMeasure;
-		if ((s == CTavolo.eMeasure.Inches))
+		if (CurrentMeasure == CTavolo.eMeasure.Inches)
 		{
 			l = 25.4f;
 		}
-		else if ((s == CTavolo.eMeasure.Millimeters))
+		else if (CurrentMeasure == CTavolo.eMeasure.Millimeters)
 		{
 			l = 1;
 		}
@@ -831,22 +830,21 @@ internal partial class Module1
 		float l;
 		int p = *(int*)((nint)b + 72);
 		uint r;
-		if ((bSelected != 0))
+		if (bSelected != 0)
 		{
 			r = (uint)(*(int*)((nint)b + 24));
-			if ((r == 90 || r == 270u))
+			if (r == 90 || r == 270u)
 			{
 				p = (((*(int*)((nint)b + 80) / 2) - (*(int*)((nint)b + 76) / 2)) + p);
 			}
 		}
 
 		l = 10;
-		CTavolo.eMeasure s = CurrentMeasure;
-		if ((s == CTavolo.eMeasure.Inches))
+		if (CurrentMeasure == CTavolo.eMeasure.Inches)
 		{
 			l = 25.4f;
 		}
-		else if ((s == CTavolo.eMeasure.Millimeters))
+		else if (CurrentMeasure == CTavolo.eMeasure.Millimeters)
 		{
 			l = 1;
 		}
@@ -873,24 +871,22 @@ internal partial class Module1
 		int l, r;
 		float s, t;
 		t = 10;
-		CTavolo.eMeasure x2 = CurrentMeasure;
-		if ((x2 == CTavolo.eMeasure.Inches))
+		if (CurrentMeasure == CTavolo.eMeasure.Inches)
 		{
 			t = 25.4f;
 		}
-		else if ((x2 == CTavolo.eMeasure.Millimeters))
+		else if (CurrentMeasure == CTavolo.eMeasure.Millimeters)
 		{
 			t = 1;
 		}
 
 		r = (int)(float)((double)x * t);
 		s = 10;
-		x2 = CurrentMeasure;
-		if ((x2 == CTavolo.eMeasure.Inches))
+		if (CurrentMeasure == CTavolo.eMeasure.Inches)
 		{
 			s = 25.4f;
 		}
-		else if ((x2 == CTavolo.eMeasure.Millimeters))
+		else if (CurrentMeasure == CTavolo.eMeasure.Millimeters)
 		{
 			s = 1;
 		}
@@ -900,7 +896,7 @@ internal partial class Module1
 		// For 90 or 270 degrees the stored corner is shifted so that Tavolo_GetX and Tavolo_GetY
 		// with bSelected set give back the entered values. For example, cx 2000 and cy 1000 move X
 		// by -500 and Y by +500.
-		if ((@as == 90 || @as == 270u))
+		if (@as == 90 || @as == 270u)
 		{
 			int ar = *(int*)((nint)b + 80) / 2;
 			int x4 = *(int*)((nint)b + 76) / 2;
@@ -926,12 +922,11 @@ internal partial class Module1
 		float x;
 		int s;
 		x = 10;
-		CTavolo.eMeasure y = CurrentMeasure;
-		if ((y == CTavolo.eMeasure.Inches))
+		if (CurrentMeasure == CTavolo.eMeasure.Inches)
 		{
 			x = 25.4f;
 		}
-		else if ((y == CTavolo.eMeasure.Millimeters))
+		else if (CurrentMeasure == CTavolo.eMeasure.Millimeters)
 		{
 			x = 1;
 		}
@@ -943,7 +938,7 @@ internal partial class Module1
 		uint ar = (uint)(*(int*)((nint)b + 24));
 		// For a quarter turn the stored corner is offset by half the size difference, so the
 		// bounds shift by the same amount.
-		if ((ar == 90 || ar == 270u))
+		if (ar == 90 || ar == 270u)
 		{
 			int @as = *(int*)((nint)b + 80) / 2;
 			int y2 = *(int*)((nint)b + 76) / 2;
@@ -952,12 +947,11 @@ internal partial class Module1
 		}
 
 		t = 10;
-		y = CurrentMeasure;
-		if ((y == CTavolo.eMeasure.Inches))
+		if (CurrentMeasure == CTavolo.eMeasure.Inches)
 		{
 			t = 25.4f;
 		}
-		else if ((y == CTavolo.eMeasure.Millimeters))
+		else if (CurrentMeasure == CTavolo.eMeasure.Millimeters)
 		{
 			t = 1;
 		}
@@ -966,12 +960,11 @@ internal partial class Module1
 		// centimetres, a map 800 wide and a table of 1200 stored give 8000 - 1200 - 500 = 6300.
 		int ar2 = (int)(float)((double)mappaCx * t) - *(int*)((nint)b + 76) - p;
 		r = 10;
-		y = CurrentMeasure;
-		if ((y == CTavolo.eMeasure.Inches))
+		if (CurrentMeasure == CTavolo.eMeasure.Inches)
 		{
 			r = 25.4f;
 		}
-		else if ((y == CTavolo.eMeasure.Millimeters))
+		else if (CurrentMeasure == CTavolo.eMeasure.Millimeters)
 		{
 			r = 1;
 		}
@@ -979,22 +972,22 @@ internal partial class Module1
 		s = (int)(float)((double)mappaCy * r) - *(int*)((nint)b + 80) - l;
 		// Lower bounds are applied before upper bounds, so on a map too small for the table the
 		// upper bound wins.
-		if ((*(int*)((nint)b + 68) < p))
+		if (*(int*)((nint)b + 68) < p)
 		{
 			*(int*)((nint)b + 68) = p;
 		}
 
-		if ((*(int*)((nint)b + 72) < l))
+		if (*(int*)((nint)b + 72) < l)
 		{
 			*(int*)((nint)b + 72) = l;
 		}
 
-		if ((*(int*)((nint)b + 68) > ar2))
+		if (*(int*)((nint)b + 68) > ar2)
 		{
 			*(int*)((nint)b + 68) = ar2;
 		}
 
-		if ((*(int*)((nint)b + 72) > s))
+		if (*(int*)((nint)b + 72) > s)
 		{
 			*(int*)((nint)b + 72) = s;
 		}
@@ -1008,22 +1001,21 @@ internal partial class Module1
 		float l;
 		int p = *(int*)((nint)b + 76);
 		uint r;
-		if ((bSelected != 0))
+		if (bSelected != 0)
 		{
 			r = (uint)(*(int*)((nint)b + 24));
-			if ((r == 90 || r == 270u))
+			if (r == 90 || r == 270u)
 			{
 				p = *(int*)((nint)b + 80);
 			}
 		}
 
 		l = 10;
-		CTavolo.eMeasure s = CurrentMeasure;
-		if ((s == CTavolo.eMeasure.Inches))
+		if (CurrentMeasure == CTavolo.eMeasure.Inches)
 		{
 			l = 25.4f;
 		}
-		else if ((s == CTavolo.eMeasure.Millimeters))
+		else if (CurrentMeasure == CTavolo.eMeasure.Millimeters)
 		{
 			l = 1;
 		}
@@ -1040,19 +1032,18 @@ internal partial class Module1
 	{
 		int l;
 		float p = 10;
-		CTavolo.eMeasure r = CurrentMeasure;
-		if ((r == CTavolo.eMeasure.Inches))
+		if (CurrentMeasure == CTavolo.eMeasure.Inches)
 		{
 			p = 25.4f;
 		}
-		else if ((r == CTavolo.eMeasure.Millimeters))
+		else if (CurrentMeasure == CTavolo.eMeasure.Millimeters)
 		{
 			p = 1;
 		}
 
 		l = (int)(float)((double)cx * p);
 		*(int*)((nint)b + 76) = l;
-		if ((*(int*)((nint)b + 56) == 0))
+		if (*(int*)((nint)b + 56) == 0)
 		{
 			*(int*)((nint)b + 80) = l;
 		}
@@ -1066,22 +1057,21 @@ internal partial class Module1
 		float l;
 		int p = *(int*)((nint)b + 80);
 		uint r;
-		if ((bSelected != 0))
+		if (bSelected != 0)
 		{
 			r = (uint)(*(int*)((nint)b + 24));
-			if ((r == 90 || r == 270u))
+			if (r == 90 || r == 270u)
 			{
 				p = *(int*)((nint)b + 76);
 			}
 		}
 
 		l = 10;
-		CTavolo.eMeasure s = CurrentMeasure;
-		if ((s == CTavolo.eMeasure.Inches))
+		if (CurrentMeasure == CTavolo.eMeasure.Inches)
 		{
 			l = 25.4f;
 		}
-		else if ((s == CTavolo.eMeasure.Millimeters))
+		else if (CurrentMeasure == CTavolo.eMeasure.Millimeters)
 		{
 			l = 1;
 		}
@@ -1096,12 +1086,11 @@ internal partial class Module1
 	{
 		int l;
 		float p = 10;
-		CTavolo.eMeasure r = CurrentMeasure;
-		if ((r == CTavolo.eMeasure.Inches))
+		if (CurrentMeasure == CTavolo.eMeasure.Inches)
 		{
 			p = 25.4f;
 		}
-		else if ((r == CTavolo.eMeasure.Millimeters))
+		else if (CurrentMeasure == CTavolo.eMeasure.Millimeters)
 		{
 			p = 1;
 		}
@@ -1116,22 +1105,21 @@ internal partial class Module1
 		float l;
 		int p = *(int*)((nint)b + 84);
 		uint r;
-		if ((bSelect != 0))
+		if (bSelect != 0)
 		{
 			r = (uint)(*(int*)((nint)b + 24));
-			if ((r == 90 || r == 270u))
+			if (r == 90 || r == 270u)
 			{
 				p = *(int*)((nint)b + 88);
 			}
 		}
 
 		l = 10;
-		CTavolo.eMeasure s = CurrentMeasure;
-		if ((s == CTavolo.eMeasure.Inches))
+		if (CurrentMeasure == CTavolo.eMeasure.Inches)
 		{
 			l = 25.4f;
 		}
-		else if ((s == CTavolo.eMeasure.Millimeters))
+		else if (CurrentMeasure == CTavolo.eMeasure.Millimeters)
 		{
 			l = 1;
 		}
@@ -1144,22 +1132,21 @@ internal partial class Module1
 		float l;
 		int p = *(int*)((nint)b + 88);
 		uint r;
-		if ((bSelect != 0))
+		if (bSelect != 0)
 		{
 			r = (uint)(*(int*)((nint)b + 24));
-			if ((r == 90 || r == 270u))
+			if (r == 90 || r == 270u)
 			{
 				p = *(int*)((nint)b + 84);
 			}
 		}
 
 		l = 10;
-		CTavolo.eMeasure s = CurrentMeasure;
-		if ((s == CTavolo.eMeasure.Inches))
+		if (CurrentMeasure == CTavolo.eMeasure.Inches)
 		{
 			l = 25.4f;
 		}
-		else if ((s == CTavolo.eMeasure.Millimeters))
+		else if (CurrentMeasure == CTavolo.eMeasure.Millimeters)
 		{
 			l = 1;
 		}
@@ -1175,17 +1162,16 @@ internal partial class Module1
 	internal static unsafe int Tavolo_GetMeasureToPixel(CTavolo* b, int lMeasure, int bToTable)
 	{
 		float l = 10;
-		CTavolo.eMeasure p = CurrentMeasure;
-		if ((p == CTavolo.eMeasure.Inches))
+		if (CurrentMeasure == CTavolo.eMeasure.Inches)
 		{
 			l = 25.4f;
 		}
-		else if ((p == CTavolo.eMeasure.Millimeters))
+		else if (CurrentMeasure == CTavolo.eMeasure.Millimeters)
 		{
 			l = 1;
 		}
 
-		if ((bToTable != 0))
+		if (bToTable != 0)
 		{
 			return (int)(float)((double)lMeasure * l);
 		}
